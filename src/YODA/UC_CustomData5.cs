@@ -1,0 +1,342 @@
+using System;
+using System.IO;
+using System.ComponentModel;
+using System.Data.OleDb;
+using System.Data.SqlClient;
+using System.Drawing;
+using System.Windows.Forms;
+
+using SoltiLib;
+using ELMERIA;
+
+namespace YODA
+{
+	/// <summary>
+	/// Panel showing up to eleven stored rows of group, cassettes and price for one company; each
+	/// row is kept as one "a;b;c" string in a champN field.
+	/// </summary>
+	public class UC_CustomData5 : UserControl
+	{
+		private Button button1;
+		private Button button2;
+		private Button button3;
+		private DataGridView dataGridView1;
+		private Label labelTarif;
+		private Label label1;
+
+		GP.LibSQL_YODA m_GP = null;
+		GP.CCompany    m_Company = null;
+		GP.CCustom     m_Custom = null;
+
+		public int m_Modif = 0;
+
+		private System.ComponentModel.IContainer components = null;
+		
+		public UC_CustomData5()
+		{
+			InitializeComponent();
+		}
+
+		/// <summary>
+		/// Opens the connection, creates the custom table when the count query reports -1, and
+		/// guarantees m_Custom is set. Returns 1 or 2 on open or create failure, with the
+		/// connection left open.
+		/// </summary>
+		public int SetData(GP.LibSQL_YODA GP, GP.CCompany Comp)
+		{
+			m_GP = GP;
+			m_Company = Comp;
+			int err = m_GP.Open();
+			if (err != 0) return 1;
+			
+			if (m_GP.GetCount("t_custom") == -1)
+			{
+				err = m_GP.CreateTableCustomYoda();
+				if (err == 0) m_GP.SetCustomized(true);
+				else return 2;
+			}
+
+			if (Comp.id != -1) m_Custom = m_GP.GetCustom(Comp.id);
+
+			// Keeps inserting and re-reading until a record exists; an insert that keeps failing
+			// repeats the error forever.
+			while (m_Custom == null)
+			{
+				m_Custom = new CCustom(Comp.id);
+				err = m_GP.InsertCustom(m_Custom);
+				if (err != 0) m_GP.Error(err);
+				else m_Custom = m_GP.GetCustom(Comp.id);
+			}
+
+			m_GP.Close();
+			return err;
+		}
+		
+		public int FormToData()
+		{
+			return 0;
+		}
+
+		/// <summary>
+		/// Returns 1 with no record, 2 if FormToData fails, 3 if the connection fails, else the
+		/// insert or update code.
+		/// </summary>
+		public int SaveData(GP.CCompany Comp)
+		{
+			if (m_Custom == null) return 1;
+			// A record built for an unknown company takes the id of the company passed in.
+			if (m_Custom.id == -1) m_Custom.id = Comp.id;
+			int err = FormToData();
+			if (err != 0) return 2;
+
+			err = m_GP.Open();
+			if (err != 0) return 3;
+
+			if (m_GP.GetCustom(m_Custom.id) == null)
+			{
+				MessageBox.Show("Création des données complémentaires");
+				err = m_GP.InsertCustom(m_Custom);
+			}
+			else
+			{	
+				err = m_GP.UpdateCustom(m_Custom);
+				if (err != 0) MessageBox.Show("Il faut faire une mise à jour de votre base Custom");
+			}
+
+			m_GP.Close();
+			return err;
+
+		}
+
+		public int DataToForm()
+		{return 0;
+		}
+
+		/// <summary>
+		/// Splits one stored field into grid cells; missing parts become empty strings, e.g. "A;B"
+		/// gives ("A","B",""). Invalid strings add no row.
+		/// </summary>
+		private void AddDGV_Line(string  txt)
+		{
+			if (!Tools.IsValidString2(txt)) return;
+			string[] tab = txt.Split(';');
+			if (tab.Length > 2) dataGridView1.Rows.Add(tab[0], tab[1], tab[2]);
+			else if (tab.Length > 1) dataGridView1.Rows.Add(tab[0], tab[1], "");
+			else dataGridView1.Rows.Add(tab[0], "", "");
+		}
+
+		private void CustomDataControl5_Load_1(object sender, EventArgs e)
+		{
+			dataGridView1.Columns.Add("Groupe", "Groupe");
+			dataGridView1.Columns.Add("cassettes", "Cassettes");
+			dataGridView1.Columns.Add("Tarif", "Tarif €");
+			// Three equal columns with 5 pixels of slack each, e.g. 677/3 - 5 = 220.
+			int width = dataGridView1.Width/3 - 5;
+			dataGridView1.Columns[0].Width = width;
+			dataGridView1.Columns[1].Width = width;
+			dataGridView1.Columns[2].Width = width;
+
+			// Columns are added before this check so the grid has its layout even without a
+			// database.
+			if (m_GP == null) return;
+
+			int err = m_GP.Open();
+			if (err != 0) {m_GP.Error(); return;}
+			CCustom custom = m_GP.GetCustom(m_Company.id);
+			m_Company = m_GP.GetCompany(m_Company.id);
+			m_GP.Close();
+
+			if (custom == null)  return;
+
+			AddDGV_Line(custom.champ0);
+			AddDGV_Line(custom.champ1);
+			AddDGV_Line(custom.champ2);
+			AddDGV_Line(custom.champ3);
+			AddDGV_Line(custom.champ4);
+			AddDGV_Line(custom.champ5);
+			AddDGV_Line(custom.champ6);
+			AddDGV_Line(custom.champ7);
+			AddDGV_Line(custom.champ8);
+			AddDGV_Line(custom.champ9);
+			AddDGV_Line(custom.champ10);
+			TotalTarif();
+		}
+		/// <summary>
+		/// Sums the third column over every row, the empty new-row line included, and shows it with
+		/// a euro sign.
+		/// </summary>
+		private void TotalTarif()
+		{
+			decimal tot;
+
+			tot = 0;
+			foreach (DataGridViewRow row in dataGridView1.Rows) tot += Tools.ConvToDecimal(row.Cells[2].Value);
+			labelTarif.Text = tot.ToString() + "€";
+		}
+
+		private string GetCell(DataGridViewRow row, int cell)
+		{
+			if (row.Cells[cell].Value == null) return "";
+			return row.Cells[cell].Value.ToString();
+		} 
+
+		/// <summary>
+		/// Joins the three cells with ';', the inverse of AddDGV_Line; a ';' typed inside a cell
+		/// shifts the fields on reload.
+		/// </summary>
+		private string GetDataLine(int line)
+		{
+			string txt = "";
+			DataGridViewRow row = dataGridView1.Rows[line];
+			txt = GetCell(row, 0) + ";" + GetCell(row, 1) + ";" + GetCell(row, 2);
+			return txt;
+		}
+
+		/// <summary>
+		/// Rebuilds the record from the grid and overwrites the stored one.
+		/// </summary>
+		private void buttonEnregistrer(object sender, EventArgs e)
+		{
+			TotalTarif();
+
+			if (m_GP == null)return ;
+			CCustom custom = new CCustom(m_Company.id);
+			// Rows.Count includes the trailing new-row line, hence "lines > n+1" for row n; at
+			// most thirteen rows are saved, but only eleven are reloaded.
+			int lines = dataGridView1.Rows.Count;
+			if (lines > 1) custom.champ0 = GetDataLine(0);
+			if (lines > 2) custom.champ1 = GetDataLine(1);
+			if (lines > 3) custom.champ2 = GetDataLine(2);
+			if (lines > 4) custom.champ3 = GetDataLine(3);
+			if (lines > 5) custom.champ4 = GetDataLine(4);
+			if (lines > 6) custom.champ5 = GetDataLine(5);
+			if (lines > 7) custom.champ6 = GetDataLine(6);
+			if (lines > 8) custom.champ7 = GetDataLine(7);
+			if (lines > 9) custom.champ8 = GetDataLine(8);
+			if (lines > 10) custom.champ9 = GetDataLine(9);
+			if (lines > 11) custom.champ10 = GetDataLine(10);
+			if (lines > 12) custom.champ11 = GetDataLine(11);
+			if (lines > 13) custom.champ12 = GetDataLine(12);
+
+			int err = m_GP.Open();
+			// Open and update codes are summed, so any nonzero result reports an error.
+			err += m_GP.UpdateCustom(custom);
+			m_GP.Close();
+			if (err != 0) m_GP.Error();
+		}
+
+		private void OpenDocument(string path, string filenam)
+		{
+			if (!Directory.Exists(path)) 
+			{
+				MessageBox.Show("Le dossier " + path + " n'existe pas");
+				return;
+			}
+			// A null file name opens the folder itself.
+			if (filenam != null) Tools.Launcher(path + "\\" + filenam, true);
+			else Tools.Launcher(path, true);
+		}
+
+		private void buttonDocument(object sender, EventArgs e)
+		{
+			OpenDocument(m_Company.documents, null);
+		}
+
+		private void buttonDetails(object sender, EventArgs e)
+		{
+			OpenDocument(m_Company.documents, "configuration.xlsx");
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null)) components.Dispose();
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.button1 = new Button();
+			this.button2 = new Button();
+			this.button3 = new Button();
+			this.dataGridView1 = new DataGridView();
+			this.labelTarif = new Label();
+			this.label1 = new Label();
+			((ISupportInitialize)(this.dataGridView1)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// button1
+			// 
+			this.button1.FlatAppearance.BorderSize = 0;
+			this.button1.Location = new Point(887, 9);
+			this.button1.Name = "button1";
+			this.button1.Size = new Size(100, 29);
+			this.button1.TabIndex = 5;
+			this.button1.Text = "Document";
+			this.button1.UseVisualStyleBackColor = true;
+			this.button1.Click += new EventHandler(this.buttonDocument);
+			// 
+			// button2
+			// 
+			this.button2.FlatAppearance.BorderSize = 0;
+			this.button2.Location = new Point(887, 54);
+			this.button2.Name = "button2";
+			this.button2.Size = new Size(100, 31);
+			this.button2.TabIndex = 6;
+			this.button2.Text = "Details";
+			this.button2.UseVisualStyleBackColor = true;
+			this.button2.Click += new EventHandler(this.buttonDetails);
+			// 
+			// button3
+			// 
+			this.button3.FlatAppearance.BorderSize = 0;
+			this.button3.Location = new Point(887, 101);
+			this.button3.Name = "button3";
+			this.button3.Size = new Size(100, 30);
+			this.button3.TabIndex = 7;
+			this.button3.Text = "Enregistrer";
+			this.button3.UseVisualStyleBackColor = true;
+			this.button3.Click += new EventHandler(this.buttonEnregistrer);
+			// 
+			// dataGridView1
+			// 
+			this.dataGridView1.BackgroundColor = Color.White;
+			this.dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.dataGridView1.Location = new Point(0, 0);
+			this.dataGridView1.Name = "dataGridView1";
+			this.dataGridView1.RowHeadersVisible = false;
+			this.dataGridView1.Size = new Size(677, 178);
+			this.dataGridView1.TabIndex = 8;
+			// 
+			// labelTarif
+			// 
+			this.labelTarif.Location = new Point(683, 149);
+			this.labelTarif.Name = "labelTarif";
+			this.labelTarif.Size = new Size(100, 26);
+			this.labelTarif.TabIndex = 9;
+			this.labelTarif.Text = "labelTarif";
+			// 
+			// label1
+			// 
+			this.label1.Location = new Point(683, 127);
+			this.label1.Name = "label1";
+			this.label1.Size = new Size(100, 22);
+			this.label1.TabIndex = 10;
+			this.label1.Text = "Tarif total:";
+			// 
+			// UC_CustomData5
+			// 
+			this.AutoScaleMode = AutoScaleMode.None;
+			this.Controls.Add(this.label1);
+			this.Controls.Add(this.labelTarif);
+			this.Controls.Add(this.dataGridView1);
+			this.Controls.Add(this.button3);
+			this.Controls.Add(this.button2);
+			this.Controls.Add(this.button1);
+			this.Name = "CustomDataControl5";
+			this.Size = new Size(996, 178);
+			this.Load += new EventHandler(this.CustomDataControl5_Load_1);
+			((ISupportInitialize)(this.dataGridView1)).EndInit();
+			this.ResumeLayout(false);
+		}
+	}
+}
