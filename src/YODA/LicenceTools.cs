@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SoltiLib;
 using ELMERIA;
-using static SoltiLib.Pro;
+using static FendatraLib.Pro;
 
 namespace YODA
 {

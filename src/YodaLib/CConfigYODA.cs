@@ -26,7 +26,8 @@ namespace YodaLib
         public static string Country = "FRANCE";
         public enum Custom
         {
-            NONE = 0, UMIH, BELVERA, MCR, UNIVERSEL, FCER, HOPITAL
+            NONE = 0, UMIH, BELVERA, MCR, UNIVERSEL, FCER, HOPITAL,
+            SELTARIX = UMIH, PRIRORIO = MCR, SYDEREN = FCER
         };
         public static Custom Customized = Custom.NONE;
         public static bool Cash = false;
@@ -194,7 +195,7 @@ namespace YodaLib
             return m_Session.GetBoolValue(section, val, def);
         }
         //
-        public static string GetColumnName(string Section, int Num, string DefaultText)
+        public static string GetColumnName(string Section, int Num, string DefaultText = null)
         {
             // Num 3 reads key COLONNE3 in the given section.
             string Val = "COLONNE" + Num.ToString();

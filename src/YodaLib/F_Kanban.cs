@@ -205,12 +205,12 @@ namespace YodaLib
       // Suppression
       bool qst = Local.MyQuestion(this, "Voulez-vous supprimer la tâche ?" + cell_Tache, false);
       if ( !qst ) return;
-      int e = m_GP.Open();
+      int err = m_GP.Open();
       m_GP.DeleteKanban(cell_id);
       m_GP.Close();
       // The error from Open is reported only after Close, so Close always runs after the delete
       // attempt.
-      m_GP.Error(e);
+      m_GP.Error(err);
 
       // Refresh
       RefreshFromDB(m_reqSelect);

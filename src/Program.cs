@@ -1,0 +1,8 @@
+namespace YODA
+{
+    static class Program
+    {
+        [System.STAThread]
+        static void Main() { }
+    }
+}

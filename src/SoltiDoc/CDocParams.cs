@@ -1,0 +1,21 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ELMERIA;
+using YodaLib;
+using FendatraSQL;
+
+namespace SoltiDoc
+{
+    public class CDocParams
+    {
+        public CDocParams(CCompany comp, string name) { }
+        public string FileName;
+        public string Model;
+        public string Path;
+    }
+}

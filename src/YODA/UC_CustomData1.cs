@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ELMERIA;
+using YodaLib;
+using FendatraSQL;
+
+namespace YODA
+{
+    public class UC_CustomData1 : System.Windows.Forms.UserControl
+    {
+        public int DataToForm() { throw new NotImplementedException(); }
+        public DateTimePicker dateTimePickerAnniversary;
+        public int SaveData(CCompany Comp) { throw new NotImplementedException(); }
+        public int SetData(LibSQL_YODA GP, CCompany Comp) { throw new NotImplementedException(); }
+        public void UpdateAniversaryDate() { }
+    }
+}

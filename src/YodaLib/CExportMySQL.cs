@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using ELMERIA;
+using YodaLib;
+using FendatraSQL;
+
+namespace YodaLib
+{
+    public class CExportMySQL
+    {
+        public void ExportDataBase(Form owner) { }
+    }
+}
