@@ -1,14 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
-
+/// <summary>
+/// Latitude and longitude of an address, in degrees, as an IGeocoder returns them.
+/// </summary>
 public class Coordinates
 {
     public double Latitude;

@@ -1,19 +1,20 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
-
 namespace YODA
 {
-    public class F_EditSale2 : System.Windows.Forms.Form
+    /// <summary>
+    /// Sale editor of sales mode 2 (product sales), matching the card's sales grid in that mode:
+    /// type holds the product, devis the date and estimation the quantity, while start, end and
+    /// final amount are hidden and keep the values that F_EditSale gives them.
+    /// </summary>
+    public class F_EditSale2 : F_EditSale
     {
-        public void ModeModif(int id) { }
-        public void Set(CCompany c, LibSQL_YODA gp) { }
+        public F_EditSale2()
+        {
+            labelType.Text = "Produit";
+            labelDevis.Text = "Date";
+            labelEstimation.Text = "Quantité";
+            labelDebut.Visible = dateTimePickerDebut.Visible = false;
+            labelFin.Visible = dateTimePickerFin.Visible = false;
+            labelReel.Visible = textBoxReel.Visible = false;
+        }
     }
 }

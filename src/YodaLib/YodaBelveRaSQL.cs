@@ -29,7 +29,7 @@ namespace YodaLib
             // The three tables share one shape: an auto-numbered key, the owning company id, and a
             // text of up to 48 characters.
             string cmd = "CREATE TABLE t_produits (" +
-                "  id AUTOINCREMENT PRIMARY KEY " +
+                "  " + m_GP.CreateTableBegin('X') + " " +
                 ", id_societe INTEGER " +
                 ", produit VARCHAR(48)" +
                 ");";
@@ -46,7 +46,7 @@ namespace YodaLib
         public static int CreateTableUtilise()
         {
             string cmd = "CREATE TABLE t_utilises (" +
-                "  id AUTOINCREMENT PRIMARY KEY " +
+                "  " + m_GP.CreateTableBegin('X') + " " +
                 ", id_societe INTEGER " +
                 ", utilise VARCHAR(48)" +
                 ");";
@@ -61,7 +61,7 @@ namespace YodaLib
         public static int CreateTableAchats()
         {
             string cmd = "CREATE TABLE t_achats (" +
-                "  id AUTOINCREMENT PRIMARY KEY " +
+                "  " + m_GP.CreateTableBegin('X') + " " +
                 ", id_societe INTEGER " +
                 ", achat VARCHAR(48)" +
                 ");";
