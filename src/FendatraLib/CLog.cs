@@ -1,20 +1,34 @@
 using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
 using System.IO;
-using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
 
 namespace FendatraLib
 {
+    /// <summary>
+    /// Trace of the program in temp\log.txt, the file the accounting screen empties at its start
+    /// and opens with its Logs button. Writing a trace never disturbs the caller: a failure is
+    /// ignored.
+    /// </summary>
     public class CLog
     {
         protected CLog() { }
-        public static void MyLog(string text, string file, bool append) { }
-        public static void Trace(string msg) { }
+        public const string TRACE_FILE = "temp\\log.txt";
+
+        /// <summary>Adds one dated line to the trace file.</summary>
+        public static void Trace(string msg)
+        {
+            MyLog(DateTime.Now.ToString() + " " + msg + "\r\n", TRACE_FILE, true);
+        }
+        /// <summary>Writes text to file, after its content when append is true, in its place otherwise.</summary>
+        public static void MyLog(string text, string file, bool append)
+        {
+            try
+            {
+                if (append) File.AppendAllText(file, text);
+                else File.WriteAllText(file, text);
+            }
+            catch
+            {
+            }
+        }
     }
 }
