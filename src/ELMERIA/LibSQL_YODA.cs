@@ -77,10 +77,10 @@ namespace ELMERIA
 
 		public int InsertCustom(CCustom Cust)
 		{
-			string req = "INSERT into t_custom (champ0, champ1, champ2,champ3,champ4,champ5,champ6,champ7,champ8";
+			string req = "INSERT into t_custom (id, champ0, champ1, champ2,champ3,champ4,champ5,champ6,champ7,champ8";
             req += ",champ9,champ10,champ11,champ12,champ13,champ14, champ15, champ16";
             req += ",champ17,champ18,champ19,champ20) VALUES("; // +0 champ0 
-			req += "'"+SafeText(Cust.champ0) +"'";
+			req += Cust.id.ToString() + ",'"+SafeText(Cust.champ0) +"'";
             req += ",'" + SafeText(Cust.champ1) + "'";
 			req += ",'"+SafeText(Cust.champ2) +"'";
             req += ",'" + SafeText(Cust.champ3) + "'";
@@ -1204,7 +1204,7 @@ namespace ELMERIA
             int ret = 0;
             string req = "CREATE TABLE t_cash ( ";
          
-            req += "id AUTO_INCREMENT PRIMARY KEY, ";
+            req += base.CreateTableBegin('X') + ", ";
             req += "id_societe INTEGER , famille VARCHAR(64), reference VARCHAR(64), PUV DOUBLE, quantite DOUBLE, jour DATE);";
 
             ret = base.NonQuery(req);
