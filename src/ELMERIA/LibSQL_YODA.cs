@@ -1204,7 +1204,7 @@ namespace ELMERIA
             int ret = 0;
             string req = "CREATE TABLE t_cash ( ";
          
-            req += "id AUTO_INCREMENT PRIMARY KEY, ";
+            req += base.CreateTableBegin('X') + ", ";
             req += "id_societe INTEGER , famille VARCHAR(64), reference VARCHAR(64), PUV DOUBLE, quantite DOUBLE, jour DATE);";
 
             ret = base.NonQuery(req);
