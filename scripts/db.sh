@@ -23,10 +23,13 @@ if ! mariadb-admin -h127.0.0.1 -P3306 -u"$user" -p"$pass" ping >/dev/null 2>&1 \
     sleep 0.5
   done
 fi
-client -e "CREATE DATABASE IF NOT EXISTS \`$db\` CHARACTER SET utf8mb4;
-  CREATE USER IF NOT EXISTS '$user'@'localhost' IDENTIFIED BY '$pass';
-  CREATE USER IF NOT EXISTS '$user'@'127.0.0.1' IDENTIFIED BY '$pass';
-  GRANT ALL ON \`$db%\`.* TO '$user'@'localhost'; GRANT ALL ON \`$db%\`.* TO '$user'@'127.0.0.1';"
+# The user may already have the right to make the database (on a server started earlier).
+if ! mariadb -h127.0.0.1 -P3306 -u"$user" -p"$pass" -e "CREATE DATABASE IF NOT EXISTS \`$db\` CHARACTER SET utf8mb4" 2>/dev/null; then
+  client -e "CREATE DATABASE IF NOT EXISTS \`$db\` CHARACTER SET utf8mb4;
+    CREATE USER IF NOT EXISTS '$user'@'localhost' IDENTIFIED BY '$pass';
+    CREATE USER IF NOT EXISTS '$user'@'127.0.0.1' IDENTIFIED BY '$pass';
+    GRANT ALL ON \`$db%\`.* TO '$user'@'localhost'; GRANT ALL ON \`$db%\`.* TO '$user'@'127.0.0.1';"
+fi
 if [ -f "$here/schema.sql" ] && [ -z "$(mariadb -h127.0.0.1 -P3306 -u"$user" -p"$pass" "$db" -N -e 'SHOW TABLES' 2>/dev/null)" ]; then
   mariadb -h127.0.0.1 -P3306 -u"$user" -p"$pass" "$db" < "$here/schema.sql"
 fi
