@@ -1,21 +1,92 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
 
 namespace FendatraLib
 {
+    /// <summary>
+    /// Search histories of ComboBoxes kept in text files, one item per line, newest first.
+    /// </summary>
     public static class FendatraCombo
     {
-        public static void LoadComboBox2(ComboBox cb, string file, bool x) { }
-        public static void LoadComboBox3(ComboBox cb, string file) { }
-        public static void LoadComboBox(ComboBox cb, string file) { }
-        public static void SaveComboBox3(ComboBox cb, string file) { }
+        const int MAX_ITEMS = 30;
+
+        /// <summary>
+        /// Replaces the items of cb by the lines of file (nothing happens when it is missing).
+        /// </summary>
+        public static void LoadComboBox(ComboBox cb, string file)
+        {
+            Fill(cb, file);
+        }
+
+        /// <summary>
+        /// Same as LoadComboBox; when selectFirst is true the newest item is also selected.
+        /// </summary>
+        public static void LoadComboBox2(ComboBox cb, string file, bool selectFirst)
+        {
+            LoadComboBox(cb, file);
+            if (selectFirst && cb.Items.Count > 0) cb.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Same as LoadComboBox, and the items also complete what is typed in cb.
+        /// </summary>
+        public static void LoadComboBox3(ComboBox cb, string file)
+        {
+            SoltiLib.SoltiCombo.FillAutoCompletion(cb, Fill(cb, file));
+        }
+
+        /// <summary>
+        /// Saves the text of cb then its items, without repeats, at most MAX_ITEMS lines.
+        /// </summary>
+        public static void SaveComboBox3(ComboBox cb, string file)
+        {
+            List<string> lines = new List<string>();
+            if (cb.Text.Trim().Length > 0) lines.Add(cb.Text.Trim());
+            foreach (object o in cb.Items)
+            {
+                string s = o.ToString().Trim();
+                if (s.Length > 0 && !lines.Contains(s)) lines.Add(s);
+            }
+            if (lines.Count > MAX_ITEMS) lines.RemoveRange(MAX_ITEMS, lines.Count - MAX_ITEMS);
+            try
+            {
+                File.WriteAllLines(file, lines.ToArray());
+            }
+            catch (Exception ex)
+            {
+                CLog.Trace("SaveComboBox3 " + file + " : " + ex.Message);
+            }
+        }
+
+        // Replaces the items of cb by the lines read; returns them (null when the file cannot be read).
+        static List<string> Fill(ComboBox cb, string file)
+        {
+            List<string> lines = ReadItems(file);
+            if (lines == null) return null;
+            cb.BeginUpdate();
+            cb.Items.Clear();
+            cb.Items.AddRange(lines.ToArray());
+            cb.EndUpdate();
+            return lines;
+        }
+
+        // Non-empty lines of file; null when it cannot be read.
+        static List<string> ReadItems(string file)
+        {
+            try
+            {
+                if (!File.Exists(file)) return null;
+                List<string> lines = new List<string>(File.ReadAllLines(file));
+                lines.RemoveAll(l => l.Trim().Length == 0);
+                return lines;
+            }
+            catch (Exception ex)
+            {
+                CLog.Trace("LoadComboBox " + file + " : " + ex.Message);
+                return null;
+            }
+        }
     }
 }

@@ -1,18 +1,39 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
+using System.Text;
 
 namespace FendatraLib
 {
+    /// <summary>
+    /// Phone numbers as stored in t_contacts (tel1, tel2: 24 characters at most).
+    /// </summary>
     public static class FendatraTel
     {
-        public static int Format(ref string tel, int format) { throw new NotImplementedException(); }
+        const int MAX_LENGTH = 24;
+
+        /// <summary>
+        /// Writes tel in the form chosen by format (CConfigYODA.TelephoneFormat): 1 keeps the
+        /// digits only, and a leading '+' ("06 12-34.56 78" gives "0612345678"); any other value
+        /// keeps it as typed (trimmed). A number holding anything but digits, spaces, '.', '-',
+        /// '/', '(' and ')' is kept as typed. Returns 0, or 1 when it is too long to be stored.
+        /// </summary>
+        public static int Format(ref string tel, int format)
+        {
+            if (tel == null) return 0;
+            tel = tel.Trim();
+
+            if (format == 1)
+            {
+                StringBuilder digits = new StringBuilder();
+                bool plain = true;
+                for (int i = 0; i < tel.Length; i++)
+                {
+                    char c = tel[i];
+                    if (char.IsDigit(c) || (c == '+' && i == 0)) digits.Append(c);
+                    else if (" .-/()".IndexOf(c) < 0) plain = false;
+                }
+                if (plain) tel = digits.ToString();
+            }
+
+            return tel.Length > MAX_LENGTH ? 1 : 0;
+        }
     }
 }

@@ -1,19 +1,31 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
 
 namespace FendatraLib
 {
-    public class UC_Mother : System.Windows.Forms.UserControl
+    /// <summary>
+    /// Base of the panels that the main window shows in its client area.
+    /// </summary>
+    public class UC_Mother : UserControl
     {
-        public virtual void MyClose(Control Mother = null) { }
-        public virtual void RefreshAll(Control Mother = null) { }
+        /// <summary>
+        /// Called by the host when it is resized: the panel fills the host (Mother, else its parent).
+        /// </summary>
+        public virtual void RefreshAll(Control Mother = null)
+        {
+            Control host = Mother ?? Parent;
+            if (host == null) return;
+            Location = new System.Drawing.Point(0, 0);
+            Size = host.ClientSize;
+        }
+
+        /// <summary>
+        /// Called by the host when the panel is closed: the panel leaves the host (Mother, else its
+        /// parent). Subclasses save their state first.
+        /// </summary>
+        public virtual void MyClose(Control Mother = null)
+        {
+            Control host = Mother ?? Parent;
+            if (host != null) host.Controls.Remove(this);
+        }
     }
 }

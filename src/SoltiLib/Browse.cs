@@ -1,18 +1,20 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
+using FendatraLib;
 
 namespace SoltiLib
 {
     public static class Browse
     {
-        public static int ExcelWrite(SaveFileDialog dlg, string path) { throw new NotImplementedException(); }
+        /// <summary>
+        /// Runs the save dialog for an Excel file, starting in folder path. 0 = a file was chosen
+        /// (in dlg.FileName), 1 = cancelled.
+        /// </summary>
+        public static int ExcelWrite(SaveFileDialog dlg, string path)
+        {
+            dlg.InitialDirectory = Path.GetFullPath(path);
+            dlg.DefaultExt = "xlsx";
+            return FendatraFile.BrowseDialog(dlg, SoltiFile.XLS) == null ? 1 : 0;
+        }
     }
 }

@@ -1,18 +1,21 @@
-using System;
 using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
 
 namespace SoltiLib
 {
     public static class SoltiCombo
     {
-        public static void FillAutoCompletion(ComboBox cb, List<string> lines) { }
+        /// <summary>
+        /// What is typed in cb is completed from lines (left as it is when lines is null).
+        /// </summary>
+        public static void FillAutoCompletion(ComboBox cb, List<string> lines)
+        {
+            if (lines == null) return;
+            AutoCompleteStringCollection source = new AutoCompleteStringCollection();
+            source.AddRange(lines.ToArray());
+            cb.AutoCompleteCustomSource = source;
+            cb.AutoCompleteSource = AutoCompleteSource.CustomSource;
+            cb.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
+        }
     }
 }
