@@ -72,19 +72,20 @@ namespace FendatraLib
             return lines;
         }
 
-        // Non-empty lines of file; null when it cannot be read.
+        // Non-empty lines of file; null when it is missing or cannot be read. (File.Exists is not
+        // used: under Mono it does not map a relative "TEMP\\x" path.)
         static List<string> ReadItems(string file)
         {
             try
             {
-                if (!File.Exists(file)) return null;
                 List<string> lines = new List<string>(File.ReadAllLines(file));
                 lines.RemoveAll(l => l.Trim().Length == 0);
                 return lines;
             }
             catch (Exception ex)
             {
-                CLog.Trace("LoadComboBox " + file + " : " + ex.Message);
+                if (!(ex is FileNotFoundException || ex is DirectoryNotFoundException))
+                    CLog.Trace("LoadComboBox " + file + " : " + ex.Message);
                 return null;
             }
         }

@@ -55,15 +55,18 @@ namespace FendatraLib
             }
         }
 
+        // Lines of file; none when it is missing or cannot be read. (File.Exists is not used: under
+        // Mono it does not map a relative "TEMP\\x" path.)
         static List<string> ReadLines(string file)
         {
             try
             {
-                if (File.Exists(file)) return new List<string>(File.ReadAllLines(file));
+                return new List<string>(File.ReadAllLines(file));
             }
             catch (Exception ex)
             {
-                CLog.Trace("ColWidth " + file + " : " + ex.Message);
+                if (!(ex is FileNotFoundException || ex is DirectoryNotFoundException))
+                    CLog.Trace("ColWidth " + file + " : " + ex.Message);
             }
             return new List<string>();
         }

@@ -13,6 +13,9 @@ namespace FendatraLib
     {
         protected Local() { }
 
+        // Title of the message boxes: the program's name.
+        static readonly string Caption = typeof(Local).Assembly.GetName().Name;
+
         static bool m_LanguageSet = false;
         static bool m_French = true;
 
@@ -68,7 +71,7 @@ namespace FendatraLib
         /// </summary>
         public static void MsgBox(string fr, string en = null, string extra = null)
         {
-            MessageBox.Show(Msg(fr, en) + extra, Application.ProductName);
+            MessageBox.Show(Msg(fr, en) + extra, Caption);
         }
 
         /// <summary>
@@ -77,7 +80,7 @@ namespace FendatraLib
         public static bool MyQuestion(IWin32Window owner, string text, bool def = false)
         {
             MessageBoxDefaultButton button = def ? MessageBoxDefaultButton.Button1 : MessageBoxDefaultButton.Button2;
-            DialogResult dr = MessageBox.Show(owner, text, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question, button);
+            DialogResult dr = MessageBox.Show(owner, text, Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question, button);
             return dr == DialogResult.Yes;
         }
 

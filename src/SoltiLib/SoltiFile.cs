@@ -82,13 +82,13 @@ namespace SoltiLib
         /// </summary>
         public static int Sauvegarde(string file)
         {
-            if (file == null || !File.Exists(file)) return 1;
+            if (file == null || !File.Exists(Native(file))) return 1;
             try
             {
                 string dir = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(Native(file))), BACKUP_DIR);
                 Directory.CreateDirectory(dir);
                 string name = Path.GetFileNameWithoutExtension(Native(file)) + "_" + DateTime.Now.ToString("yyyy-MM-dd") + Path.GetExtension(file);
-                File.Copy(file, Path.Combine(dir, name), true);
+                File.Copy(Native(file), Path.Combine(dir, name), true);
             }
             catch (Exception ex)
             {
