@@ -40,6 +40,7 @@ namespace FendatraLib
         public void ShowCancelButton(string text)
         {
             m_ButtonCancel.Text = text;
+            m_ButtonCancel.Width = Math.Max(m_ButtonOK.Width, TextRenderer.MeasureText(text, Font).Width + 16);
             m_ShowCancel = true;
             CancelButton = m_ButtonCancel;
         }

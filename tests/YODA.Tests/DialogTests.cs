@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using MySqlConnector;
+using Xunit;
+
+namespace YODA.Tests
+{
+    public class DialogTests
+    {
+        // Runs action and answers the first modal window that holds a text box by typing text in it
+        // and pressing its OK button; any other modal window (message boxes) is closed with OK.
+        // Returns the texts of the message boxes seen.
+        static List<string> Answer(string text, Action action)
+        {
+            var seen = new List<string>();
+            bool typed = false;
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal) continue;
+                    TextBox box = null;
+                    foreach (Control c in f.Controls) box ??= c as TextBox;
+                    if (box != null && !typed)
+                    {
+                        typed = true;
+                        box.Text = text;
+                        ((Button)f.AcceptButton).PerformClick();
+                    }
+                    else
+                    {
+                        foreach (Control c in f.Controls) seen.Add(c.Text);
+                        f.DialogResult = DialogResult.OK;
+                        f.Close();
+                    }
+                    break;
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        // Tools window, "search by phone": the four digits typed in the dialog select the contacts
+        // whose number ends with them.
+        [Fact]
+        public void PhoneSearchUsesTheTypedDigits()
+        {
+            TestSupport.FreshBase();
+            using (var cn = new MySqlConnection(TestSupport.ConnectionString()))
+            {
+                cn.Open();
+                new MySqlCommand("CREATE TABLE t_contacts (id INT AUTO_INCREMENT PRIMARY KEY, nom VARCHAR(64), tel1 VARCHAR(32), tel2 VARCHAR(32));" +
+                    "INSERT INTO t_contacts (nom, tel1, tel2) VALUES ('Durand', '01 02 03 10 47', ''), ('Martin', '01 02 10 47 99', '')", cn).ExecuteNonQuery();
+            }
+            using var form = new ELMERIA.FormTools();
+            var click = typeof(ELMERIA.FormTools).GetMethod("buttonTelephone_Click", BindingFlags.NonPublic | BindingFlags.Instance);
+            var seen = Answer("1047", () => click.Invoke(form, new object[] { null, EventArgs.Empty }));
+
+            var source = (BindingSource)typeof(ELMERIA.FormTools).GetField("bindingSource1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.Empty(seen);
+            Assert.Equal(1, source.Count);
+            Assert.Equal("Durand", ((System.Data.DataRowView)source[0])["nom"]);
+        }
+    }
+}
