@@ -63,7 +63,7 @@ namespace YODA.Tests
 
             var source = (BindingSource)typeof(ELMERIA.FormTools).GetField("bindingSource1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             Assert.Empty(seen);
-            Assert.Equal(1, source.Count);
+            Assert.Single(source);
             Assert.Equal("Durand", ((System.Data.DataRowView)source[0])["nom"]);
         }
     }
