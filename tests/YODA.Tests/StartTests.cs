@@ -31,6 +31,7 @@ namespace YODA.Tests
             var seen = TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
             System.Console.WriteLine("SEEN: " + string.Join(" // ", seen));
             var grid = (DataGridView)main.Company.Controls.Find("DGV1", true)[0];
+            System.Console.WriteLine("GRID: " + grid.Columns.Count + " " + grid.Rows.Count + " " + (grid.DataSource as BindingSource)?.Count+ " vis " + main.Visible + grid.Visible);
             Assert.Equal("Alpes Bureautique", grid.Rows[0].Cells[1].Value);
             Assert.Contains("YODA", main.Text);
             main.Close();
