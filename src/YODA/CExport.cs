@@ -76,10 +76,10 @@ namespace YODA
             return d.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
         }
 
-        // Null when the user cancels.
+        // The file named on the dialog, asked for when there is none; null when the user cancels.
         static StreamWriter Create(SaveFileDialog dlg)
         {
-            m_FileName = SoltiFile.BrowseSave(dlg, SoltiFile.CSV);
+            m_FileName = Tools.IsValidString(dlg.FileName) ? dlg.FileName : SoltiFile.BrowseSave(dlg, SoltiFile.CSV);
             if (m_FileName == null)
                 return null;
             return new StreamWriter(m_FileName, false, Encoding.UTF8);

@@ -34,7 +34,10 @@ namespace YODA
         /// </summary>
         static int ImportFile(OpenFileDialog dlg, Encoding enc, Func<string, int> Line)
         {
-            string Name = SoltiFile.BrowseOpen(dlg, SoltiFile.CSV);
+            // A file already named on the dialog is taken without asking; the name is then
+            // cleared so that the next import asks again.
+            string Name = File.Exists(dlg.FileName) ? dlg.FileName : SoltiFile.BrowseOpen(dlg, SoltiFile.CSV);
+            dlg.FileName = "";
             if (Name == null)
                 return 0;
 

@@ -1,0 +1,155 @@
+using System.IO;
+using System.Windows.Forms;
+using ELMERIA;
+using Xunit;
+
+namespace YODA.Tests
+{
+    // The import and export jobs of the tools window (FormTools), as it calls them.
+    public class ImportExportTests
+    {
+        static LibSQL_YODA Schema()
+        {
+            var gp = TestSupport.FreshBase();
+            gp.CreateTables();
+            gp.Close();
+            TestSupport.WorkDir();
+            return gp;
+        }
+
+        // Two companies: the first with two contacts and a two-line action; ids 2 and 3 (1 deleted).
+        static void Fill(LibSQL_YODA gp)
+        {
+            foreach (string n in new[] { "Gone", "Scierie Dupont", "Bois Sec" })
+                gp.CreateCompany(new CCompany { Nom = n, activite = "Négoce", adresse = "1 rue Haute", cp = "74000", ville = "Annecy" });
+            gp.Delete("t_societes", 1);
+            gp.InsertAction(new CAction("Appel du 3\nDevis envoyé", 2));
+            gp.CreateContact(new CContact { nom = "Martin", prenom = "Zoé", mail = "zoe@x.fr", id_societe = 2 });
+            gp.CreateContact(new CContact { nom = "Durand", prenom = "Léo", id_societe = 2 });
+        }
+
+        // FormTools' companies grid: bindingSource1 loaded by LoadTable1.
+        static DataGridView CompanyGrid(LibSQL_YODA gp)
+        {
+            var bs = new BindingSource();
+            var grid = new DataGridView { DataSource = bs };
+            new Form().Controls.Add(grid);
+            gp.LoadTable1("select * from t_societes", bs);
+            _ = grid.Handle;   // as on screen: Mono fills a bound grid once it has a handle
+            return grid;
+        }
+
+        static int Import(System.Func<OpenFileDialog, int> input, string file)
+        {
+            int rc = -1;
+            TestSupport.CloseDialogs(() => rc = input(new OpenFileDialog { FileName = Path.GetFullPath(file) }));
+            return rc;
+        }
+
+        // buttonImportSociete: CImportCsv.InputCsv(openFileDialog1, true).
+        [Fact]
+        public void InputCsv_Companies_StoresEachLineWithItsAction()
+        {
+            var gp = Schema();
+            File.WriteAllText("soc.csv", "id;nom;website;activite;ca;effectif;status;dernierRV;prochainRV;adresse;cp;ville;pays;action\n"
+                + "7;Scierie Dupont;www.sd.fr;Négoce;10;5;1.OK;;;1 rue Haute;74000;Annecy;France;Appel du 3\n\n"
+                + "8;Bois Sec;;;;;;;;;;Lyon;;\n");
+
+            Assert.Equal(0, Import(d => CImportCsv.InputCsv(d, true), "soc.csv"));
+
+            Assert.Equal(2, gp.GetCount("t_societes"));
+            CCompany c = gp.GetCompanyByName("Scierie Dupont");
+            Assert.Equal("Négoce", c.activite);
+            Assert.Equal("Annecy", c.ville);
+            Assert.Equal("Appel du 3", gp.GetAction(c.id).texte);
+        }
+
+        // Export "CSV YODA complet" (FormTools.Export's default branch), read back by the
+        // "CSV YODA complet" import: one company per name, its contacts and its multi-line action.
+        [Fact]
+        public void ExportYODA_ThenInputCsvFull_GivesTheSameCompaniesContactsAndAction()
+        {
+            var gp = Schema();
+            Fill(gp);
+            string file = Path.GetFullPath("yoda.csv");
+            var dlg = new SaveFileDialog { FileName = file };
+            TestSupport.CloseDialogs(() => CExport.ExportYODA(new DataGridView(), dlg, CExport.ExportMode.CSV_YODA, CompanyGrid(gp), null));
+            Assert.Equal(4, File.ReadAllLines(file).Length);   // header, 2 + 1 lines
+
+            gp = Schema();
+            Assert.Equal(0, Import(CImportCsv.InputCsvFull, file));
+
+            Assert.Equal(2, gp.GetCount("t_societes"));
+            CCompany c = gp.GetCompanyByName("Scierie Dupont");
+            Assert.Equal("74000", c.cp);
+            Assert.Equal(2, gp.GetAllContactID(c.id).Count);
+            Assert.Equal("Appel du 3\nDevis envoyé", gp.GetAction(c.id).texte);
+            Assert.Null(gp.GetAllContactID(gp.GetCompanyByName("Bois Sec").id));
+        }
+
+        // Export "Table des sociétés": SoltiSqlDump.CopyTableToCsv, read back by the companies import.
+        [Fact]
+        public void CopyTableToCsv_ThenInputCsv_GivesTheCompaniesBack()
+        {
+            var gp = Schema();
+            Fill(gp);
+            Assert.Equal(0, SoltiLib.SoltiSqlDump.CopyTableToCsv(gp.GetConnexionString(), "t_societes", ";", ";"));
+            string dump = Path.GetFullPath("t_societes.csv");
+
+            gp = Schema();
+            Assert.Equal(0, Import(d => CImportCsv.InputCsv(d, true), dump));
+            Assert.Equal(2, gp.GetCount("t_societes"));
+            Assert.Equal("Annecy", gp.GetCompanyByName("Bois Sec").ville);
+        }
+
+        // The CSV 2023 export (FormTools.SaveCompany: company, contact and action lines) read back.
+        [Fact]
+        public void InputCsv2023_ReadsCompanyContactAndActionLines()
+        {
+            var gp = Schema();
+            var c = new CCompany { id = 5, Nom = "Scierie Dupont", status = "1.OK", ville = "Annecy", documents = "DOC/SD" };
+            var t = new CContact { id = 9, nom = "Martin", mail = "zoe@x.fr", id_societe = 5 };
+            File.WriteAllLines("2023.csv", new[] { c.ToText(false), t.ToText(), "Appel du 3", "Devis envoyé" });
+
+            Assert.Equal(0, Import(CImportCsv.InputCsv2023, "2023.csv"));
+
+            CCompany r = gp.GetCompanyByName("Scierie Dupont");
+            Assert.Equal("1.OK", r.status);
+            Assert.Equal("DOC/SD", r.documents);
+            Assert.Equal("zoe@x.fr", Assert.Single(gp.GetAllContactID(r.id)).mail);
+            Assert.Equal("Appel du 3\nDevis envoyé", gp.GetAction(r.id).texte);
+        }
+
+        // Export "Synchronisation": the base copied to gsm.ini [YODA] EXTERNAL, the ids kept.
+        [Fact]
+        public void ExportDataBase_CopiesTheBaseToTheExternalOne_KeepingTheIds()
+        {
+            var gp = Schema();
+            Fill(gp);
+            TestSupport.EmptyDatabase("yoda_impexp_b");
+            YodaLib.CConfigYODA.ExternalDataBase = TestSupport.ConnectionString("yoda_impexp_b");
+
+            TestSupport.CloseDialogs(() => new YodaLib.CExportMySQL().ExportDataBase(new Form()));
+
+            var b = new LibSQL_YODA();
+            b.SetConnexionString(TestSupport.ConnectionString("yoda_impexp_b"));
+            Assert.Equal(2, b.GetCount("t_societes"));
+            Assert.Equal("Scierie Dupont", b.GetCompany(2).Nom);
+            Assert.Equal(2, b.GetAllContactID(2).Count);
+            Assert.Equal("Appel du 3\nDevis envoyé", b.GetAction(2).texte);
+        }
+
+        // UserControlToolsGen's "SQL" button: the count of statements run is reported.
+        [Fact]
+        public void ExecuteScript_RunsEachStatement_SkippingComments()
+        {
+            var gp = Schema();
+            File.WriteAllText("s.sql", "-- essai\nINSERT INTO t_actions (id_societe, texte) VALUES (1, 'a;b');\n"
+                + "INSERT INTO t_actions (id_societe, texte) VALUES (2, 'l\\'eau');\n");
+
+            Assert.Equal(2, SoltiSQL.SqlTools.ExecuteScript(gp, "s.sql"));
+            Assert.Equal("a;b", gp.GetAction(1).texte);
+            Assert.Equal("l'eau", gp.GetAction(2).texte);
+        }
+    }
+}
