@@ -11,6 +11,7 @@ namespace YODA
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            FendatraLib.GridBinding.Install();
             Application.Run(new MainForm());
         }
     }

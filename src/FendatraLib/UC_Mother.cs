@@ -7,6 +7,12 @@ namespace FendatraLib
     /// </summary>
     public class UC_Mother : UserControl
     {
+        protected override void OnLoad(System.EventArgs e)
+        {
+            GridBinding.Watch(this);
+            base.OnLoad(e);
+        }
+
         /// <summary>
         /// Called by the host when it is resized: the panel fills the host (Mother, else its parent).
         /// </summary>

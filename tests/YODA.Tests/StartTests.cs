@@ -28,10 +28,9 @@ namespace YODA.Tests
             Assert.Equal(0, gp.CreateCompany(new CCompany { Nom = "Alpes Bureautique", adresse = "2 quai", ville = "Annecy" }));
 
             var main = new MainForm();
-            var seen = TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
-            System.Console.WriteLine("SEEN: " + string.Join(" // ", seen));
+            // The first start shows its welcome message: it is closed.
+            TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
             var grid = (DataGridView)main.Company.Controls.Find("DGV1", true)[0];
-            System.Console.WriteLine("GRID: " + grid.Columns.Count + " " + grid.Rows.Count + " " + (grid.DataSource as BindingSource)?.Count+ " vis " + main.Visible + grid.Visible);
             Assert.Equal("Alpes Bureautique", grid.Rows[0].Cells[1].Value);
             Assert.Contains("YODA", main.Text);
             main.Close();
