@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
-using MySqlConnector;
 using Xunit;
 
 namespace YODA.Tests
@@ -50,14 +49,13 @@ namespace YODA.Tests
         [Fact]
         public void PhoneSearchUsesTheTypedDigits()
         {
-            TestSupport.FreshBase();
-            using (var cn = new MySqlConnection(TestSupport.ConnectionString()))
-            {
-                cn.Open();
-                new MySqlCommand("CREATE TABLE t_contacts (id INT AUTO_INCREMENT PRIMARY KEY, nom VARCHAR(64), tel1 VARCHAR(32), tel2 VARCHAR(32));" +
-                    "INSERT INTO t_contacts (nom, tel1, tel2) VALUES ('Durand', '01 02 03 10 47', ''), ('Martin', '01 02 10 47 99', '')", cn).ExecuteNonQuery();
-            }
+            var gp = TestSupport.FreshBase();
+            gp.CreateTables();
+            TestSupport.WorkDir();
+            gp.CreateContact(new ELMERIA.CContact { nom = "Durand", tel1 = "01 02 03 10 47", tel2 = "" });
+            gp.CreateContact(new ELMERIA.CContact { nom = "Martin", tel1 = "01 02 10 47 99", tel2 = "" });
             using var form = new ELMERIA.FormTools();
+            TestSupport.CloseDialogs(() => { form.Show(); Application.DoEvents(); });
             var click = typeof(ELMERIA.FormTools).GetMethod("buttonTelephone_Click", BindingFlags.NonPublic | BindingFlags.Instance);
             var seen = Answer("1047", () => click.Invoke(form, new object[] { null, EventArgs.Empty }));
 
