@@ -11,7 +11,6 @@ namespace YODA
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            FendatraLib.GridBinding.Install();
             Application.Run(new MainForm());
         }
     }

@@ -31,6 +31,7 @@ namespace FendatraLib
         {
             if (!window.IsEmpty) f.BackColor = window;
             if (!button.IsEmpty) ColorButtons(f, button);
+            GridBinding.Watch(f);
         }
 
         static void ColorButtons(Control parent, Color button)

@@ -9,17 +9,13 @@ namespace FendatraLib
     /// binding context changed), not when the BindingSource it is bound to receives a table of
     /// another shape, as .NET's does. The forms bind their grids to empty BindingSources and fill
     /// them later: under Mono each such grid is bound again when its source changes shape.
+    /// The forms are watched while they are set up, by ChangeAppearance (every form calls it) and
+    /// by UC_Mother's Load.
     /// </summary>
     public static class GridBinding
     {
         static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
         static readonly HashSet<DataGridView> Watched = new HashSet<DataGridView>();
-
-        /// <summary>Watches the grids of every open window from now on.</summary>
-        public static void Install()
-        {
-            if (OnMono) Application.Idle += (s, e) => { foreach (Form f in Application.OpenForms) Watch(f); };
-        }
 
         /// <summary>Watches the grids under root that are bound to a BindingSource.</summary>
         public static void Watch(Control root)

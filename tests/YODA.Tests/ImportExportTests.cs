@@ -14,6 +14,7 @@ namespace YODA.Tests
             gp.CreateTables();
             gp.Close();
             TestSupport.WorkDir();
+            YodaLib.CConfigYODA.ImportCSV_UTF7 = 0;   // [YODA] CSV_UTF7=0: the test files are UTF-8
             return gp;
         }
 

@@ -12,9 +12,6 @@ namespace YODA.Tests
     // emptied before each test that asks for it, and a working folder of their own.
     public static class TestSupport
     {
-        // As Program.Main does.
-        static TestSupport() { FendatraLib.GridBinding.Install(); }
-
         public static string DbName => Environment.GetEnvironmentVariable("YODA_TEST_DB") ?? "yoda_test";
 
         public static string ConnectionString(string db = null) =>
