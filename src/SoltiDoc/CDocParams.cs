@@ -1,21 +1,28 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
 using ELMERIA;
-using YodaLib;
-using FendatraSQL;
 
 namespace SoltiDoc
 {
+    /// <summary>
+    /// Where a company's document comes from and goes: Model is the model of that name in the
+    /// DOC folder, Path the company's documents folder (the DOC folder when the company has none),
+    /// ending with a separator, and FileName the document's file name in it.
+    /// </summary>
     public class CDocParams
     {
-        public CDocParams(CCompany comp, string name) { }
         public string FileName;
         public string Model;
         public string Path;
+
+        public CDocParams(CCompany comp, string name)
+        {
+            string DocPath = YODA.YodaExcelClass.MyPath();
+
+            Model = DocPath + name;
+            if (string.IsNullOrEmpty(comp.documents))
+                Path = DocPath;
+            else
+                Path = comp.documents.TrimEnd('/', '\\') + "\\";
+            FileName = name;
+        }
     }
 }
