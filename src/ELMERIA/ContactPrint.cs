@@ -36,6 +36,13 @@ namespace ELMERIA
 
         public static void Print(DataGridView contacts, DataGridView exchanges, CCompany comp, LibSQL prod, string text)
         {
+            // The preview itself needs a printer.
+            if (!m_Document.PrinterSettings.IsValid)
+            {
+                FendatraLib.Local.MsgBox("Aucune imprimante installée", "No printer installed");
+                return;
+            }
+
             m_Lines.Clear();
             Add(comp.Nom, true);
             Add(comp.adresse);
