@@ -235,9 +235,25 @@ namespace YODA
             try
             {
                 if (tags == null)
+                {
                     File.Copy(src, dst);
-                else
-                    File.WriteAllText(dst, ReplaceTags(File.ReadAllText(src, Encoding.Default), tags, false), Encoding.Default);
+                    return 0;
+                }
+                // The model is written back in its own encoding: UTF-8, or else Latin-1 (where
+                // '§' is the same byte as in the Windows code page).
+                byte[] Bytes = File.ReadAllBytes(src);
+                Encoding Enc = new UTF8Encoding(false, true);
+                string Text;
+                try
+                {
+                    Text = Enc.GetString(Bytes);
+                }
+                catch (DecoderFallbackException)
+                {
+                    Enc = Encoding.GetEncoding("iso-8859-1");
+                    Text = Enc.GetString(Bytes);
+                }
+                File.WriteAllText(dst, ReplaceTags(Text, tags, false), Enc);
             }
             catch (Exception Ex)
             {
