@@ -28,8 +28,8 @@ namespace YODA.Tests
             Assert.Equal(0, gp.CreateCompany(new CCompany { Nom = "Alpes Bureautique", adresse = "2 quai", ville = "Annecy" }));
 
             var main = new MainForm();
-            var seen = TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
-            System.Console.WriteLine("SEEN: " + string.Join(" // ", seen));
+            // The first start shows its welcome message: it is closed.
+            TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
             var grid = (DataGridView)main.Company.Controls.Find("DGV1", true)[0];
             Assert.Equal("Alpes Bureautique", grid.Rows[0].Cells[1].Value);
             Assert.Contains("YODA", main.Text);
