@@ -80,6 +80,16 @@ namespace FendatraSQL
             return new MySqlConnection(s);
         }
 
+        // The program's SQL doubles quotes only, as Access reads them: on MariaDB a backslash
+        // must stay a plain character too (document paths such as DOC\SD).
+        static void OpenSession(DbConnection cn)
+        {
+            cn.Open();
+            if (cn is MySqlConnection)
+                using (DbCommand c = Cmd(cn, "SET SESSION sql_mode = CONCAT(@@sql_mode, ',NO_BACKSLASH_ESCAPES')"))
+                    c.ExecuteNonQuery();
+        }
+
         bool IsOpen() { return m_Conn != null && m_Conn.State == ConnectionState.Open; }
 
         // who : caller's label, for tracing only
@@ -97,7 +107,7 @@ namespace FendatraSQL
                     m_Conn = NewConnection(s);
                     m_ConnString = s;
                 }
-                m_Conn.Open();
+                OpenSession(m_Conn);
                 return 0;
             }
             catch (Exception ex)
@@ -200,7 +210,7 @@ namespace FendatraSQL
                     throw new InvalidOperationException("Pas de base externe définie / No export data base");
                 using (DbConnection cn = NewConnection(m_ConnectionB))
                 {
-                    cn.Open();
+                    OpenSession(cn);
                     using (DbCommand cmd = Cmd(cn, req)) cmd.ExecuteNonQuery();
                 }
                 return 0;

@@ -41,13 +41,8 @@ namespace SoltiSQL
                 char c = (i < Script.Length) ? Script[i] : ';';
                 if (Quote != '\0')
                 {
-                    if (c == '\\' && i + 1 < Script.Length)
-                    {
-                        Statement.Append(c);   // the escaped character follows
-                        c = Script[++i];
-                    }
-                    else if (c == Quote)
-                        Quote = '\0';
+                    if (c == Quote)
+                        Quote = '\0';   // a doubled quote closes and opens again
                 }
                 else if (c == '\'' || c == '"' || c == '`')
                     Quote = c;

@@ -108,7 +108,7 @@ namespace YODA.Tests
         public void InputCsv2023_ReadsCompanyContactAndActionLines()
         {
             var gp = Schema();
-            var c = new CCompany { id = 5, Nom = "Scierie Dupont", status = "1.OK", ville = "Annecy", documents = "DOC/SD" };
+            var c = new CCompany { id = 5, Nom = "Scierie Dupont", status = "1.OK", ville = "Annecy", documents = "DOC\\SD" };
             var t = new CContact { id = 9, nom = "Martin", mail = "zoe@x.fr", id_societe = 5 };
             File.WriteAllLines("2023.csv", new[] { c.ToText(false), t.ToText(), "Appel du 3", "Devis envoyé" });
 
@@ -116,7 +116,7 @@ namespace YODA.Tests
 
             CCompany r = gp.GetCompanyByName("Scierie Dupont");
             Assert.Equal("1.OK", r.status);
-            Assert.Equal("DOC/SD", r.documents);
+            Assert.Equal("DOC\\SD", r.documents);
             Assert.Equal("zoe@x.fr", Assert.Single(gp.GetAllContactID(r.id)).mail);
             Assert.Equal("Appel du 3\nDevis envoyé", gp.GetAction(r.id).texte);
         }
@@ -146,7 +146,7 @@ namespace YODA.Tests
         {
             var gp = Schema();
             File.WriteAllText("s.sql", "-- essai\nINSERT INTO t_actions (id_societe, texte) VALUES (1, 'a;b');\n"
-                + "INSERT INTO t_actions (id_societe, texte) VALUES (2, 'l\\'eau');\n");
+                + "INSERT INTO t_actions (id_societe, texte) VALUES (2, 'l''eau');\n");
 
             Assert.Equal(2, SoltiSQL.SqlTools.ExecuteScript(gp, "s.sql"));
             Assert.Equal("a;b", gp.GetAction(1).texte);
