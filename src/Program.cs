@@ -32,7 +32,18 @@ namespace YODA
             Controls.Add(Company);
             Text = Company.Text;
             Resize += (s, e) => Company.RefreshAll(this);
-            FormClosing += (s, e) => Company.MyClose(this);
+            FormClosing += (s, e) => { Company.MyClose(this); SaveOfTheDay(); };
+        }
+
+        // Once a day, at closing: the copy of an Access base (a MariaDB base is the server's to
+        // save), and the day recorded in LastBackUp.txt, which also ends the first-run welcome.
+        static void SaveOfTheDay()
+        {
+            int today = DateTime.Now.DayOfYear;
+            if (FendatraLib.Persistant2.GetInt(YodaLib.YodaTools.LAST_DAY_FILE) == today) return;
+            if (FendatraSQL.LibSQL.GetConnexionType('X') == "Access")
+                YodaLib.YodaTools.SauvegardeQuotidienne(SoltiLib.Tools.m_DataSource);
+            FendatraLib.Persistant2.Set(YodaLib.YodaTools.LAST_DAY_FILE, today.ToString());
         }
     }
 }

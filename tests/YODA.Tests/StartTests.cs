@@ -34,6 +34,11 @@ namespace YODA.Tests
             Assert.Equal("Alpes Bureautique", grid.Rows[0].Cells[1].Value);
             Assert.Contains("YODA", main.Text);
             main.Close();
+
+            // Closing records the day: the next start shows no welcome.
+            var again = new MainForm();
+            Assert.Empty(TestSupport.CloseDialogs(() => { again.Show(); Application.DoEvents(); }));
+            again.Close();
         }
     }
 }
