@@ -1392,7 +1392,10 @@ namespace ELMERIA
         private void rButton1_Click(object sender, EventArgs e)
         {
             UC_Compta C = new UC_Compta();
-            C.Show();
+            Form F = new Form { Text = C.Text, Size = C.Size };
+            F.Controls.Add(C);
+            F.Resize += (s, a) => C.RefreshAll(F);
+            F.Show();
         }
 
         private void buttonSave3_Click(object sender, EventArgs e)

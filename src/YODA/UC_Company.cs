@@ -891,7 +891,7 @@ namespace YODA
 
 		private void buttonMailing_Click(object sender, EventArgs e)
 		{
-			UC_Mailing Mailing = new UC_Mailing();
+			F_Mailing Mailing = new F_Mailing();
 			Mailing.Show();
 }
 
