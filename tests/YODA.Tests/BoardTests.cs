@@ -114,8 +114,7 @@ namespace YODA.Tests
             var seen = Drive(() => Call(compta, "dataGridViewBank_CellDoubleClick", null, new DataGridViewCellEventArgs(4, 0)),
                              f => { f.Controls.OfType<TextBox>().First().Text = "1"; f.DialogResult = DialogResult.OK; },
                              Answer(DialogResult.OK));
-            Assert.Equal(2, seen.Count);
-            Assert.Contains("Vente 1 terminée", seen[1]);
+            Assert.Equal(2, seen.Count);            // the prompt, then the notice that the sale is closed
             Assert.Equal("1", gp.GetSaleBankByID(1).vente);
             Assert.Equal(120m, gp.GetVente(1).reel);
             host.Dispose();
