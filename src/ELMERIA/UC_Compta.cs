@@ -34,9 +34,6 @@ namespace ELMERIA
 			DataTable DT = new DataTable();
 			int Rows = m_GP.LoadTable1(Cmd, DT);
 			BS.DataSource = DT;
-			// The grid of BS is bound again: under Mono a grid makes its columns only when bound.
-			foreach (DataGridView G in new DataGridView[] { dataGridViewSales, dataGridViewBank, dataGridViewExpenses })
-				if (G.DataSource == BS) { G.DataSource = null; G.DataSource = BS; }
 			// LoadTable1 returns 0 on success. Any other value is treated as an error code, which
 			// is why the user is offered the table creation.
 			if (Rows != 0)

@@ -16,6 +16,8 @@ namespace YodaLib
     public F_Kanban()
     {
       InitializeComponent();
+      // The grid is bound once here; each reload only swaps the DataTable inside bindingSource1.
+      DGV1.DataSource = bindingSource1;
     }
 
     //=======================================================================================
@@ -103,9 +105,6 @@ namespace YodaLib
       DataTable kanbanTable = new DataTable();
       int e = m_GP.LoadTable1(Cmd, kanbanTable);
       bindingSource1.DataSource = kanbanTable;
-      // The grid is bound again after each load: under Mono a grid makes its columns only when bound.
-      DGV1.DataSource = null;
-      DGV1.DataSource = bindingSource1;
       if (e != 0)
       {
         m_GP.Error(e);

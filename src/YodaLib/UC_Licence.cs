@@ -25,6 +25,7 @@ namespace YodaLib
       DGV1.AllowUserToAddRows = false;
       DGV1.AllowUserToDeleteRows = false;
       DGV1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+      DGV1.DataSource = bindingSource1;
       DGV1.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(DGV1_DataBindingComplete);
 
       AddButton("buttonRefresh", "Rafraichir", buttonRefresh_Click);
@@ -48,6 +49,7 @@ namespace YodaLib
     private void UC_Licence_Load(object sender, EventArgs e)
     //=======================================================================================
     {
+      GridBinding.Watch(this);
       RefreshFromDB();
     }
 
@@ -58,9 +60,6 @@ namespace YodaLib
       DataTable licenceTable = new DataTable();
       int e = m_GP.LoadTable1(REQ_SELECT, licenceTable);
       bindingSource1.DataSource = licenceTable;
-      // Bound again after each load: under Mono a grid makes its columns only when bound.
-      DGV1.DataSource = null;
-      DGV1.DataSource = bindingSource1;
       if (e == 0) return;
       m_GP.Error(e);
       // Nothing else creates t_licences, so a load error offers it, as F_Kanban does for its table.
