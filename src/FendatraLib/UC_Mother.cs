@@ -20,12 +20,13 @@ namespace FendatraLib
 
         /// <summary>
         /// Called by the host when the panel is closed: the panel leaves the host (Mother, else its
-        /// parent). Subclasses save their state first.
+        /// parent) and is released. Subclasses save their state first.
         /// </summary>
         public virtual void MyClose(Control Mother = null)
         {
             Control host = Mother ?? Parent;
             if (host != null) host.Controls.Remove(this);
+            Dispose();
         }
     }
 }

@@ -1167,7 +1167,7 @@ namespace YODA
 
 		public override void MyClose(Control Mother = null)
 		{
-			FendatraGrid.SaveColWidth3(DGV1, "Yoda");
+			FendatraGrid.SaveColWidth3(DGV1, "societes");
 
 			base.MyClose();
 

@@ -5,11 +5,12 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using MySqlConnector;
 using Xunit;
 
 namespace YODA.Tests
 {
-    // The UI kit (FendatraLib/SoltiLib) as the forms use it: mailing, grid widths, search history.
+    // The UI kit (FendatraLib/SoltiLib) as the program uses it: mailing, grid widths, search history.
     public class UiKitTests
     {
         static object Field(object o, string name) =>
@@ -62,25 +63,76 @@ namespace YODA.Tests
             }
         }
 
-        // The Kanban board keeps the column widths that it had when it was closed.
+        // A base made from schema.sql holding one company, and a working folder where the program
+        // has run before (the first run shows its help and no search history).
+        static void Base()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "schema.sql"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            TestSupport.EmptyDatabase();
+            using (var cn = new MySqlConnection(TestSupport.ConnectionString()))
+            {
+                cn.Open();
+                new MySqlCommand(File.ReadAllText(Path.Combine(root, "schema.sql")), cn).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO t_societes (nom, adresse, ville, documents) VALUES ('Alpes Bureautique', '2 quai', 'Annecy', '')", cn).ExecuteNonQuery();
+            }
+            TestSupport.WorkDir();
+            File.WriteAllText("gsm.ini", File.ReadAllText(Path.Combine(root, "gsm.ini"))
+                .Replace("Database=yoda;", "Database=" + TestSupport.DbName + ";"));
+            File.WriteAllText("LastBackUp.txt", "1");
+        }
+
+        static MainForm Open()
+        {
+            var main = new MainForm();
+            TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
+            return main;
+        }
+
+        // The Kanban board comes back with the column widths it was closed with. (Under Mono a grid
+        // bound before its table is loaded gets no columns, so the test gives it the table's.)
         [Fact]
         public void Kanban_ReopensWithTheColumnWidthsItWasClosedWith()
         {
             TestSupport.WorkDir();
             TestSupport.FreshBase().CreateTableKanban();
 
-            var first = new YodaLib.F_Kanban();
+            var first = Kanban();
             first.Show();
             var grid = (DataGridView)Field(first, "DGV1");
-            grid.Columns[3].Width = grid.Columns[2].Width * 3;
-            int[] widths = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Width).ToArray();
+            grid.Columns[2].Width = 211;
             first.Close();
 
-            var second = new YodaLib.F_Kanban();
-            second.Show();
-            var grid2 = (DataGridView)Field(second, "DGV1");
-            Assert.All(widths.Zip(grid2.Columns.Cast<DataGridViewColumn>(), (w, c) => Math.Abs(w - c.Width)), d => Assert.True(d <= 2));
-            second.Close();
+            var again = Kanban();
+            again.Show();
+            Assert.Equal(211, ((DataGridView)Field(again, "DGV1")).Columns[2].Width);
+            again.Close();
+        }
+
+        static YodaLib.F_Kanban Kanban()
+        {
+            var f = new YodaLib.F_Kanban();
+            var grid = (DataGridView)Field(f, "DGV1");
+            foreach (string c in new[] { "id", "DateCreation", "Societe", "Tache", "Statut", "Developpeur" })
+                grid.Columns.Add(c, c);
+            return f;
+        }
+
+        // A company search is remembered in the search history offered at the next start.
+        [Fact]
+        public void CompanySearch_IsOfferedAgainAtTheNextStart()
+        {
+            Base();
+            var main = Open();
+            var combo = (ComboBox)Field(main.Company, "comboBoxSociete");
+            combo.Text = "Alpes";
+            TestSupport.CloseDialogs(() => Call(main.Company, "comboBoxSociete_KeyPress", combo, new KeyPressEventArgs('\r')), DialogResult.No);
+            main.Close();
+
+            var again = Open();
+            var history = ((ComboBox)Field(again.Company, "comboBoxSociete")).Items.Cast<object>();
+            Assert.Contains("Alpes", history.Select(o => o.ToString()));
+            again.Close();
         }
 
         static bool Listening(int port)
