@@ -28,6 +28,12 @@ namespace YODA.Tests
             return port;
         }
 
+        static bool Listening(int port)
+        {
+            try { using var c = new TcpClient("127.0.0.1", port); return true; }
+            catch (SocketException) { return false; }
+        }
+
         // F_Mailing sends one mail of its list through the SMTP server of emailing.ini [Mailing1].
         [Fact]
         public void Mailing_SendsToTheSmtpServerOfItsSettings()
@@ -63,32 +69,6 @@ namespace YODA.Tests
             }
         }
 
-        // A base made from schema.sql holding one company, and a working folder where the program
-        // has run before (the first run shows its help and no search history).
-        static void Base()
-        {
-            string root = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(root, "schema.sql"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
-            TestSupport.EmptyDatabase();
-            using (var cn = new MySqlConnection(TestSupport.ConnectionString()))
-            {
-                cn.Open();
-                new MySqlCommand(File.ReadAllText(Path.Combine(root, "schema.sql")), cn).ExecuteNonQuery();
-                new MySqlCommand("INSERT INTO t_societes (nom, adresse, ville, documents) VALUES ('Alpes Bureautique', '2 quai', 'Annecy', '')", cn).ExecuteNonQuery();
-            }
-            TestSupport.WorkDir();
-            File.WriteAllText("gsm.ini", File.ReadAllText(Path.Combine(root, "gsm.ini"))
-                .Replace("Database=yoda;", "Database=" + TestSupport.DbName + ";"));
-            File.WriteAllText("LastBackUp.txt", "1");
-        }
-
-        static MainForm Open()
-        {
-            var main = new MainForm();
-            TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
-            return main;
-        }
-
         // The Kanban board comes back with the column widths it was closed with. (Under Mono a grid
         // bound before its table is loaded gets no columns, so the test gives it the table's.)
         [Fact]
@@ -118,6 +98,32 @@ namespace YODA.Tests
             return f;
         }
 
+        // A base made from schema.sql holding one company, and a working folder where the program
+        // has run before (the first run shows its help and no search history).
+        static void Base()
+        {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "schema.sql"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            TestSupport.EmptyDatabase();
+            using (var cn = new MySqlConnection(TestSupport.ConnectionString()))
+            {
+                cn.Open();
+                new MySqlCommand(File.ReadAllText(Path.Combine(root, "schema.sql")), cn).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO t_societes (nom, adresse, ville, documents) VALUES ('Alpes Bureautique', '2 quai', 'Annecy', '')", cn).ExecuteNonQuery();
+            }
+            TestSupport.WorkDir();
+            File.WriteAllText("gsm.ini", File.ReadAllText(Path.Combine(root, "gsm.ini"))
+                .Replace("Database=yoda;", "Database=" + TestSupport.DbName + ";"));
+            File.WriteAllText("LastBackUp.txt", "1");
+        }
+
+        static MainForm Open()
+        {
+            var main = new MainForm();
+            TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
+            return main;
+        }
+
         // A company search is remembered in the search history offered at the next start.
         [Fact]
         public void CompanySearch_IsOfferedAgainAtTheNextStart()
@@ -133,12 +139,6 @@ namespace YODA.Tests
             var history = ((ComboBox)Field(again.Company, "comboBoxSociete")).Items.Cast<object>();
             Assert.Contains("Alpes", history.Select(o => o.ToString()));
             again.Close();
-        }
-
-        static bool Listening(int port)
-        {
-            try { using var c = new TcpClient("127.0.0.1", port); return true; }
-            catch (SocketException) { return false; }
         }
     }
 }
