@@ -69,35 +69,6 @@ namespace YODA.Tests
             }
         }
 
-        // The Kanban board comes back with the column widths it was closed with. (Under Mono a grid
-        // bound before its table is loaded gets no columns, so the test gives it the table's.)
-        [Fact]
-        public void Kanban_ReopensWithTheColumnWidthsItWasClosedWith()
-        {
-            TestSupport.WorkDir();
-            TestSupport.FreshBase().CreateTableKanban();
-
-            var first = Kanban();
-            first.Show();
-            var grid = (DataGridView)Field(first, "DGV1");
-            grid.Columns[2].Width = 211;
-            first.Close();
-
-            var again = Kanban();
-            again.Show();
-            Assert.Equal(211, ((DataGridView)Field(again, "DGV1")).Columns[2].Width);
-            again.Close();
-        }
-
-        static YodaLib.F_Kanban Kanban()
-        {
-            var f = new YodaLib.F_Kanban();
-            var grid = (DataGridView)Field(f, "DGV1");
-            foreach (string c in new[] { "id", "DateCreation", "Societe", "Tache", "Statut", "Developpeur" })
-                grid.Columns.Add(c, c);
-            return f;
-        }
-
         // A base made from schema.sql holding one company, and a working folder where the program
         // has run before (the first run shows its help and no search history).
         static void Base()
@@ -122,6 +93,20 @@ namespace YODA.Tests
             var main = new MainForm();
             TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
             return main;
+        }
+
+        // The company list comes back with the column widths it was closed with.
+        [Fact]
+        public void CompanyList_ReopensWithTheColumnWidthsItWasClosedWith()
+        {
+            Base();
+            var main = Open();
+            ((DataGridView)Field(main.Company, "DGV1")).Columns[1].Width = 211;
+            main.Close();
+
+            var again = Open();
+            Assert.Equal(211, ((DataGridView)Field(again.Company, "DGV1")).Columns[1].Width);
+            again.Close();
         }
 
         // A company search is remembered in the search history offered at the next start.
