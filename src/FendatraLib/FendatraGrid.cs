@@ -18,15 +18,6 @@ namespace FendatraLib
         /// </summary>
         public static void LoadColWidth2(DataGridView dgv, string file, string name)
         {
-            if (dgv.ColumnCount == 0)
-            {
-                // The grid makes its columns when it binds, which under Mono may come after this
-                // call (see GridBinding): the widths are given then.
-                DataGridViewBindingCompleteEventHandler later = null;
-                later = (s, e) => { dgv.DataBindingComplete -= later; LoadColWidth2(dgv, file, name); };
-                dgv.DataBindingComplete += later;
-                return;
-            }
             string line = ReadLines(file).Find(l => l.StartsWith(name + ";"));
             if (line == null) return;
             string[] widths = line.Substring(name.Length + 1).Split(';');
