@@ -7,6 +7,12 @@ namespace FendatraLib
     /// </summary>
     public class UC_Mother : UserControl
     {
+        protected override void OnLoad(System.EventArgs e)
+        {
+            GridBinding.Watch(this);
+            base.OnLoad(e);
+        }
+
         /// <summary>
         /// Called by the host when it is resized: the panel fills the host (Mother, else its parent).
         /// </summary>
@@ -20,12 +26,13 @@ namespace FendatraLib
 
         /// <summary>
         /// Called by the host when the panel is closed: the panel leaves the host (Mother, else its
-        /// parent). Subclasses save their state first.
+        /// parent) and is released. Subclasses save their state first.
         /// </summary>
         public virtual void MyClose(Control Mother = null)
         {
             Control host = Mother ?? Parent;
             if (host != null) host.Controls.Remove(this);
+            Dispose();
         }
     }
 }

@@ -891,7 +891,7 @@ namespace YODA
 
 		private void buttonMailing_Click(object sender, EventArgs e)
 		{
-			UC_Mailing Mailing = new UC_Mailing();
+			F_Mailing Mailing = new F_Mailing();
 			Mailing.Show();
 }
 
@@ -1167,7 +1167,7 @@ namespace YODA
 
 		public override void MyClose(Control Mother = null)
 		{
-			FendatraGrid.SaveColWidth3(DGV1, "Yoda");
+			FendatraGrid.SaveColWidth3(DGV1, "societes");
 
 			base.MyClose();
 

@@ -5,11 +5,12 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
+using MySqlConnector;
 using Xunit;
 
 namespace YODA.Tests
 {
-    // The UI kit (FendatraLib/SoltiLib) as the forms use it: mailing, grid widths, search history.
+    // The UI kit (FendatraLib/SoltiLib) as the program uses it: mailing, grid widths, search history.
     public class UiKitTests
     {
         static object Field(object o, string name) =>
@@ -25,6 +26,12 @@ namespace YODA.Tests
             int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             return port;
+        }
+
+        static bool Listening(int port)
+        {
+            try { using var c = new TcpClient("127.0.0.1", port); return true; }
+            catch (SocketException) { return false; }
         }
 
         // F_Mailing sends one mail of its list through the SMTP server of emailing.ini [Mailing1].
@@ -62,31 +69,61 @@ namespace YODA.Tests
             }
         }
 
-        // The Kanban board keeps the column widths that it had when it was closed.
-        [Fact]
-        public void Kanban_ReopensWithTheColumnWidthsItWasClosedWith()
+        // A base made from schema.sql holding one company, and a working folder where the program
+        // has run before (the first run shows its help and no search history).
+        static void Base()
         {
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "schema.sql"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            TestSupport.EmptyDatabase();
+            using (var cn = new MySqlConnection(TestSupport.ConnectionString()))
+            {
+                cn.Open();
+                new MySqlCommand(File.ReadAllText(Path.Combine(root, "schema.sql")), cn).ExecuteNonQuery();
+                new MySqlCommand("INSERT INTO t_societes (nom, adresse, ville, documents) VALUES ('Alpes Bureautique', '2 quai', 'Annecy', '')", cn).ExecuteNonQuery();
+            }
             TestSupport.WorkDir();
-            TestSupport.FreshBase().CreateTableKanban();
-
-            var first = new YodaLib.F_Kanban();
-            first.Show();
-            var grid = (DataGridView)Field(first, "DGV1");
-            grid.Columns[3].Width = grid.Columns[2].Width * 3;
-            int[] widths = grid.Columns.Cast<DataGridViewColumn>().Select(c => c.Width).ToArray();
-            first.Close();
-
-            var second = new YodaLib.F_Kanban();
-            second.Show();
-            var grid2 = (DataGridView)Field(second, "DGV1");
-            Assert.All(widths.Zip(grid2.Columns.Cast<DataGridViewColumn>(), (w, c) => Math.Abs(w - c.Width)), d => Assert.True(d <= 2));
-            second.Close();
+            File.WriteAllText("gsm.ini", File.ReadAllText(Path.Combine(root, "gsm.ini"))
+                .Replace("Database=yoda;", "Database=" + TestSupport.DbName + ";"));
+            File.WriteAllText("LastBackUp.txt", "1");
         }
 
-        static bool Listening(int port)
+        static MainForm Open()
         {
-            try { using var c = new TcpClient("127.0.0.1", port); return true; }
-            catch (SocketException) { return false; }
+            var main = new MainForm();
+            TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
+            return main;
+        }
+
+        // The company list comes back with the column widths it was closed with.
+        [Fact]
+        public void CompanyList_ReopensWithTheColumnWidthsItWasClosedWith()
+        {
+            Base();
+            var main = Open();
+            ((DataGridView)Field(main.Company, "DGV1")).Columns[1].Width = 211;
+            main.Close();
+
+            var again = Open();
+            Assert.Equal(211, ((DataGridView)Field(again.Company, "DGV1")).Columns[1].Width);
+            again.Close();
+        }
+
+        // A company search is remembered in the search history offered at the next start.
+        [Fact]
+        public void CompanySearch_IsOfferedAgainAtTheNextStart()
+        {
+            Base();
+            var main = Open();
+            var combo = (ComboBox)Field(main.Company, "comboBoxSociete");
+            combo.Text = "Alpes";
+            TestSupport.CloseDialogs(() => Call(main.Company, "comboBoxSociete_KeyPress", combo, new KeyPressEventArgs('\r')), DialogResult.No);
+            main.Close();
+
+            var again = Open();
+            var history = ((ComboBox)Field(again.Company, "comboBoxSociete")).Items.Cast<object>();
+            Assert.Contains("Alpes", history.Select(o => o.ToString()));
+            again.Close();
         }
     }
 }
