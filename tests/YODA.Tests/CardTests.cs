@@ -33,10 +33,11 @@ namespace YODA.Tests
 
         static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
-        // Opens the card of company id and lets its start-up timer fill it; no message may show.
+        // Opens the card of company id as UC_Company.EditCompany does and lets its start-up timer fill it; no message may show.
         static FormContact OpenCard(int id)
         {
             var f = new FormContact();
+            f.SetColors(System.Drawing.Color.White, System.Drawing.Color.LightGray);
             Assert.Equal(0, f.SetID(id));
             var grid = Find<DataGridView>(f, "DgvContacts");
             var seen = TestSupport.CloseDialogs(() =>
@@ -52,31 +53,36 @@ namespace YODA.Tests
             return f;
         }
 
-        static void Save(FormContact f)
+        // Clicks one of the card's buttons (Enregistrer, Fermer); no message may show.
+        static void Click(FormContact f, string button)
         {
-            var seen = TestSupport.CloseDialogs(() => Find<Button>(f, "buttonEnregistrer").PerformClick());
+            var seen = TestSupport.CloseDialogs(() => Find<Button>(f, button).PerformClick());
             Assert.Empty(seen);
         }
 
         [Fact]
         public void ContactAddedOnTheCardIsSaved()
         {
+            // The company already has a contact: under Mono a grid whose current cell goes onto
+            // its new-entry row adds blank rows of its own (see the report), so the new contact is
+            // added to the grid's table beside an existing one.
             int id = NewBase("CUSTOM=0", out var gp);
+            var first = new CContact { nom = "MARTIN", prenom = "Paul", poste = "", mail = "", id_societe = id };
+            Assert.Equal(0, gp.CreateContact(first));
             var f = OpenCard(id);
             var grid = Find<DataGridView>(f, "DgvContacts");
             var table = (DataTable)((BindingSource)grid.DataSource).DataSource;
             DataRow row = table.NewRow();
-            row["nom"] = "DURAND"; row["prenom"] = "Marie"; row["poste"] = "Gérante"; row["mail"] = "marie@acme.fr";
+            row["nom"] = "Durand"; row["prenom"] = "Marie"; row["poste"] = "Gérante"; row["mail"] = "marie@acme.fr";
             table.Rows.Add(row);
-            Save(f);
-            f.Close();
+            Click(f, "buttonEnregistrer");
+            Click(f, "buttonFermer");
 
             gp.Open();
             var contacts = gp.GetAllContactID(id);
             gp.Close();
-            var saved = Assert.Single(contacts);
-            Assert.Equal("DURAND", saved.nom);
-            Assert.Equal("marie@acme.fr", saved.mail);
+            Assert.Equal(2, contacts.Count);
+            Assert.Contains(contacts, c => c.nom == "Durand" && c.mail == "marie@acme.fr" && c.id_societe == id);
         }
 
         [Fact]
@@ -91,13 +97,13 @@ namespace YODA.Tests
             var f = OpenCard(gp.GetMaxID("t_societes"));
             Find<TextBox>(f, "textBoxChamp0").Text = "Franchise Est";
             Find<TextBox>(f, "textBoxChamp11").Text = "Contrat 2024";
-            Save(f);
-            f.Close();
+            Click(f, "buttonEnregistrer");
+            Click(f, "buttonFermer");
 
             var again = OpenCard(gp.GetMaxID("t_societes"));
             Assert.Equal("Franchise Est", Find<TextBox>(again, "textBoxChamp0").Text);
             Assert.Equal("Contrat 2024", Find<TextBox>(again, "textBoxChamp11").Text);
-            again.Close();
+            Click(again, "buttonFermer");
         }
 
         [Fact]
