@@ -131,10 +131,11 @@ namespace YODA
         }
 
         /// <summary>
-        /// Puts a caption at (10, y) and its input at (130, y).
+        /// Puts a caption at (10, y) and its input, named ControlName, at (130, y).
         /// </summary>
-        Label AddRow(string Caption, Control Input, int y)
+        Label AddRow(string Caption, Control Input, string ControlName, int y)
         {
+            Input.Name = ControlName;
             Label L = new Label();
             L.Location = new Point(10, y + 3);
             L.Size = new Size(120, 20);
@@ -164,14 +165,14 @@ namespace YODA
             this.dateTimePickerDevis.Format = DateTimePickerFormat.Short;
             this.dateTimePickerDebut.Format = DateTimePickerFormat.Short;
             this.dateTimePickerFin.Format = DateTimePickerFormat.Short;
-            this.labelType = AddRow("Type", this.textBoxType, 10);
-            this.labelDevis = AddRow("Devis", this.dateTimePickerDevis, 40);
-            this.labelDebut = AddRow("Début", this.dateTimePickerDebut, 70);
-            this.labelFin = AddRow("Fin", this.dateTimePickerFin, 100);
-            this.labelEstimation = AddRow("Estimation", this.textBoxEstimation, 130);
-            this.labelMontant = AddRow("Montant", this.textBoxMontant, 160);
-            this.labelReel = AddRow("Réel", this.textBoxReel, 190);
-            this.labelCommentaire = AddRow("Commentaire", this.textBoxCommentaire, 220);
+            this.labelType = AddRow("Type", this.textBoxType, "textBoxType", 10);
+            this.labelDevis = AddRow("Devis", this.dateTimePickerDevis, "dateTimePickerDevis", 40);
+            this.labelDebut = AddRow("Début", this.dateTimePickerDebut, "dateTimePickerDebut", 70);
+            this.labelFin = AddRow("Fin", this.dateTimePickerFin, "dateTimePickerFin", 100);
+            this.labelEstimation = AddRow("Estimation", this.textBoxEstimation, "textBoxEstimation", 130);
+            this.labelMontant = AddRow("Montant", this.textBoxMontant, "textBoxMontant", 160);
+            this.labelReel = AddRow("Réel", this.textBoxReel, "textBoxReel", 190);
+            this.labelCommentaire = AddRow("Commentaire", this.textBoxCommentaire, "textBoxCommentaire", 220);
             this.textBoxCommentaire.Multiline = true;
             this.textBoxCommentaire.Size = new Size(220, 80);
             // 
