@@ -13,5 +13,5 @@ scripts/db.sh yoda yoda yoda
 mkdir -p run/TEMP
 [ -f run/gsm.ini ] || cp gsm.ini run/gsm.ini
 cd run
-export MONO_IOMAP=all LANG=fr_FR.UTF-8
+export MONO_IOMAP=all LANG=fr_FR.UTF-8 FONTCONFIG_FILE="$here/scripts/fonts.conf"
 if [ -n "${DISPLAY:-}" ]; then exec mono "$here/$exe" "$@"; else exec xvfb-run -a mono "$here/$exe" "$@"; fi

@@ -27,7 +27,10 @@ namespace YODA
             // histories and grid widths live in its TEMP folder.
             Directory.CreateDirectory("TEMP");
             Company = new UC_Company();
-            ClientSize = Company.Size;
+            // The company list lays itself out for the whole working area of the screen.
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
+            WindowState = FormWindowState.Maximized;
             Company.Dock = DockStyle.Fill;
             Controls.Add(Company);
             Text = Company.Text;
