@@ -234,11 +234,11 @@ namespace ELMERIA
         private void RefreshCustom()
         {
             // The table name is built into the SQL text. It needs at least three characters and
-            // only letters, digits or underscore, and is wrapped in brackets with the t_ prefix.
-            // For example, "ventes" gives select * from [t_ventes].
+            // only letters, digits or underscore, and is quoted with backticks, as everywhere else,
+            // with the t_ prefix. For example, "ventes" gives select * from `t_ventes`.
             if (comboBoxTable.Text.Length < 3) return;
             if (!comboBoxTable.Text.All(c => char.IsLetterOrDigit(c) || c == '_')) return;
-            string request = "select * from [t_" + comboBoxTable.Text + "]";
+            string request = "select * from `t_" + comboBoxTable.Text + "`";
             DataTable MyTable = new DataTable();
             int result;
             result = m_GP.LoadTable(request, MyTable);
