@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace FendatraLib
@@ -25,7 +26,8 @@ namespace FendatraLib
             {
                 if (c is DataGridView g && g.DataSource is BindingSource bs && Watched.Add(g))
                 {
-                    bs.DataSourceChanged += (s, e) => Rebind(g, bs);
+                    // a new table, or the bound one emptied and filled again with other columns (LibSQL.LoadTable*)
+                    bs.ListChanged += (s, e) => { if (e.ListChangedType >= ListChangedType.PropertyDescriptorAdded) Rebind(g, bs); };
                     g.Disposed += (s, e) => Watched.Remove(g);
                     Rebind(g, bs);
                 }

@@ -336,9 +336,18 @@ namespace FendatraSQL
         {
             return Exec(cn =>
             {
-                t.Reset();
+                Empty(t);
                 Adapter(cn, req).Fill(t);
             });
+        }
+
+        // Empties t, its columns too, as DataTable.Reset does; under Mono the views already bound to
+        // t (a grid's BindingSource) would no longer see the rows filled after a Reset.
+        static void Empty(DataTable t)
+        {
+            t.Clear();
+            t.Constraints.Clear();
+            t.Columns.Clear();
         }
 
         // As LoadTable, keeping the adapter for UpdateTable1.
@@ -346,7 +355,7 @@ namespace FendatraSQL
         {
             return Exec(cn =>
             {
-                t.Reset();
+                Empty(t);
                 m_Adapter1 = Adapter(cn, req);
                 m_Select1 = req;
                 m_Adapter1.Fill(t);
