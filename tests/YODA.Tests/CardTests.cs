@@ -63,18 +63,22 @@ namespace YODA.Tests
         [Fact]
         public void ContactAddedOnTheCardIsSaved()
         {
-            // The company already has a contact: under Mono a grid whose current cell goes onto
-            // its new-entry row adds blank rows of its own (see the report), so the new contact is
-            // added to the grid's table beside an existing one.
+            // The company already has a contact; the new one is typed into the grid's new-entry
+            // row (Mono's grid adds blank rows there unless GridBinding watches it).
             int id = NewBase("CUSTOM=0", out var gp);
             var first = new CContact { nom = "MARTIN", prenom = "Paul", poste = "", mail = "", id_societe = id };
             Assert.Equal(0, gp.CreateContact(first));
             var f = OpenCard(id);
             var grid = Find<DataGridView>(f, "DgvContacts");
-            var table = (DataTable)((BindingSource)grid.DataSource).DataSource;
-            DataRow row = table.NewRow();
-            row["nom"] = "Durand"; row["prenom"] = "Marie"; row["poste"] = "Gérante"; row["mail"] = "marie@acme.fr";
-            table.Rows.Add(row);
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["nom"];
+            foreach (var (column, text) in new[] { ("nom", "Durand"), ("prenom", "Marie"), ("poste", "Gérante"), ("mail", "marie@acme.fr") })
+            {
+                grid.CurrentCell = grid.CurrentRow.Cells[column];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = text;
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+            }
             Click(f, "buttonEnregistrer");
             Click(f, "buttonFermer");
 
