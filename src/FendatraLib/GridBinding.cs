@@ -12,12 +12,7 @@ namespace FendatraLib
     /// them later: under Mono each such grid is bound again when its source changes shape.
     /// The forms are watched while they are set up, by ChangeAppearance (every form calls it) and
     /// by UC_Mother's Load.
-    /// Mono's grid also adds the list's new item itself when its current cell goes onto the
-    /// new-entry row, and loses its own new-row state while doing so (removing that row moves the
-    /// current cell, which cancels it): it adds a second item, committing the first one blank, and
-    /// then takes its last item for the new-entry row. So the item is added here first, and the
-    /// current cell goes onto it as in .NET. Mono's DataView also tells of an added row a second
-    /// time when the row is committed: the grid's extra row is taken away again.
+    /// Typing into the new-entry row of such a grid is done as .NET does it, see FollowNewRow.
     /// </summary>
     public static class GridBinding
     {
@@ -35,30 +30,54 @@ namespace FendatraLib
                     // a new table, or the bound one emptied and filled again with other columns (LibSQL.LoadTable*)
                     bs.ListChanged += (s, e) => { if (e.ListChangedType >= ListChangedType.PropertyDescriptorAdded) Rebind(g, bs); };
                     g.Disposed += (s, e) => Watched.Remove(g);
-                    int count = bs.Count;
-                    bs.ListChanged += (s, e) =>
-                    {
-                        if (e.ListChangedType == ListChangedType.ItemAdded && bs.Count == count && g.ColumnCount > 0)
-                            g.Rows.RemoveAt(g.Rows.Count - (g.AllowUserToAddRows ? 2 : 1));
-                        count = bs.Count;
-                    };
-                    bool adding = false;
-                    g.CellEnter += (s, e) =>
-                    {
-                        if (adding || !g.AllowUserToAddRows || e.RowIndex != g.NewRowIndex) return;
-                        adding = true;
-                        try
-                        {
-                            bs.CurrencyManager.AddNew();
-                            bs.ResetBindings(false);
-                            g.CurrentCell = g.Rows[bs.Position].Cells[e.ColumnIndex];
-                        }
-                        finally { adding = false; }
-                    };
+                    FollowNewRow(g, bs);
                     Rebind(g, bs);
                 }
                 Watch(c);
             }
+        }
+
+        /// <summary>
+        /// When its current cell goes onto the new-entry row, Mono's grid adds the list's new item
+        /// itself, but loses its new-row state while doing so (it takes its new-entry row away,
+        /// which moves the current cell and cancels that state): it adds a second item, committing
+        /// the first one blank, and then takes its last item for the new-entry row. So the item is
+        /// added here first, in the new-entry row's place, with the grid's own new-entry row hidden
+        /// until an edit begins, as .NET does; an item left untouched goes away when the current
+        /// cell leaves it. Mono's DataView also tells of an added row once more when the row is
+        /// committed: the grid's extra row is taken away again.
+        /// </summary>
+        static void FollowNewRow(DataGridView g, BindingSource bs)
+        {
+            int count = bs.Count;
+            object pending = null;   // the item added for the new-entry row while nothing is typed in it
+            Action drop = () =>
+            {
+                int i = bs.IndexOf(pending);
+                pending = null;
+                if (i >= 0) bs.RemoveAt(i);
+                g.AllowUserToAddRows = true;
+            };
+            bs.ListChanged += (s, e) =>
+            {
+                if (e.ListChangedType == ListChangedType.ItemAdded && bs.Count == count && g.ColumnCount > 0)
+                    g.Rows.RemoveAt(g.Rows.Count - (g.AllowUserToAddRows ? 2 : 1));
+                count = bs.Count;
+                if (pending != null && bs.IndexOf(pending) < 0) drop();
+            };
+            g.CellEnter += (s, e) =>
+            {
+                if (pending != null && e.RowIndex != bs.IndexOf(pending))
+                    drop();
+                else if (pending == null && g.AllowUserToAddRows && e.RowIndex == g.NewRowIndex)
+                {
+                    g.AllowUserToAddRows = false;
+                    bs.CurrencyManager.AddNew();
+                    pending = bs.Current;
+                    g.CurrentCell = g.Rows[bs.Position].Cells[e.ColumnIndex];
+                }
+            };
+            g.CellBeginEdit += (s, e) => { if (pending != null) { pending = null; g.AllowUserToAddRows = true; } };
         }
 
         static void Rebind(DataGridView g, BindingSource bs)
