@@ -1,16 +1,6 @@
-using System;
-using System.Collections.Generic;
-using System.Data;
-using System.Data.Common;
-using System.Drawing;
-using System.IO;
-using System.Windows.Forms;
-using ELMERIA;
-using YodaLib;
-using FendatraSQL;
-
 namespace SoltiLib
 {
+    /// <summary>The button of the tools panels' designer: an ordinary Button.</summary>
     public class RButton : System.Windows.Forms.Button
     {
     }

@@ -1,6 +1,0 @@
-namespace SoltiLib
-{
-    public class SoltiMessageForm : FendatraLib.FendatraMessageForm
-    {
-    }
-}

@@ -1,6 +1,0 @@
-namespace SoltiLib
-{
-    public class SoltiSelectForm : FendatraLib.FendatraSelectForm
-    {
-    }
-}
