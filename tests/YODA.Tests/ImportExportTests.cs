@@ -127,13 +127,13 @@ namespace YODA.Tests
         {
             var gp = Schema();
             Fill(gp);
-            TestSupport.EmptyDatabase("yoda_impexp_b");
-            YodaLib.CConfigYODA.ExternalDataBase = TestSupport.ConnectionString("yoda_impexp_b");
+            TestSupport.EmptyDatabase(TestSupport.DbName + "_b");
+            YodaLib.CConfigYODA.ExternalDataBase = TestSupport.ConnectionString(TestSupport.DbName + "_b");
 
             TestSupport.CloseDialogs(() => new YodaLib.CExportMySQL().ExportDataBase(new Form()));
 
             var b = new LibSQL_YODA();
-            b.SetConnexionString(TestSupport.ConnectionString("yoda_impexp_b"));
+            b.SetConnexionString(TestSupport.ConnectionString(TestSupport.DbName + "_b"));
             Assert.Equal(2, b.GetCount("t_societes"));
             Assert.Equal("Scierie Dupont", b.GetCompany(2).Nom);
             Assert.Equal(2, b.GetAllContactID(2).Count);
