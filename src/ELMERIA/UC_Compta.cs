@@ -376,8 +376,8 @@ namespace ELMERIA
 					if (ret)
 					{
 						string s = c.ca;
-						s = s.Replace("_DET", "");
 						s = s.Replace("_DETTE", "");
+						s = s.Replace("_DET", "");
 						c.ca = s;
 						m_GP.UpdateCompany(c);
 						CLog.Trace("Fin DETTE pour la société " + c.Nom);

@@ -444,12 +444,8 @@ namespace YODA
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
 			// Convert.ToInt32 throws on an empty or non-numeric value, and it runs on every tick.
-			// The limit is crossed only when m_CountOK exceeds MaxSend, so MaxSend 90 stops after
-			// 91 successes.
 			int MaxSend=System.Convert.ToInt32(this.textBoxMaxSend.Text);	
-			// StartStop is not followed by a return, so the same tick still sends one more mail,
-			// or calls StartStop a second time, which toggles the state back.
-			if(m_CountOK>MaxSend) StartStop();
+			if(m_CountOK>=MaxSend) {StartStop(); return;}
 			if(listBoxDestination.Items.Count>0) TimerSendJob();
 			else StartStop();
 		}
@@ -595,6 +591,12 @@ namespace YODA
 
 		private void buttonExtract_Click(object sender, System.EventArgs e)
 		{
+			ELMERIA.FormTools ft=new ELMERIA.FormTools();
+			ft.SelectionMailing(checkBox1.Checked,checkBox2.Checked,checkBox3.Checked,checkBox4.Checked,checkBox5.Checked);
+			this.textBoxDestination.Text="";
+			this.listBoxDestination.Items.Clear();
+			LoadList(ft.m_MailsFile);
+			ft.Dispose();
 		}
 
 		static public string SaveFileCSV(SaveFileDialog FD)

@@ -353,7 +353,6 @@ namespace YODA
 			this.rButtonMailing.Text = "eMailing";
 			this.rButtonMailing.UseVisualStyleBackColor = true;
 			this.rButtonMailing.Click += new System.EventHandler(this.buttonMailing_Click);
-			this.rButtonMailing.Visible = false;
 			// 
 			// comboBoxAction
 			// 

@@ -67,10 +67,7 @@ namespace YodaLib
       DGV1.ReadOnly = true;
       // Read-only is set again here so the grid cannot be edited even if the designer setting
       // changes.
-      RefreshFromDB(m_reqSelect);
 
-      // The saved choice is restored after the first load has already run, so that load uses
-      // whatever radio state the designer left.
       string txt = Persistant2.Get("kabanradio.txt");
 
       switch(txt) 
@@ -79,7 +76,7 @@ namespace YodaLib
         case "active"   : radioButtonActive.Checked = true; break;
         case "archives" : radioButtonArchives.Checked = true; break;
         }
-      
+      RefreshFromDB(m_reqSelect);
     }
      
     //=======================================================================================
@@ -200,7 +197,7 @@ namespace YodaLib
       DataGridViewRow Rsel = DGV.DGV_GetSelectedRow(DGV1); 
       if ( Rsel == null ) return; 
       int    cell_id    = (int)Rsel.Cells[0].Value;
-      string cell_Tache = Rsel.Cells[2].Value.ToString();
+      string cell_Tache = Rsel.Cells[3].Value.ToString();
 
       // Suppression
       bool qst = Local.MyQuestion(this, "Voulez-vous supprimer la tâche ?" + cell_Tache, false);

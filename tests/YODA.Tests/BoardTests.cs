@@ -88,13 +88,39 @@ namespace YODA.Tests
             Assert.Equal("2.En cours", grid.Rows[0].Cells[4].Value);
 
             grid.Rows[0].Selected = true;
-            Drive(() => Call(board, "buttonDelete_Click", null, EventArgs.Empty), Answer(DialogResult.Yes));
+            string question = null;             // Mono's message box draws its text, kept in msgbox_text
+            Drive(() => Call(board, "buttonDelete_Click", null, EventArgs.Empty),
+                  f => { question = (string)Field(f, "msgbox_text"); f.DialogResult = DialogResult.Yes; });
+            Assert.Equal("Voulez-vous supprimer la tâche ?Relancer le devis", question);
             Assert.Empty(grid.Rows.Cast<DataGridViewRow>());
             board.Dispose();
         }
 
+        // The filter chosen when the board was left applies when it opens again.
         [Fact]
-        public void SaleMatchedToBankLineInCompta()
+        public void BoardOpensWithItsSavedFilter()
+        {
+            TestSupport.WorkDir();
+            var gp = TestSupport.FreshBase();
+            gp.CreateTableKanban();
+            gp.InsertKanban("01/07/2024", "Atelier Dupont", "Relancer le devis", "1.A faire", "");
+            gp.InsertKanban("01/07/2024", "Atelier Dupont", "Ancien devis", "5.Archivé", "");
+            var board = new YodaLib.F_Kanban();
+            board.Show();
+            ((RadioButton)Find(board, "radioButtonActive")).Checked = true;
+            Call(board, "buttonQuit_Click", null, EventArgs.Empty);
+
+            var again = new YodaLib.F_Kanban();
+            again.Show();
+            var row = Assert.Single(((DataGridView)Field(again, "DGV1")).Rows.Cast<DataGridViewRow>());
+            Assert.Equal("Relancer le devis", row.Cells[3].Value);
+            again.Dispose();
+        }
+
+        // A sale matched to its bank line; then "Mise hors Dette" takes the debt mark, long or short,
+        // off the CA of the companies left without an unpaid sale.
+        [Fact]
+        public void SaleMatchedToBankLineAndDebtMarksRemovedInCompta()
         {
             TestSupport.WorkDir();
             Directory.CreateDirectory("temp");
@@ -104,6 +130,7 @@ namespace YODA.Tests
             DateTime day = new DateTime(2024, 7, 3);
             Assert.Equal(0, gp.InsertVente2(1, "Site", day, day, day, 120, 120, 0));
             Assert.Equal(0, gp.InsertSaleBank(new YodaLib.CSale { date = "03/07/2024", montant = 120, company = "DUPONT", vente = "0", payzen = "" }));
+            Assert.Equal(0, gp.NonQuery("INSERT INTO t_societes (nom, adresse, ville, documents, ca) VALUES ('DUPONT', '', '', '', '10K_DETTE'), ('MARTIN', '', '', '', '10K_DET')"));
             gp.Close();
 
             var compta = new ELMERIA.UC_Compta();
@@ -117,6 +144,11 @@ namespace YODA.Tests
             Assert.Equal(2, seen.Count);            // the prompt, then the notice that the sale is closed
             Assert.Equal("1", gp.GetSaleBankByID(1).vente);
             Assert.Equal(120m, gp.GetVente(1).reel);
+
+            Drive(() => ((Button)Find(compta, "rButtonVerifYoda1")).PerformClick(),
+                  Answer(DialogResult.Yes), Answer(DialogResult.Yes), Answer(DialogResult.OK));
+            Assert.Equal("10K", gp.GetCompany(1).ca);
+            Assert.Equal("10K", gp.GetCompany(2).ca);
             host.Dispose();
         }
 

@@ -34,14 +34,15 @@ namespace YODA.Tests
             catch (SocketException) { return false; }
         }
 
-        // F_Mailing sends one mail of its list through the SMTP server of emailing.ini [Mailing1].
+        // F_Mailing's timed sending mails its list through the SMTP server of emailing.ini [Mailing1]
+        // and stops after Max mails.
         [Fact]
-        public void Mailing_SendsToTheSmtpServerOfItsSettings()
+        public void Mailing_SendsToTheSmtpServerOfItsSettingsAndStopsAfterMax()
         {
             string dir = TestSupport.WorkDir();
             int port = FreePort();
             File.WriteAllText("emailing.ini", "[Mailing1]\r\nSmtp=127.0.0.1\r\nPort=" + port +
-                "\r\nFrom=agence@example.org\r\nPassword=\r\nMax=10\r\nPeriod=0\r\n");
+                "\r\nFrom=agence@example.org\r\nPassword=\r\nMax=2\r\nPeriod=0\r\n");
             File.WriteAllText("Mailing.html", "Bonjour, voici nos nouveautés.");
             string box = Path.Combine(dir, "box");
             var smtpd = Process.Start(new ProcessStartInfo("/usr/bin/python3",
@@ -51,15 +52,21 @@ namespace YODA.Tests
                 for (int i = 0; i < 100 && !Listening(port); i++) System.Threading.Thread.Sleep(100);
 
                 var form = new F_Mailing();
-                Call(form, "Send", "client@example.net", true);
+                form.Show();
+                ((TextBox)Field(form, "textBoxDestination")).Text = "client@example.net\r\nsecond@example.net\r\nthird@example.net\r\n";
+                var send = (Button)Field(form, "buttonEnvoyer");
+                Call(form, "buttonEnvoyer_Click", send, EventArgs.Empty);
+                var clock = Stopwatch.StartNew();
+                while (send.Text != "Envoyer" && clock.Elapsed.TotalSeconds < 10) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
 
                 var log = (ListBox)Field(form, "listBox1");
                 Assert.Contains("client@example.net : OK", log.Items.Cast<string>());
                 string[] mails = Directory.GetFiles(Path.Combine(box, "new"));
-                Assert.Single(mails);
-                string mail = File.ReadAllText(mails[0]);
-                Assert.Contains("From: agence@example.org", mail);
-                Assert.Contains("To: client@example.net", mail);
+                Assert.Equal(2, mails.Length);
+                string all = string.Concat(mails.Select(File.ReadAllText));
+                Assert.Contains("From: agence@example.org", all);
+                Assert.Contains("To: client@example.net", all);
+                Assert.DoesNotContain("third@example.net", all);
                 form.Dispose();
             }
             finally
@@ -67,6 +74,38 @@ namespace YODA.Tests
                 smtpd.Kill();
                 smtpd.WaitForExit();
             }
+        }
+
+        // The list's "eMailing" button opens the e-mailing window, whose "Créer la liste" takes as
+        // recipients the mails of the contacts in the ticked lists.
+        [Fact]
+        public void Mailing_OpensFromTheListAndTakesTheContactsOfTheTickedLists()
+        {
+            Base();
+            using (var cn = new MySqlConnection(TestSupport.ConnectionString()))
+            {
+                cn.Open();
+                new MySqlCommand("INSERT INTO t_contacts (nom, prenom, poste, mail, listes, id_societe) VALUES ('Roux', 'Anne', '', 'anne@alpes.fr', 'A', 1), " +
+                    "('Blanc', 'Paul', '', 'paul@alpes.fr', 'BC', 1), ('Noir', 'Luc', '', 'luc@alpes.fr', 'D', 1)", cn).ExecuteNonQuery();
+            }
+            File.WriteAllText("Mailing.html", "Bonjour");
+            var main = Open();
+            var button = (Button)Field(main.Company, "rButtonMailing");
+            Assert.True(button.Visible);
+            F_Mailing form = null;
+            Assert.Empty(TestSupport.CloseDialogs(() =>
+            {
+                button.PerformClick();
+                form = Application.OpenForms.OfType<F_Mailing>().Single();
+                ((CheckBox)Field(form, "checkBoxSelection")).Checked = true;
+                ((CheckBox)Field(form, "checkBox1")).Checked = true;
+                ((CheckBox)Field(form, "checkBox3")).Checked = true;
+                Call(form, "buttonExtract_Click", null, EventArgs.Empty);
+            }));
+            Assert.Equal(new[] { "anne@alpes.fr", "paul@alpes.fr" },
+                         ((TextBox)Field(form, "textBoxDestination")).Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
+            form.Close();
+            main.Close();
         }
 
         // A base made from schema.sql holding one company, and a working folder where the program
