@@ -1506,7 +1506,10 @@ namespace ELMERIA
 				textBoxAction.Text = A.texte;
 			}
 			else
+			{
+				textBoxAction.Text = "";
 				NewAction();
+			}
 			if (Tools.IsValidString(m_Company.Nom))
 				CLog.Trace(m_Company.Nom);
 		}
