@@ -12,7 +12,8 @@ namespace FendatraLib
     /// them later: under Mono each such grid is bound again when its source changes shape.
     /// The forms are watched while they are set up, by ChangeAppearance (every form calls it) and
     /// by UC_Mother's Load.
-    /// Typing into the new-entry row of such a grid is done as .NET does it, see FollowNewRow.
+    /// Typing into the new-entry row of such a grid is done as .NET does it, see FollowNewRow, and
+    /// the values that code writes into that row are kept, see NewRowCell.
     /// </summary>
     public static class GridBinding
     {
@@ -30,6 +31,7 @@ namespace FendatraLib
                     // a new table, or the bound one emptied and filled again with other columns (LibSQL.LoadTable*)
                     bs.ListChanged += (s, e) => { if (e.ListChangedType >= ListChangedType.PropertyDescriptorAdded) Rebind(g, bs); };
                     g.Disposed += (s, e) => Watched.Remove(g);
+                    g.ColumnAdded += (s, e) => { if (e.Column.CellTemplate?.GetType() == typeof(DataGridViewTextBoxCell)) e.Column.CellTemplate = new NewRowCell(); };
                     FollowNewRow(g, bs);
                     Rebind(g, bs);
                 }
@@ -44,8 +46,11 @@ namespace FendatraLib
         /// the first one blank, and then takes its last item for the new-entry row. So the item is
         /// added here first, in the new-entry row's place, with the grid's own new-entry row hidden
         /// until an edit begins, as .NET does; an item left untouched goes away when the current
-        /// cell leaves it. Mono's DataView also tells of an added row once more when the row is
-        /// committed: the grid's extra row is taken away again.
+        /// cell leaves it or the grid loses the focus. While a new table is bound, the grid still
+        /// shows the rows of the previous one when it moves its current cell: a new-entry row
+        /// entered then starts no item, it comes back with the new rows. Mono's DataView also
+        /// tells of an added row once more when the row is committed: the grid's extra row is
+        /// taken away again.
         /// </summary>
         static void FollowNewRow(DataGridView g, BindingSource bs)
         {
@@ -72,12 +77,31 @@ namespace FendatraLib
                 else if (pending == null && g.AllowUserToAddRows && e.RowIndex == g.NewRowIndex)
                 {
                     g.AllowUserToAddRows = false;
+                    if (e.RowIndex != bs.Count) { pending = g; return; }   // the previous table's rows: no item, the list's next change drops g
                     bs.CurrencyManager.AddNew();
                     pending = bs.Current;
                     g.CurrentCell = g.Rows[bs.Position].Cells[e.ColumnIndex];
                 }
             };
             g.CellBeginEdit += (s, e) => { if (pending != null) { pending = null; g.AllowUserToAddRows = true; } };
+            g.Leave += (s, e) => { if (pending != null) drop(); };
+        }
+
+        /// <summary>
+        /// Mono's cells read the new-entry row as empty and fail to write into it (it has no item);
+        /// .NET's cells keep there the values that code writes, as this one does.
+        /// </summary>
+        class NewRowCell : DataGridViewTextBoxCell
+        {
+            object kept;
+            public override object DefaultNewRowValue => kept;
+            protected override bool SetValue(int rowIndex, object value)
+            {
+                if (DataGridView == null || rowIndex != DataGridView.NewRowIndex) return base.SetValue(rowIndex, value);
+                kept = value;
+                DataGridView.InvalidateCell(this);
+                return true;
+            }
         }
 
         static void Rebind(DataGridView g, BindingSource bs)

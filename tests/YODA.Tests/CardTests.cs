@@ -60,6 +60,20 @@ namespace YODA.Tests
             Assert.Empty(seen);
         }
 
+        // Types a contact into the new-entry row of the contacts grid, cell by cell.
+        static void TypeContact(DataGridView grid, params (string column, string text)[] cells)
+        {
+            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[cells[0].column];
+            foreach (var (column, text) in cells)
+            {
+                grid.CurrentCell = grid.CurrentRow.Cells[column];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = text;
+                grid.NotifyCurrentCellDirty(true);
+                grid.EndEdit();
+            }
+        }
+
         [Fact]
         public void ContactAddedOnTheCardIsSaved()
         {
@@ -69,16 +83,7 @@ namespace YODA.Tests
             var first = new CContact { nom = "MARTIN", prenom = "Paul", poste = "", mail = "", id_societe = id };
             Assert.Equal(0, gp.CreateContact(first));
             var f = OpenCard(id);
-            var grid = Find<DataGridView>(f, "DgvContacts");
-            grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["nom"];
-            foreach (var (column, text) in new[] { ("nom", "Durand"), ("prenom", "Marie"), ("poste", "Gérante"), ("mail", "marie@acme.fr") })
-            {
-                grid.CurrentCell = grid.CurrentRow.Cells[column];
-                grid.BeginEdit(true);
-                grid.EditingControl.Text = text;
-                grid.NotifyCurrentCellDirty(true);
-                grid.EndEdit();
-            }
+            TypeContact(Find<DataGridView>(f, "DgvContacts"), ("nom", "Durand"), ("prenom", "Marie"), ("poste", "Gérante"), ("mail", "marie@acme.fr"));
             Click(f, "buttonEnregistrer");
             Click(f, "buttonFermer");
 
@@ -87,6 +92,72 @@ namespace YODA.Tests
             gp.Close();
             Assert.Equal(2, contacts.Count);
             Assert.Contains(contacts, c => c.nom == "Durand" && c.mail == "marie@acme.fr" && c.id_societe == id);
+        }
+
+        [Fact]
+        public void NextAndPreviousKeepEachCompanysContactsAndJournal()
+        {
+            // ALPHA has no contact and no journal, BETA has both. Mono's grid carried a blank item
+            // from one company to the next and lost its new-entry row; the journal box kept BETA's text.
+            int alpha = NewBase("CUSTOM=0", out var gp);
+            gp.Open();
+            gp.CreateCompany(new CCompany { Nom = "BETA", adresse = "1 rue", ville = "Lyon", documents = "" });
+            int beta = gp.GetMaxID("t_societes");
+            gp.CreateContact(new CContact { nom = "MARTIN", prenom = "Paul", poste = "", mail = "", id_societe = beta });
+            gp.InsertAction(new CAction { id_societe = beta, texte = "Appel de BETA" });
+            gp.Close();
+            var f = OpenCard(beta);
+            var grid = Find<DataGridView>(f, "DgvContacts");
+            foreach (string button in new[] { "buttonPrevious", "buttonNext", "buttonPrevious" })
+            {
+                Click(f, button);
+                Assert.Equal(grid.Rows.Count - 1, grid.NewRowIndex);
+            }
+            Assert.StartsWith("0 Contacts", Find<Label>(f, "labelContact").Text);
+            Assert.DoesNotContain("BETA", Find<TextBox>(f, "textBoxAction").Text);
+            TypeContact(grid, ("nom", "Durand"), ("mail", "durand@alpha.fr"));
+            Click(f, "buttonEnregistrer");
+            Click(f, "buttonFermer");
+
+            gp.Open();
+            Assert.Equal("Durand", Assert.Single(gp.GetAllContactID(alpha)).nom);
+            Assert.Single(gp.GetAllContactID(beta));
+            Assert.DoesNotContain("BETA", gp.GetAction(alpha).texte);
+            Assert.Equal("Appel de BETA", gp.GetAction(beta).texte);
+            Assert.Null(gp.GetAction(0));
+            gp.Close();
+        }
+
+        [Fact]
+        public void ContactReadFromAPastedMailHeaderIsSaved()
+        {
+            // The special button reads the sender of a header selected in the journal into the
+            // contacts grid's new-entry row; the second time the user first clicks into that row,
+            // then into the journal.
+            int id = NewBase("CUSTOM=0", out var gp);
+            for (int count = 1; count <= 2; count++)
+            {
+                var f = OpenCard(id);
+                var grid = Find<DataGridView>(f, "DgvContacts");
+                var box = Find<TextBox>(f, "textBoxAction");
+                if (count == 2)
+                {
+                    grid.Focus();
+                    grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells["nom"];
+                    box.Focus();
+                }
+                box.Text = "From: Jean Dupont <jean.dupont@acme-corp.fr>\r\n" + box.Text;
+                box.Select(0, 44);
+                Assert.Single(TestSupport.CloseDialogs(() => Find<Button>(f, "buttonSpecial1").PerformClick()));
+                Click(f, "buttonEnregistrer");
+                Click(f, "buttonFermer");
+
+                gp.Open();
+                var contacts = gp.GetAllContactID(id);
+                gp.Close();
+                Assert.Equal(count, contacts.Count);
+                Assert.All(contacts, c => Assert.Equal("DUPONT jean jean.DUPONT@acme-corp.fr", c.nom + " " + c.prenom + " " + c.mail));
+            }
         }
 
         [Fact]
