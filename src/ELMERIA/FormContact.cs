@@ -1894,7 +1894,7 @@ namespace ELMERIA
 			// or an unsaved one.
 			for (int Row = 0; Row < DgvContacts.Rows.Count; Row++)
 			{
-				if (GetID(DgvContacts.Rows[Row]) == 0)
+				if (DgvContacts.Rows[Row].Cells[0].Value == null)
 				{
 					try
 					{
