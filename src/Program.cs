@@ -26,6 +26,9 @@ namespace YODA
             // Every path of the program is relative to the working folder, and the search
             // histories and grid widths live in its TEMP folder.
             Directory.CreateDirectory("TEMP");
+            // The company list was designed for a font of 8x17 pixels (its AutoScaleDimensions): with
+            // this one it keeps its designed size, and its 31-pixel search buttons show their captions.
+            Font = new System.Drawing.Font("Microsoft Sans Serif", 10.75F);
             Company = new UC_Company();
             // The company list lays itself out for the whole working area of the screen.
             StartPosition = FormStartPosition.Manual;

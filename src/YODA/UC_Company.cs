@@ -731,6 +731,7 @@ namespace YODA
 			if (Name == null) Name = "";
 
 			CCompany c = new CCompany();
+			c.Nom = Name;
 			int Result = m_GP.Open(null);
 
 			// Open and create error codes are added together, so any nonzero code from either one
@@ -1308,9 +1309,7 @@ namespace YODA
 			FendatraCombo.SaveComboBox3(comboBoxSociete, COMBO_FILE_COMPANY);
 					break;
 			case 2: // Contact
-				// This is a plain join, so a company is listed once for each contact that matches.
-				// The mail search behaves the same way.
-				cmd = "SELECT t_societes.* FROM t_societes,t_contacts ";
+				cmd = "SELECT distinct t_societes.* FROM t_societes,t_contacts ";
 				cmd = cmd + "WHERE ((t_contacts.nom like '%" + Name + "%')";
 				cmd = cmd + "OR (t_contacts.prenom like '%" + Name + "%'))";
 				cmd += " AND t_societes.id =id_societe";				
@@ -1318,7 +1317,7 @@ namespace YODA
 				break;
 
 			case 3: // Mail
-				cmd = "SELECT t_societes.* FROM t_societes,t_contacts ";
+				cmd = "SELECT distinct t_societes.* FROM t_societes,t_contacts ";
 				cmd = cmd + "WHERE t_contacts.mail like '%"+Name+"%'";
 				cmd += " AND t_societes.id =id_societe";
 				FendatraCombo.SaveComboBox3(comboBoxMail, COMBO_FILE_MAIL);
