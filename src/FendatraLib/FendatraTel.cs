@@ -11,7 +11,8 @@ namespace FendatraLib
 
         /// <summary>
         /// Writes tel in the form chosen by format (CConfigYODA.TelephoneFormat): 1 keeps the
-        /// digits only, and a leading '+' ("06 12-34.56 78" gives "0612345678"); any other value
+        /// digits, and a leading '+', in pairs counted from the end, as the phone search reads them
+        /// ("06-12.34.56.78" gives "06 12 34 56 78", "+41445551047" "+4 14 45 55 10 47"); any other value
         /// keeps it as typed (trimmed). A number holding anything but digits, spaces, '.', '-',
         /// '/', '(' and ')' is kept as typed. Returns 0, or 1 when it is too long to be stored.
         /// </summary>
@@ -30,6 +31,7 @@ namespace FendatraLib
                     if (char.IsDigit(c) || (c == '+' && i == 0)) digits.Append(c);
                     else if (" .-/()".IndexOf(c) < 0) plain = false;
                 }
+                for (int i = digits.Length - 2; i > 0 && char.IsDigit(digits[i - 1]); i -= 2) digits.Insert(i, ' ');
                 if (plain) tel = digits.ToString();
             }
 

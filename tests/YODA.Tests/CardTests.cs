@@ -34,7 +34,7 @@ namespace YODA.Tests
         static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
         // Opens the card of company id as UC_Company.EditCompany does and lets its start-up timer fill it; no message may show.
-        static FormContact OpenCard(int id)
+        internal static FormContact OpenCard(int id)
         {
             var f = new FormContact();
             f.SetColors(System.Drawing.Color.White, System.Drawing.Color.LightGray);
@@ -54,7 +54,7 @@ namespace YODA.Tests
         }
 
         // Clicks one of the card's buttons (Enregistrer, Fermer); no message may show.
-        static void Click(FormContact f, string button)
+        internal static void Click(FormContact f, string button)
         {
             var seen = TestSupport.CloseDialogs(() => Find<Button>(f, button).PerformClick());
             Assert.Empty(seen);

@@ -64,5 +64,28 @@ namespace YODA.Tests
             Assert.Single(source);
             Assert.Equal("Durand", ((System.Data.DataRowView)source[0])["nom"]);
         }
+
+        // Numbers saved by the card are written in pairs, the form the phone search reads; the save
+        // is traced in TEMP\log.txt.
+        [Fact]
+        public void NumbersSavedOnTheCardAreFoundByTheirLastFourDigits()
+        {
+            var gp = TestSupport.FreshBase();
+            gp.CreateTables();
+            TestSupport.WorkDir();
+            gp.CreateCompany(new ELMERIA.CCompany { Nom = "ACME", adresse = "", ville = "Annecy", documents = "" });
+            int id = gp.GetMaxID("t_societes");
+            gp.CreateContact(new ELMERIA.CContact { nom = "DURAND", prenom = "", poste = "", mail = "", tel1 = "04.50.38.10.47", tel2 = "", id_societe = id });
+            gp.CreateContact(new ELMERIA.CContact { nom = "MARTIN", prenom = "", poste = "", mail = "", tel1 = "", tel2 = "+41445551047", id_societe = id });
+            var card = CardTests.OpenCard(id);
+            CardTests.Click(card, "buttonEnregistrer");
+            CardTests.Click(card, "buttonFermer");
+
+            var source = new BindingSource();
+            TestSupport.CloseDialogs(() => new ELMERIA.FormTools().TelephoneSearch(new DataGridView { DataSource = source }, source, "1047"));
+            Assert.Equal(2, source.Count);
+            Assert.Equal("04 50 38 10 47", ((System.Data.DataRowView)source[0])["tel1"]);
+            Assert.Contains("Contact: DURAND", System.IO.File.ReadAllText("TEMP/log.txt"));
+        }
     }
 }
