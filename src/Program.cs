@@ -11,6 +11,9 @@ namespace YODA
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An error left to the window (such as Mono's OleDb "not implemented") is shown and the
+            // program goes on, as on Windows; Mono would otherwise end the program.
+            Application.ThreadException += (s, e) => MessageBox.Show(e.Exception.Message);
             Application.Run(new MainForm());
         }
     }
