@@ -559,7 +559,7 @@ namespace ELMERIA
             string FileName = this.openFileDialog1.FileName;
             try
             {
-                StreamReader st = new StreamReader(FileName, Encoding.UTF7);
+                StreamReader st = new StreamReader(FileName);
                 if (st != null)
                 {
                     this.m_LastReq = st.ReadToEnd();
@@ -629,7 +629,7 @@ namespace ELMERIA
             }
             foreach (DataGridViewRow idLoop in rowsToDelete)
             {
-                this.dataGridView1.Rows.Remove(idLoop);
+                this.bindingSource1.Remove(idLoop.DataBoundItem);
             }
             Local.MsgBox("Adresses supprimées : ", "Deleted adresses : ", rowsToDelete.Count.ToString());
         }

@@ -32,6 +32,7 @@ namespace ELMERIA
         public string m_MailsFile = "";
         string m_RequestCompany = "select * from t_societes";
         string m_RequestContacts = "select * from t_contacts";
+        string m_RequestCustom;
         string[] m_ColumnHeader = new string[30];
         System.Threading.Thread m_Thread = null;
         int m_ImportCount = 0;
@@ -239,6 +240,7 @@ namespace ELMERIA
             if (comboBoxTable.Text.Length < 3) return;
             if (!comboBoxTable.Text.All(c => char.IsLetterOrDigit(c) || c == '_')) return;
             string request = "select * from `t_" + comboBoxTable.Text + "`";
+            m_RequestCustom = request;
             DataTable MyTable = new DataTable();
             int result;
             result = m_GP.LoadTable(request, MyTable);
@@ -1400,6 +1402,7 @@ namespace ELMERIA
 
         private void buttonSave3_Click(object sender, EventArgs e)
         {
+            if (m_GP.UpdateTable1(m_RequestCustom, (DataTable)bindingSource1.DataSource) > 0) MessageBox.Show(m_GP.ErrorMsg);
         }
 
         #region CODE_GENERATED
@@ -1662,6 +1665,7 @@ namespace ELMERIA
             this.buttonExcel.TabIndex = 15;
             this.buttonExcel.Text = "Importer Excel";
             this.buttonExcel.UseVisualStyleBackColor = true;
+            this.buttonExcel.Click += new System.EventHandler(this.buttonImportExcel_Click);
             // 
             // buttonImportExcel
             // 

@@ -1,0 +1,94 @@
+using System.Linq;
+using System.Windows.Forms;
+using ELMERIA;
+using Xunit;
+
+namespace YODA.Tests
+{
+    // "Requêtes" (FormSelection) and "Outils" (FormTools) of the company list, shown as UC_Company shows them.
+    public class SelectionTests
+    {
+        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+
+        // A base holding one company per activity (ids 1, 2, …) with a contact, and the form shown over it.
+        static T Show<T>(params string[] activities) where T : Form, new()
+        {
+            var gp = TestSupport.FreshBase();
+            gp.CreateTables();
+            TestSupport.WorkDir();
+            foreach (string a in activities)
+            {
+                gp.CreateCompany(new CCompany { Nom = "S " + a, activite = a, adresse = "", ville = "Annecy", documents = "" });
+                gp.CreateContact(new CContact { nom = "Martin", id_societe = gp.GetMaxID("t_societes") });
+            }
+            var f = new T();
+            TestSupport.CloseDialogs(() => { f.Show(); Application.DoEvents(); });
+            return f;
+        }
+
+        static System.Collections.Generic.List<string> Click(Form f, string button) =>
+            TestSupport.CloseDialogs(() => Find<Button>(f, button).PerformClick());
+
+        // Clicks the button and presses the Save/Open button of the file dialog that it shows
+        // (under Mono a file dialog closed by CloseDialogs answers Cancel).
+        static void ClickThroughFileDialog(Form f, string button)
+        {
+            var timer = new Timer { Interval = 300 };
+            timer.Tick += (s, e) => { foreach (Form d in Application.OpenForms) if (d.Modal) { ((Button)d.AcceptButton).PerformClick(); break; } };
+            timer.Start();
+            try { Find<Button>(f, button).PerformClick(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        [Fact]
+        public void SavedRequest_IsOpenedWithItsAccents_AndFindsItsRows()
+        {
+            using var f = Show<FormSelection>("Hôtellerie", "Négoce");
+            var request = Find<TextBox>(f, "textBoxRequest");
+            Click(f, "buttonNouvelle");
+            request.Text = "SELECT * FROM t_societes WHERE activite = 'Hôtellerie'";
+            ClickThroughFileDialog(f, "buttonSave");
+            Click(f, "buttonNouvelle");
+            ClickThroughFileDialog(f, "buttonOuvrir");
+
+            Assert.Equal("SELECT * FROM t_societes WHERE activite = 'Hôtellerie'", request.Text);
+            Click(f, "buttonSearch");
+            Assert.Single(Find<DataGridView>(f, "dataGridView1").Rows);
+        }
+
+        [Fact]
+        public void Supprimer_RemovesTheSelectedRowsFromTheResult()
+        {
+            using var f = Show<FormSelection>("a", "b", "c", "d", "e", "f");
+            Click(f, "buttonSearch");
+            var grid = Find<DataGridView>(f, "dataGridView1");
+            grid.ClearSelection();
+            grid.Rows[2].Selected = true;
+            grid.Rows[3].Selected = true;
+            Click(f, "buttonDelete");
+
+            Assert.Equal(new[] { 1, 2, 5, 6 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["id"].Value));
+        }
+
+        // Tables tab: a town typed in the grid of t_societes is stored by "Sauver modifs".
+        [Fact]
+        public void SauverModifs_StoresAnEditOfTheTableShown()
+        {
+            using var f = Show<FormTools>("Négoce");
+            Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPageTables");
+            var table = Find<ComboBox>(f, "comboBoxTable");
+            table.SelectedIndex = table.Items.IndexOf("societes");
+            var grid = Find<DataGridView>(f, "dataGridViewCompany");
+            grid.CurrentCell = grid.Rows[0].Cells["ville"];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = "Lyon";
+            grid.NotifyCurrentCellDirty(true);
+            grid.EndEdit();
+            Assert.Empty(Click(f, "buttonSave3"));
+
+            table.SelectedIndex = table.Items.IndexOf("contacts");
+            table.SelectedIndex = table.Items.IndexOf("societes");
+            Assert.Equal("Lyon", grid.Rows[0].Cells["ville"].Value);
+        }
+    }
+}
