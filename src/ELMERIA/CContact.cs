@@ -85,8 +85,8 @@ namespace ELMERIA
         }
 
         /// <summary>
-        /// Returns null for a header line whose first field is "id"; missing trailing fields keep
-        /// the empty strings set by Init.
+        /// Returns null for a header line whose first field is "id" and for a line it reports as
+        /// bad; missing trailing fields keep the empty strings set by Init.
         /// </summary>
         static public CContact FromText (string Line, int Num)
         {
@@ -150,6 +150,7 @@ namespace ELMERIA
                 ForEn += "Expected format :\n";
 
                 Local.MsgBox(ForFr, ForEn, Champs);
+                return null;
             }
             return Res;
         }

@@ -165,7 +165,7 @@ namespace YODA
                 }
                 CContact Cont = CContact.FromText(Line, m_LineCount);
                 if (Cont == null)
-                    return 0;   // header
+                    return 0;   // header, or a bad line (reported)
                 return StoreContact(Cont, Cont.id_societe);
             });
         }
@@ -330,7 +330,7 @@ namespace YODA
                 if (N == 10)
                 {
                     CContact Cont = CContact.FromText(Line, m_LineCount);
-                    return StoreContact(Cont, Company);
+                    return (Cont == null) ? 0 : StoreContact(Cont, Company);
                 }
                 CAction Act = m_GP.GetAction(Company);
                 if (Act == null)

@@ -181,7 +181,7 @@ namespace YODA
 			return Obj;
 		}
 		// -----------------------------------------------------------------------
-		public static int LoadFile(string Name, List<int> Format, char Separator)
+		public static int LoadFile(string Name, List<int> Format, char Separator, bool Header = false)
 		{
 			int CptErr = 0;
 			int Err = 0;
@@ -215,6 +215,9 @@ namespace YODA
                     reader = new StreamReader(FileTemp, Encoding.UTF8);
                 else
 					reader = new StreamReader(FileTemp, Encoding.UTF7);
+				// The line shown as column names by F_Import is not imported.
+				if (Header)
+					SoltiFile.MyReadLine(reader, 13000);
 
 				while (true)
 				{
