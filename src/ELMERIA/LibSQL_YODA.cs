@@ -1184,10 +1184,10 @@ namespace ELMERIA
             req += ",'" + FendatraLib.Tools.DateSharpToSQL(Vente.Devis) + "'";
             req += ",'" + FendatraLib.Tools.DateSharpToSQL(Vente.Debut) + "'";
             req += ",'" + FendatraLib.Tools.DateSharpToSQL(Vente.Fin) + "'";
-            req += ",'" + Vente.estimation.ToString() + "'";
-            req += ",'" + Vente.montant.ToString() + "'";
-            req += ",'" + Vente.reel.ToString() + "'";
-            req += ",'" + Vente.commentaire.ToString() + "'";
+            req += "," + FendatraLib.Tools.DecimalToSQL(Vente.estimation);
+            req += "," + FendatraLib.Tools.DecimalToSQL(Vente.montant);
+            req += "," + FendatraLib.Tools.DecimalToSQL(Vente.reel);
+            req += ",'" + SafeText(Vente.commentaire) + "'";
             req += ");";
             return req;
         }

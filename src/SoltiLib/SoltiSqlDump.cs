@@ -36,7 +36,7 @@ namespace SoltiLib
                 {
                     Cells.Clear();
                     foreach (object V in Row.ItemArray)
-                        Cells.Add((V is DateTime) ? ((DateTime)V).ToShortDateString() : Convert.ToString(V).Replace("\r\n", " ").Replace("\n", " "));
+                        Cells.Add((V is DateTime) ? ((DateTime)V).ToShortDateString() : Convert.ToString(V).Replace(sep1, ",").Replace("\r\n", " ").Replace("\n", " "));
                     SW.WriteLine(string.Join(sep1, Cells) + sep2);
                 }
                 SW.Close();

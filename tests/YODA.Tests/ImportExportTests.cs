@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ELMERIA;
 using Xunit;
@@ -22,7 +23,7 @@ namespace YODA.Tests
         static void Fill(LibSQL_YODA gp)
         {
             foreach (string n in new[] { "Gone", "Scierie Dupont", "Bois Sec" })
-                gp.CreateCompany(new CCompany { Nom = n, activite = "Négoce", adresse = "1 rue Haute", cp = "74000", ville = "Annecy" });
+                gp.CreateCompany(new CCompany { Nom = n, activite = "Vente d'articles; pain", adresse = "1 rue Haute", cp = "74000", ville = "Annecy" });
             gp.Delete("t_societes", 1);
             gp.InsertAction(new CAction("Appel du 3\nDevis envoyé", 2));
             gp.CreateContact(new CContact { nom = "Martin", prenom = "Zoé", mail = "zoe@x.fr", id_societe = 2 });
@@ -47,9 +48,9 @@ namespace YODA.Tests
             return rc;
         }
 
-        // buttonImportSociete: CImportCsv.InputCsv(openFileDialog1, true).
+        // buttonImportSociete, then buttonImportContacts: CImportCsv.InputCsv(openFileDialog1, true / false).
         [Fact]
-        public void InputCsv_Companies_StoresEachLineWithItsAction()
+        public void InputCsv_Companies_StoresEachLineWithItsAction_ThenContacts_SkippingABadLine()
         {
             var gp = Schema();
             File.WriteAllText("soc.csv", "id;nom;website;activite;ca;effectif;status;dernierRV;prochainRV;adresse;cp;ville;pays;action\n"
@@ -63,6 +64,33 @@ namespace YODA.Tests
             Assert.Equal("Négoce", c.activite);
             Assert.Equal("Annecy", c.ville);
             Assert.Equal("Appel du 3", gp.GetAction(c.id).texte);
+
+            File.WriteAllText("cont.csv", "id;nom;prenom;poste;mail;tel1;tel2;listes;id_societe\n"
+                + "1;Martin;Zoé;;zoe@x.fr;;;;1\n2;Durand;Léo;;;;;;abc\n3;Petit;Marc;;;;;;2\n");
+            Assert.Equal(0, Import(d => CImportCsv.InputCsv(d, false), "cont.csv"));
+            Assert.Equal(2, gp.GetCount("t_contacts"));
+        }
+
+        // "Sur mesure" (F_Import, opened by buttonSpecialImport): the first line names the columns.
+        [Fact]
+        public void F_Import_ImportsTheDataLinesOnly()
+        {
+            var gp = Schema();
+            File.WriteAllText("any.csv", "Raison sociale;Site;Activité;CA;Effectif;Statut;;;Adresse;CP;Ville;Pays;Documents;Action;Nom Prénom\n"
+                + "Scierie Dupont;;Négoce;;;;;;1 rue Haute;74000;Annecy;France;;Appel;Martin\n"
+                + "Bois Sec;;;;;;;;;;Lyon;;;;Durand\n");
+            using var f = new F_Import();
+            f.Set(gp);
+            f.Show();
+            var boxes = f.Controls[0].Controls.OfType<TextBox>().ToList();
+            boxes[0].Focus();
+            boxes[0].Text = Path.GetFullPath("any.csv");
+            boxes[1].Focus();   // leaving the file's box lists its columns in the fields' boxes
+            TestSupport.CloseDialogs(() => f.Controls[0].Controls.OfType<Button>().First(b => b.Text == "Importer").PerformClick());
+
+            Assert.Equal(2, gp.GetCount("t_societes"));
+            Assert.Null(gp.GetCompanyByName("Raison sociale"));
+            Assert.Equal("Durand", Assert.Single(gp.GetAllContactID(gp.GetCompanyByName("Bois Sec").id)).nom);
         }
 
         // Export "CSV YODA complet" (FormTools.Export's default branch), read back by the
@@ -127,6 +155,7 @@ namespace YODA.Tests
         {
             var gp = Schema();
             Fill(gp);
+            gp.InsertVente2(2, "Devis", System.DateTime.Today, System.DateTime.Today, System.DateTime.Today, 1000m, 1200.5m, 0m, "l'offre d'été");
             TestSupport.EmptyDatabase(TestSupport.DbName + "_b");
             YodaLib.CConfigYODA.ExternalDataBase = TestSupport.ConnectionString(TestSupport.DbName + "_b");
 
@@ -138,6 +167,9 @@ namespace YODA.Tests
             Assert.Equal("Scierie Dupont", b.GetCompany(2).Nom);
             Assert.Equal(2, b.GetAllContactID(2).Count);
             Assert.Equal("Appel du 3\nDevis envoyé", b.GetAction(2).texte);
+            CVente v = b.GetVente((int)Assert.Single(b.RecupVenteList(2)));
+            Assert.Equal(1200.5m, v.montant);
+            Assert.Equal("l'offre d'été", v.commentaire);
         }
 
         // UserControlToolsGen's "SQL" button: the count of statements run is reported.
