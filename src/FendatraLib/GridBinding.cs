@@ -50,11 +50,13 @@ namespace FendatraLib
         /// shows the rows of the previous one when it moves its current cell: a new-entry row
         /// entered then starts no item, it comes back with the new rows. Mono's DataView also
         /// tells of an added row once more when the row is committed: the grid's extra row is
-        /// taken away again.
+        /// taken away again. When a list that was empty gets items (a new table bound after an
+        /// empty one), Mono's CurrencyManager begins an edit of the first item, which its grid never
+        /// ends (what is typed in that row would stay proposed, and not be saved): it is ended at once.
         /// </summary>
         static void FollowNewRow(DataGridView g, BindingSource bs)
         {
-            int count = bs.Count;
+            int count = bs.Count, position = bs.Position;
             object pending = null;   // the item added for the new-entry row while nothing is typed in it
             Action drop = () =>
             {
@@ -67,7 +69,10 @@ namespace FendatraLib
             {
                 if (e.ListChangedType == ListChangedType.ItemAdded && bs.Count == count && g.ColumnCount > 0)
                     g.Rows.RemoveAt(g.Rows.Count - (g.AllowUserToAddRows ? 2 : 1));
+                if (e.ListChangedType != ListChangedType.ItemAdded && position < 0 && bs.Position >= 0)
+                    bs.CurrencyManager.EndCurrentEdit();
                 count = bs.Count;
+                position = bs.Position;
                 if (pending != null && bs.IndexOf(pending) < 0) drop();
             };
             g.CellEnter += (s, e) =>

@@ -70,13 +70,14 @@ namespace YODA.Tests
             Assert.Equal(new[] { 1, 2, 5, 6 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["id"].Value));
         }
 
-        // Tables tab: a town typed in the grid of t_societes is stored by "Sauver modifs".
+        // Tables tab: a town typed in the grid of t_societes, picked after an empty table, is stored by "Sauver modifs".
         [Fact]
         public void SauverModifs_StoresAnEditOfTheTableShown()
         {
             using var f = Show<FormTools>("Négoce");
             Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPageTables");
             var table = Find<ComboBox>(f, "comboBoxTable");
+            table.SelectedIndex = table.Items.IndexOf("actions");
             table.SelectedIndex = table.Items.IndexOf("societes");
             var grid = Find<DataGridView>(f, "dataGridViewCompany");
             grid.CurrentCell = grid.Rows[0].Cells["ville"];
