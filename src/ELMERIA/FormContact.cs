@@ -2782,7 +2782,7 @@ namespace ELMERIA
             foreach (DataGridViewCell C in DgvExchanges.SelectedCells)
             {
                 int Row = C.RowIndex;
-                int ID = DgvExchanges.Columns["ID"].Index;
+                int ID = DgvExchanges.Columns["id"].Index;
                 string IDstr = DgvExchanges.Rows[Row].Cells[ID].Value.ToString();
 
                 if (C == null)
