@@ -1,5 +1,6 @@
 -- Schema of a new YODA database on MariaDB: every table that the jobs read, as the code's
 -- CREATE statements make them (LibSQL_YODA.cs, YodaBelveRaSQL.cs), with GROUPE off.
+-- t_codezone is left to the program, which creates and seeds it on the first SELTARIX card.
 -- The id column is the one LibSQL.CreateTableBegin('X') gives for MySQL/MariaDB.
 CREATE TABLE IF NOT EXISTS `t_societes` (`id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   `nom` VARCHAR(64) NOT NULL, `website` VARCHAR(64), `activite` VARCHAR(128), `ca` VARCHAR(16), `effectif` VARCHAR(16),
@@ -29,7 +30,6 @@ CREATE TABLE IF NOT EXISTS t_kanban (`id` INT NOT NULL AUTO_INCREMENT PRIMARY KE
   DateCreation DATE, Societe VARCHAR(48), Tache VARCHAR(220), Statut VARCHAR(48), Developpeur VARCHAR(48));
 CREATE TABLE IF NOT EXISTS t_licences (`id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   Code VARCHAR(32), Options INTEGER, DateDebut DATE, DateFin DATE, idSociete INTEGER, Serial INTEGER, Comment VARCHAR(48));
-CREATE TABLE IF NOT EXISTS `t_codezone` (`id` INTEGER, `numero` INTEGER);
 CREATE TABLE IF NOT EXISTS `t_todo` (`id` INTEGER, `texte` TEXT);
 CREATE TABLE IF NOT EXISTS t_cash (`id` INT NOT NULL AUTO_INCREMENT PRIMARY KEY,
   id_societe INTEGER, famille VARCHAR(64), reference VARCHAR(64), PUV DOUBLE, quantite DOUBLE, jour DATE);

@@ -173,14 +173,14 @@ namespace YODA
         }
 
         /// <summary>
-        /// champ2 is never written back here, so the bought-packaging value is kept only through
-        /// the record itself. The address, postcode and city overwrite stored values only when
+        /// The address, postcode and city overwrite stored values only when
         /// Tools.IsValidString accepts the new text.
         /// </summary>
         public int FormToData()
         {
             m_Custom.champ0 = this.textBoxProduit.Text;
             m_Custom.champ1 = this.textBoxUtilise.Text;
+            m_Custom.champ2 = this.textBoxAchats.Text;
             if(Tools.IsValidString(this.textBoxAdresse.Text))
                 m_Custom.champ9 = this.textBoxAdresse.Text;
             if (Tools.IsValidString(this.textBoxCP.Text))

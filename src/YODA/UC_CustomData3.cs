@@ -153,6 +153,7 @@ namespace YODA
         {
             m_Custom.champ0 = textBoxProduit.Text;
             m_Custom.champ1 = textBoxUtilise.Text;
+            m_Custom.champ2 = textBoxAchats.Text;
 
             // A blank address field leaves the stored value unchanged instead of clearing it.
             if (SoltiLib.Tools.IsValidString(textBoxAdresse.Text)) m_Custom.champ9 = textBoxAdresse.Text;

@@ -72,8 +72,31 @@ namespace YODA
 			return err;
 		}
 		
+		/// <summary>
+		/// Fills the record from the grid as the tab's Enregistrer does. Until the tab is first
+		/// shown its grid has no columns, and the record read by SetData stays as it is.
+		/// </summary>
 		public int FormToData()
 		{
+			if (dataGridView1.Columns.Count == 0) return 0;
+			CCustom custom = new CCustom(m_Custom.id);
+			// Rows.Count includes the trailing new-row line, hence "lines > n+1" for row n; at
+			// most thirteen rows are saved, but only eleven are reloaded.
+			int lines = dataGridView1.Rows.Count;
+			if (lines > 1) custom.champ0 = GetDataLine(0);
+			if (lines > 2) custom.champ1 = GetDataLine(1);
+			if (lines > 3) custom.champ2 = GetDataLine(2);
+			if (lines > 4) custom.champ3 = GetDataLine(3);
+			if (lines > 5) custom.champ4 = GetDataLine(4);
+			if (lines > 6) custom.champ5 = GetDataLine(5);
+			if (lines > 7) custom.champ6 = GetDataLine(6);
+			if (lines > 8) custom.champ7 = GetDataLine(7);
+			if (lines > 9) custom.champ8 = GetDataLine(8);
+			if (lines > 10) custom.champ9 = GetDataLine(9);
+			if (lines > 11) custom.champ10 = GetDataLine(10);
+			if (lines > 12) custom.champ11 = GetDataLine(11);
+			if (lines > 13) custom.champ12 = GetDataLine(12);
+			m_Custom = custom;
 			return 0;
 		}
 
@@ -108,8 +131,18 @@ namespace YODA
 
 		}
 
+		/// <summary>
+		/// Shows the record read by SetData (another company's after Next) once the tab's Load
+		/// has made the grid's columns; Load fills the grid the first time.
+		/// </summary>
 		public int DataToForm()
-		{return 0;
+		{
+			if (dataGridView1.Columns.Count == 0) return 0;
+			dataGridView1.Rows.Clear();
+			foreach (string txt in new string[] { m_Custom.champ0, m_Custom.champ1, m_Custom.champ2, m_Custom.champ3, m_Custom.champ4,
+				m_Custom.champ5, m_Custom.champ6, m_Custom.champ7, m_Custom.champ8, m_Custom.champ9, m_Custom.champ10 }) AddDGV_Line(txt);
+			TotalTarif();
+			return 0;
 		}
 
 		/// <summary>
@@ -200,27 +233,11 @@ namespace YODA
 			TotalTarif();
 
 			if (m_GP == null)return ;
-			CCustom custom = new CCustom(m_Company.id);
-			// Rows.Count includes the trailing new-row line, hence "lines > n+1" for row n; at
-			// most thirteen rows are saved, but only eleven are reloaded.
-			int lines = dataGridView1.Rows.Count;
-			if (lines > 1) custom.champ0 = GetDataLine(0);
-			if (lines > 2) custom.champ1 = GetDataLine(1);
-			if (lines > 3) custom.champ2 = GetDataLine(2);
-			if (lines > 4) custom.champ3 = GetDataLine(3);
-			if (lines > 5) custom.champ4 = GetDataLine(4);
-			if (lines > 6) custom.champ5 = GetDataLine(5);
-			if (lines > 7) custom.champ6 = GetDataLine(6);
-			if (lines > 8) custom.champ7 = GetDataLine(7);
-			if (lines > 9) custom.champ8 = GetDataLine(8);
-			if (lines > 10) custom.champ9 = GetDataLine(9);
-			if (lines > 11) custom.champ10 = GetDataLine(10);
-			if (lines > 12) custom.champ11 = GetDataLine(11);
-			if (lines > 13) custom.champ12 = GetDataLine(12);
+			FormToData();
 
 			int err = m_GP.Open();
 			// Open and update codes are summed, so any nonzero result reports an error.
-			err += m_GP.UpdateCustom(custom);
+			err += m_GP.UpdateCustom(m_Custom);
 			m_GP.Close();
 			if (err != 0) m_GP.Error();
 		}

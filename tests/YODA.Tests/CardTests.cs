@@ -17,7 +17,7 @@ namespace YODA.Tests
     {
         // Writes gsm.ini in a fresh working folder, reads it as UC_Company does, and makes a base
         // with the program's tables and one company in Annecy. Returns the company id.
-        static int NewBase(string ini, out LibSQL_YODA gp)
+        internal static int NewBase(string ini, out LibSQL_YODA gp)
         {
             TestSupport.WorkDir();
             File.WriteAllText("gsm.ini", "[YODA]\r\n" + ini + "\r\n");
@@ -31,10 +31,10 @@ namespace YODA.Tests
             return id;
         }
 
-        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+        internal static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
         // Opens the card of company id as UC_Company.EditCompany does and lets its start-up timer fill it; no message may show.
-        static FormContact OpenCard(int id)
+        internal static FormContact OpenCard(int id)
         {
             var f = new FormContact();
             f.SetColors(System.Drawing.Color.White, System.Drawing.Color.LightGray);
@@ -54,7 +54,7 @@ namespace YODA.Tests
         }
 
         // Clicks one of the card's buttons (Enregistrer, Fermer); no message may show.
-        static void Click(FormContact f, string button)
+        internal static void Click(FormContact f, string button)
         {
             var seen = TestSupport.CloseDialogs(() => Find<Button>(f, button).PerformClick());
             Assert.Empty(seen);
