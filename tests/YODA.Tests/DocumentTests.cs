@@ -1,7 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
+using System.Linq;
+using System.Windows.Forms;
 using ClosedXML.Excel;
 using ELMERIA;
 using Xunit;
@@ -11,72 +11,73 @@ namespace YODA.Tests
     // The documents of the Exchanges tab: quote and invoice workbooks, and their names.
     public class DocumentTests
     {
-        // Exchanges tab, right click on a quote, "Transformer en Facture": the quote lines and the
-        // company fill the invoice model, which is saved in DOC and recorded as a document.
+        // A quote made from the shipped model as "Créer un document" makes it, its lines typed in
+        // Excel; on the card, right click on it, "Transformer en Facture": the quote lines and the
+        // company fill the shipped invoice model, saved in DOC and recorded. Delete then removes it.
         [Fact]
-        public void QuoteToInvoice_FillsTheInvoiceModel()
+        public void QuoteFromTheShippedModel_BecomesAnInvoice_ThenIsDeleted()
         {
-            var gp = TestSupport.FreshBase();
-            gp.CreateTables();
+            int id = CardTests.NewBase("CUSTOM=0", out var gp);
+            Assert.Equal(0, gp.CreateContact(new CContact { nom = "Dupont", prenom = "Jean", poste = "", mail = "jean@acme.fr", id_societe = id }));
+            // The working folder gets the models as scripts/start.sh puts them there.
+            string root = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(root, "models"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
+            foreach (string model in Directory.GetFiles(Path.Combine(root, "models"), "*", SearchOption.AllDirectories))
+            {
+                string to = model.Replace(Path.Combine(root, "models"), Environment.CurrentDirectory);
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(model, to);
+            }
+
+            var choice = new F_DocumentChoice();
+            gp.Open();
+            CCompany company = gp.GetCompany(id);
             gp.Close();
-            string dir = TestSupport.WorkDir();
-            Directory.CreateDirectory(Path.Combine(dir, "DOC"));
-            Directory.CreateDirectory(Path.Combine(dir, "MODELE"));
-
-            // The quote: its lines under "Référence", reference to total in columns 2 to 5.
-            string quote = "0001240007_Devis.xlsx";
-            using (var wb = new XLWorkbook())
+            Assert.Empty(TestSupport.CloseDialogs(() => choice.Set(company, new CDocData("Dupont", "Jean", "04 50 01 02 03", "", "jean@acme.fr", "", "0"))));
+            Assert.Equal(6, choice.Controls.OfType<ListBox>().First().Items.Count);
+            choice.Controls.OfType<TextBox>().First().Text = "Devis";
+            TestSupport.CloseDialogs(() => choice.CreateDoc("excel2007.xlsx"));
+            string quote = (string)gp.GetValue("SELECT nom FROM t_documents", false);
+            using (var wb = new XLWorkbook(Path.Combine("DOC", quote)))
             {
-                var ws = wb.AddWorksheet("Devis");
-                ws.Cell(5, 2).Value = "Référence";
-                ws.Cell(6, 2).Value = "REF-1"; ws.Cell(6, 3).Value = "74"; ws.Cell(6, 4).Value = 2; ws.Cell(6, 5).Value = 1200.5;
-                ws.Cell(7, 2).Value = "REF-2"; ws.Cell(7, 3).Value = "73"; ws.Cell(7, 4).Value = 1; ws.Cell(7, 5).Value = 300;
-                wb.SaveAs(Path.Combine(dir, "DOC", quote));
-            }
-            // The invoice model: tags, the "Designation" header, spare lines and the total.
-            using (var wb = new XLWorkbook())
-            {
-                var ws = wb.AddWorksheet("Facture");
-                ws.Cell(1, 1).Value = "§SOCIETE§";
-                ws.Cell(2, 1).Value = "§CP§ §VILLE§";
-                ws.Cell(3, 1).Value = "§PRENOM§ §NOM§";
-                ws.Cell(4, 1).Value = "Facture §FICHIER§";
-                ws.Cell(10, 2).Value = "Designation";
-                ws.Cell(20, 2).Value = "TOTAL HT";
-                ws.Cell(20, 5).FormulaA1 = "SUM(E12:E19)";
-                wb.SaveAs(Path.Combine(dir, "MODELE", "GSM_Facture_vide.xlsx"));
+                var ws = wb.Worksheet(1);
+                Assert.Equal("74000 Annecy", ws.Cell("D7").GetString());
+                Assert.Equal("jean@acme.fr  04 50 01 02 03", ws.Cell("D9").GetString());
+                ws.Cell(12, 2).Value = "REF-1"; ws.Cell(12, 3).Value = "Audit"; ws.Cell(12, 4).Value = 2; ws.Cell(12, 5).Value = 1200.5;
+                ws.Cell(13, 2).Value = "REF-2"; ws.Cell(13, 3).Value = "Suivi"; ws.Cell(13, 4).Value = 1; ws.Cell(13, 5).Value = 300;
+                wb.Save();
             }
 
-            // DevisToFacture's steps (it then opens the file and offers a new sale in a dialog).
-            var form = new FormContact();
-            object ret = typeof(FormContact).GetMethod("LoadDataFromQuote", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { CExcelDoc.MyPath2("DOC") + quote });
-            Assert.Equal(0, ret);
-            var model = new CExcelDoc();
-            Assert.Equal(0, model.OpenExcelDocument(Environment.CurrentDirectory + "\\MODELE\\GSM_Facture_vide.xlsx"));
-            string name = CExcelDoc.GetNextDocumentName("GSM_Facture.xlsx", 7, "ACME");
-            var company = new List<string> { "ACME", "74000", "Annecy", "1 rue Haute" };
-            var contact = new List<string> { "Dupont", "Jean", "jean@acme.fr" };
-            Assert.Equal(0, form.WriteDstFile(Environment.CurrentDirectory + "\\DOC", name, company, contact, model, 90, 10));
-            new F_DocumentChoice().SaveDocument(name);
-            form.Dispose();
-
-            string invoice = Path.Combine(dir, "DOC", name);
-            Assert.Equal(name, gp.GetValue("SELECT nom FROM t_documents", false));
+            var card = CardTests.OpenCard(id);
+            var docs = CardTests.Find<DataGridView>(card, "DgvExchanges");
+            docs.CurrentCell = docs.Rows[0].Cells["nom"];
+            // It then opens the file and offers a new sale in a dialog.
+            TestSupport.CloseDialogs(() => UiKitTests.Call(card, "MenuInvoice_Click", null, EventArgs.Empty));
+            string name = (string)gp.GetValue("SELECT nom FROM t_documents ORDER BY id DESC", false);
+            string invoice = Path.Combine("DOC", name);
             using (var wb = new XLWorkbook(invoice))
             {
                 var ws = wb.Worksheet(1);
-                Assert.Equal("ACME", ws.Cell(1, 1).GetString());
-                Assert.Equal("74000 Annecy", ws.Cell(2, 1).GetString());
-                Assert.Equal("Jean Dupont", ws.Cell(3, 1).GetString());
-                Assert.Equal("Facture " + name, ws.Cell(4, 1).GetString());
-                Assert.Equal("REF-1", ws.Cell(12, 2).GetString());
-                Assert.Equal(1200.5, ws.Cell(12, 5).GetDouble());
-                Assert.Equal("REF-2", ws.Cell(13, 2).GetString());
-                // The unused lines are gone: the total follows the last line and counts both.
-                Assert.Equal("TOTAL HT", ws.Cell(14, 2).GetString());
-                Assert.Equal(1500.5, ws.Cell(14, 5).GetDouble());
+                Assert.Equal("ACME", ws.Cell("D5").GetString());
+                Assert.Equal("74000 Annecy", ws.Cell("D7").GetString());
+                Assert.Equal("À l'attention de Jean Dupont", ws.Cell("D8").GetString());
+                Assert.Equal("Facture n° " + name, ws.Cell("A2").GetString());
+                Assert.Equal("REF-1", ws.Cell(13, 2).GetString());
+                Assert.Equal(1200.5, ws.Cell(13, 5).GetDouble());
+                Assert.Equal("REF-2", ws.Cell(14, 2).GetString());
+                // The unused lines are gone: the totals follow the last line and count both.
+                Assert.Equal("TOTAL HT", ws.Cell(15, 4).GetString());
+                Assert.Equal(1500.5, ws.Cell(15, 5).GetDouble());
+                Assert.Equal(1800.6, ws.Cell(17, 5).GetDouble(), 6);
             }
+
+            // Delete key on the invoice's name, both questions answered Yes.
+            docs.CurrentCell = docs.Rows[0].Cells["nom"];
+            var asked = TestSupport.CloseDialogs(() => UiKitTests.Call(card, "dataGridViewExchanges_KeyDown", docs, new KeyEventArgs(Keys.Delete)), DialogResult.Yes);
+            Assert.Equal(2, asked.Count);
+            Assert.False(File.Exists(invoice));
+            Assert.Equal(quote, docs.Rows.Cast<DataGridViewRow>().Single().Cells["nom"].Value);
+            CardTests.Click(card, "buttonFermer");
         }
 
         // Each new document takes the next number, and its name keeps the company id where the

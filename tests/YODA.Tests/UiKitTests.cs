@@ -16,7 +16,7 @@ namespace YODA.Tests
         static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
-        static object Call(object o, string name, params object[] args) =>
+        internal static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
 
         static int FreePort()
@@ -71,7 +71,7 @@ namespace YODA.Tests
 
         // A base made from schema.sql holding one company, and a working folder where the program
         // has run before (the first run shows its help and no search history).
-        static void Base()
+        internal static void Base()
         {
             string root = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(root, "schema.sql"))) root = Path.GetDirectoryName(root.TrimEnd('/'));
