@@ -14,6 +14,9 @@ namespace FendatraLib
     /// by UC_Mother's Load.
     /// Typing into the new-entry row of such a grid is done as .NET does it, see FollowNewRow, and
     /// the values that code writes into that row are kept, see NewRowCell.
+    /// A click makes Mono's grid the active control of its form, but gives it the keyboard focus
+    /// only while its form holds the focus, which no form gets back when a modal window closes
+    /// with no window manager (the keys then go to the closed window): the grid takes it itself.
     /// </summary>
     public static class GridBinding
     {
@@ -31,6 +34,7 @@ namespace FendatraLib
                     // a new table, or the bound one emptied and filled again with other columns (LibSQL.LoadTable*)
                     bs.ListChanged += (s, e) => { if (e.ListChangedType >= ListChangedType.PropertyDescriptorAdded) Rebind(g, bs); };
                     g.Disposed += (s, e) => Watched.Remove(g);
+                    g.MouseDown += (s, e) => { if (!g.ContainsFocus) g.Focus(); };
                     g.ColumnAdded += (s, e) => { if (e.Column.CellTemplate?.GetType() == typeof(DataGridViewTextBoxCell)) e.Column.CellTemplate = new NewRowCell(); };
                     FollowNewRow(g, bs);
                     Rebind(g, bs);
