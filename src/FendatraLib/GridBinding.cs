@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace FendatraLib
@@ -113,10 +114,22 @@ namespace FendatraLib
             }
         }
 
+        // The first column that Mono's grid shows; it is brought back to the first column by a move
+        // of the current cell only.
+        static readonly FieldInfo FirstShownColumn = typeof(DataGridView).GetField("first_col_index", BindingFlags.NonPublic | BindingFlags.Instance);
+
+        /// <summary>
+        /// Binds the grid again, shown from its first column: a grid scrolled to a far column kept
+        /// that column's place among the fewer columns of the new table (an empty one gives it no
+        /// current cell to scroll back to), and its painting then failed.
+        /// </summary>
         static void Rebind(DataGridView g, BindingSource bs)
         {
             if (bs.DataSource != null && g.AutoGenerateColumns && g.ColumnCount != bs.GetItemProperties(null).Count)
+            {
+                FirstShownColumn?.SetValue(g, 0);
                 g.BindingContext = null;
+            }
         }
     }
 }
