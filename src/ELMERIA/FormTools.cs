@@ -674,6 +674,15 @@ namespace ELMERIA
             m_GP.UpdateTable1(m_RequestCompany, (DataTable)bindingSource1.DataSource);
             m_GP.Close();
         }
+
+        // "Valider import Excel": the companies and the contacts that "Importer Excel" loaded are stored.
+        private void buttonValidImportExcel_Click(object sender, EventArgs e)
+        {
+            buttonSaveModifCompany_Click(sender, e);
+            m_GP.Open();
+            m_GP.UpdateTable1(m_RequestContacts, (DataTable)bindingSource2.DataSource);
+            m_GP.Close();
+        }
         #region SEARCH PHONE
         public void TelephoneSearch(
             DataGridView DGV,
@@ -1675,6 +1684,7 @@ namespace ELMERIA
             this.buttonImportExcel.TabIndex = 6;
             this.buttonImportExcel.Text = "Valider import Excel";
             this.buttonImportExcel.UseVisualStyleBackColor = true;
+            this.buttonImportExcel.Click += new System.EventHandler(this.buttonValidImportExcel_Click);
             // 
             // buttonImportContacts
             // 

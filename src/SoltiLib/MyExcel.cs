@@ -24,7 +24,8 @@ namespace SoltiLib
         }
 
         /// <summary>
-        /// Loads the sheet into a new DataTable given to bs.
+        /// Loads the sheet into a new DataTable given to bs, its rows left as new rows, which an
+        /// adapter's Update inserts.
         /// </summary>
         public int Import(string file, string sheet, BindingSource bs)
         {
@@ -32,7 +33,7 @@ namespace SoltiLib
             {
                 DataTable Table = new DataTable(sheet);
                 using (OleDbConnection Conn = new OleDbConnection(ConnectExcel(file)))
-                using (OleDbDataAdapter Adapter = new OleDbDataAdapter("SELECT * FROM [" + sheet + "$]", Conn))
+                using (OleDbDataAdapter Adapter = new OleDbDataAdapter("SELECT * FROM [" + sheet + "$]", Conn) { AcceptChangesDuringFill = false })
                     Adapter.Fill(Table);
                 bs.DataSource = Table;
                 return 0;
