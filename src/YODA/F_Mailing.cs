@@ -340,8 +340,8 @@ namespace YODA
 			List<string> ToSort=new List<string>();
 			try
 			{
-				// The recipient file is read as UTF-7.
-				StreamReader sr=new StreamReader(FileName,System.Text.Encoding.UTF7);
+				// The recipient file is read in UTF-8, as the program writes it.
+				StreamReader sr=new StreamReader(FileName,System.Text.Encoding.UTF8);
 				string whole=sr.ReadToEnd();
 				whole=whole.Replace("\r\n","\r");
 				// Lines and ';' are both treated as separators. Only fields that contain '@' are
@@ -443,8 +443,8 @@ namespace YODA
 
 		private void timer1_Tick(object sender, System.EventArgs e)
 		{
-			// Convert.ToInt32 throws on an empty or non-numeric value, and it runs on every tick.
-			int MaxSend=System.Convert.ToInt32(this.textBoxMaxSend.Text);	
+			// A Max that is not a number counts as 0.
+			int MaxSend=Tools.ConvToInt(this.textBoxMaxSend.Text);	
 			if(m_CountOK>=MaxSend) {StartStop(); return;}
 			if(listBoxDestination.Items.Count>0) TimerSendJob();
 			else StartStop();
