@@ -441,6 +441,7 @@ namespace YODA
 			buttonDetails.TabIndex = 79;
 			buttonDetails.Text = "Details";
 			buttonDetails.UseVisualStyleBackColor = true;
+			buttonDetails.Click += new System.EventHandler(buttonDetails_Click);
 			// 
 			// buttonEffectif
 			// 

@@ -1511,6 +1511,11 @@ namespace YODA
 			SearchOther();
 		}
 
+		private void buttonDetails_Click(object sender, EventArgs e)
+		{
+			Search2(12, comboBoxDetails);
+		}
+
 		private void comboBoxID_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			if (e.KeyChar == '\r') Search2(0, comboBoxID);
