@@ -247,7 +247,7 @@ namespace ELMERIA
 			dataGridViewSales.Enabled = false;
 			dataGridViewSales.Enabled = true;
 		}
-		private const string LOGFILE = "TEMP\\log.txt";
+		private const string LOGFILE = ".\\TEMP\\log.txt";
 		private const string ReqYoda = "SELECT t_ventes.ID, nom, type, montant, commentaire from t_ventes, t_societes WHERE (t_societes.id = t_ventes.id_societe) AND (reel = 0)";
 		private const string ReqYodaClosed = "SELECT t_ventes.ID, nom, type, montant from t_ventes, t_societes WHERE (t_societes.id = t_ventes.id_societe)";
 		private bool m_Msg99 = false;

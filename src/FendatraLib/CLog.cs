@@ -11,7 +11,7 @@ namespace FendatraLib
     public class CLog
     {
         protected CLog() { }
-        public const string TRACE_FILE = "TEMP\\log.txt";
+        public const string TRACE_FILE = ".\\TEMP\\log.txt";
 
         /// <summary>Adds one dated line to the trace file.</summary>
         public static void Trace(string msg)
