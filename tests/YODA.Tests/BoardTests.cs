@@ -118,12 +118,12 @@ namespace YODA.Tests
         }
 
         // A sale matched to its bank line; then "Mise hors Dette" takes the debt mark, long or short,
-        // off the CA of the companies left without an unpaid sale.
+        // off the CA of the companies left without an unpaid sale, in a trace emptied at the opening.
         [Fact]
         public void SaleMatchedToBankLineAndDebtMarksRemovedInCompta()
         {
             TestSupport.WorkDir();
-            Directory.CreateDirectory("temp");
+            File.WriteAllText("TEMP/log.txt", "earlier session\r\n");
             var gp = TestSupport.FreshBase();
             Assert.Equal(0, gp.CreateTables());
             Assert.Equal(0, gp.CreateBank("t_bank") + gp.CreateBank("t_expenses"));
@@ -149,6 +149,9 @@ namespace YODA.Tests
                   Answer(DialogResult.Yes), Answer(DialogResult.Yes), Answer(DialogResult.OK));
             Assert.Equal("10K", gp.GetCompany(1).ca);
             Assert.Equal("10K", gp.GetCompany(2).ca);
+            string trace = File.ReadAllText("TEMP/log.txt");
+            Assert.DoesNotContain("earlier session", trace);
+            Assert.Contains("Fin DETTE pour la société DUPONT", trace);
             host.Dispose();
         }
 

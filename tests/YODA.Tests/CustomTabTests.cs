@@ -52,6 +52,24 @@ namespace YODA.Tests
             }
         }
 
+        // UNIVERSEL: the list's "Details" button finds the companies whose custom fields hold the typed text.
+        [Fact]
+        public void DetailsSearchFindsTheCompanyOfACustomField()
+        {
+            NewBase("CUSTOM=4", out var gp);
+            File.WriteAllText("gsm.ini", "[DIVERS]\r\nConnection=" + TestSupport.ConnectionString() + "\r\n[YODA]\r\nCheckConnection=0\r\nCUSTOM=4\r\n");
+            Assert.Equal(0, gp.CreateCompany(new CCompany { Nom = "BIOCOOP", adresse = "1 rue", ville = "Lyon", documents = "" }));
+            Assert.Equal(0, gp.InsertCustom(new CCustom(gp.GetMaxID("t_societes")) { champ3 = "Épicerie bio" }));
+            var main = new MainForm();
+            TestSupport.CloseDialogs(() => { main.Show(); Application.DoEvents(); });
+            Find<ComboBox>(main.Company, "comboBoxDetails").Text = "bio";
+            Find<Button>(main.Company, "buttonDetails").PerformClick();
+            var grid = Find<DataGridView>(main.Company, "DGV1");
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("BIOCOOP", grid.Rows[0].Cells[1].Value);
+            main.Close();
+        }
+
         // SELTARIX on a base made from schema.sql: the first card makes and seeds t_codezone.
         [Fact]
         public void FirstSeltarixCardOpensWithNoError()

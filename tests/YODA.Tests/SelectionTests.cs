@@ -70,6 +70,62 @@ namespace YODA.Tests
             Assert.Equal(new[] { 1, 2, 5, 6 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["id"].Value));
         }
 
+        // Tables tab: with the current cell on a far column of a wide table, narrower tables are shown with no error.
+        [Fact]
+        public void Tables_SwitchFromAWideTableToNarrowerOnes()
+        {
+            using var f = Show<FormTools>("Négoce");
+            Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPageTables");
+            var table = Find<ComboBox>(f, "comboBoxTable");
+            table.SelectedIndex = table.Items.IndexOf("societes");
+            var grid = Find<DataGridView>(f, "dataGridViewCompany");
+            grid.CurrentCell = grid.Rows[0].Cells["ville"];
+            var errors = new System.Collections.Generic.List<System.Exception>();
+            System.Threading.ThreadExceptionEventHandler seen = (s, e) => errors.Add(e.Exception);
+            Application.ThreadException += seen;
+            try
+            {
+                foreach (string name in new[] { "documents", "actions", "societes" })
+                {
+                    table.SelectedIndex = table.Items.IndexOf(name);
+                    grid.Refresh();
+                    Application.DoEvents();
+                }
+            }
+            finally { Application.ThreadException -= seen; }
+            Assert.Empty(errors);
+            Assert.Equal("Négoce", grid.Rows[0].Cells["activite"].Value);
+        }
+
+        // "Importer Excel" (its OLEDB error closed) shows "Valider import Excel", which stores the
+        // new rows that the import puts in the companies' and contacts' grids.
+        [Fact]
+        public void ValiderImportExcel_StoresTheImportedCompaniesAndContacts()
+        {
+            using var f = Show<FormTools>("Négoce");
+            Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPage1");
+            Click(f, "buttonExcel");
+            // the sheets of an export: the tables' columns, with new rows
+            var gp = new LibSQL_YODA();
+            var companies = new System.Data.DataTable();
+            var contacts = new System.Data.DataTable();
+            gp.LoadTable("select * from t_societes where id = 0", companies);
+            gp.LoadTable("select * from t_contacts where id = 0", contacts);
+            System.Data.DataRow company = companies.Rows.Add();
+            company["id"] = 7;
+            company["nom"] = "Scierie Dupont";
+            company["adresse"] = "1 rue Haute";
+            company["ville"] = "Annecy";
+            company["documents"] = "";
+            contacts.Rows.Add(null, "Petit", "Marc", "", "marc@dupont.example", "", "", "", 7);
+            ((BindingSource)Find<DataGridView>(f, "dataGridViewCompany").DataSource).DataSource = companies;
+            ((BindingSource)Find<DataGridView>(f, "dataGridViewContacts").DataSource).DataSource = contacts;
+            Assert.Empty(Click(f, "buttonImportExcel"));
+
+            Assert.Equal("Annecy", gp.GetCompanyByName("Scierie Dupont").ville);
+            Assert.Equal(2, gp.GetCount("t_contacts"));
+        }
+
         // Tables tab: a town typed in the grid of t_societes, picked after an empty table, is stored by "Sauver modifs".
         [Fact]
         public void SauverModifs_StoresAnEditOfTheTableShown()

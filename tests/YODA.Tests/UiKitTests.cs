@@ -35,7 +35,7 @@ namespace YODA.Tests
         }
 
         // F_Mailing's timed sending mails its list through the SMTP server of emailing.ini [Mailing1]
-        // and stops after Max mails.
+        // and stops after Max mails, or after its first mail when Max is emptied.
         [Fact]
         public void Mailing_SendsToTheSmtpServerOfItsSettingsAndStopsAfterMax()
         {
@@ -67,6 +67,14 @@ namespace YODA.Tests
                 Assert.Contains("From: agence@example.org", all);
                 Assert.Contains("To: client@example.net", all);
                 Assert.DoesNotContain("third@example.net", all);
+
+                // an emptied Max counts as 0: the mail sent at the start is the only one
+                ((TextBox)Field(form, "textBoxMaxSend")).Text = "";
+                Call(form, "buttonEnvoyer_Click", send, EventArgs.Empty);
+                clock.Restart();
+                while (send.Text != "Envoyer" && clock.Elapsed.TotalSeconds < 10) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                Assert.Equal("Envoyer", send.Text);
+                Assert.Equal(3, Directory.GetFiles(Path.Combine(box, "new")).Length);
                 form.Dispose();
             }
             finally
@@ -86,7 +94,7 @@ namespace YODA.Tests
             {
                 cn.Open();
                 new MySqlCommand("INSERT INTO t_contacts (nom, prenom, poste, mail, listes, id_societe) VALUES ('Roux', 'Anne', '', 'anne@alpes.fr', 'A', 1), " +
-                    "('Blanc', 'Paul', '', 'paul@alpes.fr', 'BC', 1), ('Noir', 'Luc', '', 'luc@alpes.fr', 'D', 1)", cn).ExecuteNonQuery();
+                    "('Blanc', 'Paul', '', 'vente+pro@alpes.fr', 'BC', 1), ('Noir', 'Luc', '', 'luc@alpes.fr', 'D', 1)", cn).ExecuteNonQuery();
             }
             File.WriteAllText("Mailing.html", "Bonjour");
             var main = Open();
@@ -102,7 +110,7 @@ namespace YODA.Tests
                 ((CheckBox)Field(form, "checkBox3")).Checked = true;
                 Call(form, "buttonExtract_Click", null, EventArgs.Empty);
             }));
-            Assert.Equal(new[] { "anne@alpes.fr", "paul@alpes.fr" },
+            Assert.Equal(new[] { "anne@alpes.fr", "vente+pro@alpes.fr" },
                          ((TextBox)Field(form, "textBoxDestination")).Text.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries));
             form.Close();
             main.Close();
