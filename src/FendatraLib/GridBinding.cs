@@ -114,20 +114,20 @@ namespace FendatraLib
             }
         }
 
-        // The first column that Mono's grid shows; it is brought back to the first column by a move
-        // of the current cell only.
+        // The first column that Mono's grid shows; only a scroll, or a move of the current cell, sets it.
         static readonly FieldInfo FirstShownColumn = typeof(DataGridView).GetField("first_col_index", BindingFlags.NonPublic | BindingFlags.Instance);
 
         /// <summary>
-        /// Binds the grid again, shown from its first column: a grid scrolled to a far column kept
-        /// that column's place among the fewer columns of the new table (an empty one gives it no
-        /// current cell to scroll back to), and its painting then failed.
+        /// Binds the grid again, shown and scrolled from its first column: a grid scrolled to a far
+        /// column kept that column's place among the fewer columns of the new table (an empty one
+        /// gives it no current cell to scroll back to), and its painting then failed.
         /// </summary>
         static void Rebind(DataGridView g, BindingSource bs)
         {
             if (bs.DataSource != null && g.AutoGenerateColumns && g.ColumnCount != bs.GetItemProperties(null).Count)
             {
                 FirstShownColumn?.SetValue(g, 0);
+                foreach (Control c in g.Controls) if (c is HScrollBar bar) bar.Value = 0;
                 g.BindingContext = null;
             }
         }
