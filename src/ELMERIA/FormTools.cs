@@ -244,7 +244,9 @@ namespace ELMERIA
             DataTable MyTable = new DataTable();
             int result;
             result = m_GP.LoadTable(request, MyTable);
-            // The chosen table is shown through bindingSource1.
+            // The chosen table is shown through bindingSource1, with no current cell left on a column
+            // that it may not have (Mono's grid paints that column against the new table's properties).
+            dataGridViewCompany.CurrentCell = null;
             bindingSource1.DataSource = MyTable;
             if (result > 0) MessageBox.Show(m_GP.ErrorMsg);
         }

@@ -70,22 +70,24 @@ namespace YODA.Tests
             Assert.Equal(new[] { 1, 2, 5, 6 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["id"].Value));
         }
 
-        // Tables tab: with the current cell on a far column of a wide table, narrower tables are shown with no error.
+        // Tables tab: with the current cell on a far column of a wide table scrolled down, narrower tables that have rows are shown with no error.
         [Fact]
         public void Tables_SwitchFromAWideTableToNarrowerOnes()
         {
-            using var f = Show<FormTools>("Négoce");
+            using var f = Show<FormTools>("Négoce", "b", "c", "d", "e", "f", "g", "h");
+            new LibSQL_YODA().NonQuery("insert into t_actions (id_societe, texte) values (1, 'Relance'), (2, 'Devis')");
             Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPageTables");
             var table = Find<ComboBox>(f, "comboBoxTable");
             table.SelectedIndex = table.Items.IndexOf("societes");
             var grid = Find<DataGridView>(f, "dataGridViewCompany");
-            grid.CurrentCell = grid.Rows[0].Cells["ville"];
+            grid.CurrentCell = grid.Rows[5].Cells["ville"];
+            Application.DoEvents();
             var errors = new System.Collections.Generic.List<System.Exception>();
             System.Threading.ThreadExceptionEventHandler seen = (s, e) => errors.Add(e.Exception);
             Application.ThreadException += seen;
             try
             {
-                foreach (string name in new[] { "documents", "actions", "societes" })
+                foreach (string name in new[] { "actions", "contacts", "societes" })
                 {
                     table.SelectedIndex = table.Items.IndexOf(name);
                     grid.Refresh();
