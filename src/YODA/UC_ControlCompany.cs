@@ -501,12 +501,14 @@ namespace YODA {
             value.ville = textBoxVille.Text;
             // The postal code gets at most one leading zero. The target length is Postal, or 5
             // when Postal is 0. For example, "7500" becomes "07500", while "750" only becomes
-            // "0750".
+            // "0750". An empty code stays empty, and a code that already begins with "0" (padded
+            // at an earlier save) is kept.
             String cp = textBoxCP.Text;
+            bool pad = cp.Length > 0 && !cp.StartsWith("0");
             if (CConfigYODA.Postal != 0) {
-                if (cp.Length < CConfigYODA.Postal) cp = "0" + cp;
+                if (pad && cp.Length < CConfigYODA.Postal) cp = "0" + cp;
             } else {
-                if (cp.Length < 5) cp = "0" + cp;
+                if (pad && cp.Length < 5) cp = "0" + cp;
             }
             value.cp = cp;
             value.documents = textBoxDocuments.Text;

@@ -181,6 +181,23 @@ namespace YODA.Tests
             Click(again, "buttonFermer");
         }
 
+        // Enregistrer, clicked twice, keeps an empty postal code empty and gives "7500" its one leading zero.
+        [Fact]
+        public void PostalCodeGetsOneLeadingZeroWhateverTheSaves()
+        {
+            int id = NewBase("", out var gp);
+            var f = OpenCard(id);
+            var cp = Find<TextBox>(f, "textBoxCP");
+            foreach (var (typed, stored) in new[] { ("", ""), ("7500", "07500") })
+            {
+                cp.Text = typed;
+                Click(f, "buttonEnregistrer");
+                Click(f, "buttonEnregistrer");
+                Assert.Equal(stored, gp.GetCompany(id).cp);
+            }
+            Click(f, "buttonFermer");
+        }
+
         [Fact]
         public void CompanyIsGeocodedByTheService()
         {
