@@ -677,13 +677,16 @@ namespace ELMERIA
             m_GP.Close();
         }
 
-        // "Valider import Excel": the companies and the contacts that "Importer Excel" loaded are stored.
+        // "Valider import Excel": the companies that "Importer Excel" loaded are stored, then, when
+        // they were, its contacts.
         private void buttonValidImportExcel_Click(object sender, EventArgs e)
         {
-            buttonSaveModifCompany_Click(sender, e);
             m_GP.Open();
-            m_GP.UpdateTable1(m_RequestContacts, (DataTable)bindingSource2.DataSource);
+            int result = m_GP.UpdateTable1(m_RequestCompany, (DataTable)bindingSource1.DataSource);
+            if (result == 0)
+                result = m_GP.UpdateTable1(m_RequestContacts, (DataTable)bindingSource2.DataSource);
             m_GP.Close();
+            if (result > 0) MessageBox.Show(m_GP.ErrorMsg);
         }
         #region SEARCH PHONE
         public void TelephoneSearch(

@@ -384,8 +384,35 @@ namespace FendatraSQL
                 DbCommandBuilder cb = Factory(m_ConnString).CreateCommandBuilder();
                 cb.ConflictOption = ConflictOption.OverwriteChanges;   // rows found by key only (zero dates, doubles)
                 cb.DataAdapter = m_Adapter1;
+                m_Adapter1.InsertCommand = InsertCommand(cn, cb, m_Adapter1.SelectCommand, t);
                 m_Adapter1.Update(t);
             });
+        }
+
+        // New rows are inserted with the columns of the base's table that t holds, the id included
+        // (a row without one gets the next): the builder would leave an auto-increment id out and
+        // want every column of the base's table, which an imported sheet may lack.
+        static DbCommand InsertCommand(DbConnection cn, DbCommandBuilder cb, DbCommand select, DataTable t)
+        {
+            DataTable schema;
+            using (DbDataReader r = select.ExecuteReader(CommandBehavior.SchemaOnly | CommandBehavior.KeyInfo))
+                schema = r.GetSchemaTable();
+            DbCommand cmd = Cmd(cn, "");
+            List<string> names = new List<string>();
+            string table = "";
+            foreach (DataRow c in schema.Rows)
+            {
+                string name = c["BaseColumnName"].ToString();
+                table = c["BaseTableName"].ToString();
+                if (!t.Columns.Contains(name)) continue;
+                names.Add(cb.QuoteIdentifier(name));
+                DbParameter p = cmd.CreateParameter();
+                p.SourceColumn = t.Columns[name].ColumnName;
+                cmd.Parameters.Add(p);
+            }
+            cmd.CommandText = "INSERT INTO " + cb.QuoteIdentifier(table) + " (" + string.Join(", ", names)
+                + ") VALUES (" + string.Join(", ", names.ConvertAll(n => "?")) + ")";
+            return cmd;
         }
     }
 }

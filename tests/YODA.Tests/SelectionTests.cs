@@ -100,32 +100,38 @@ namespace YODA.Tests
         }
 
         // "Importer Excel" (its OLEDB error closed) shows "Valider import Excel", which stores the
-        // new rows that the import puts in the companies' and contacts' grids.
+        // new rows that the import puts in the companies' and contacts' grids, in the sheets' shape
+        // that the Excel export writes, under their own ids.
         [Fact]
-        public void ValiderImportExcel_StoresTheImportedCompaniesAndContacts()
+        public void ValiderImportExcel_StoresTheExportedSheetsUnderTheirIds()
         {
             using var f = Show<FormTools>("Négoce");
             Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPage1");
             Click(f, "buttonExcel");
-            // the sheets of an export: the tables' columns, with new rows
-            var gp = new LibSQL_YODA();
-            var companies = new System.Data.DataTable();
-            var contacts = new System.Data.DataTable();
-            gp.LoadTable("select * from t_societes where id = 0", companies);
-            gp.LoadTable("select * from t_contacts where id = 0", contacts);
-            System.Data.DataRow company = companies.Rows.Add();
-            company["id"] = 7;
-            company["nom"] = "Scierie Dupont";
-            company["adresse"] = "1 rue Haute";
-            company["ville"] = "Annecy";
-            company["documents"] = "";
-            contacts.Rows.Add(null, "Petit", "Marc", "", "marc@dupont.example", "", "", "", 7);
+            var companies = new System.Data.DataTable("t_societes");
+            foreach (string c in "id nom website activite CA Effectif status dernierRV prochainRV adresse cp ville pays documents actions".Split(' '))
+                companies.Columns.Add(c, c == "id" ? typeof(int) : c.EndsWith("RV") ? typeof(System.DateTime) : typeof(string));
+            var contacts = new System.Data.DataTable("t_contacts");
+            foreach (string c in "id nom prenom poste mail tel1 tel2 listes id_societe".Split(' '))
+                contacts.Columns.Add(c, c.StartsWith("id") ? typeof(int) : typeof(string));
+            companies.Rows.Add(101, "Scierie Dupont", "", "Bois", "", "", "", null, null, "1 rue Haute", "74000", "Annecy", "France", "", "Relance");
+            companies.Rows.Add(102, "Hôtel Leroy", "", "Hôtellerie", "", "", "", null, null, "2 quai Bas", "73000", "Chambéry", "France", "", "");
+            contacts.Rows.Add(null, "Petit", "Marc", "", "marc@dupont.example", "", "", "", 101);
+            contacts.Rows.Add(null, "Leroy", "Anne", "", "anne@leroy.example", "", "", "", 102);
             ((BindingSource)Find<DataGridView>(f, "dataGridViewCompany").DataSource).DataSource = companies;
             ((BindingSource)Find<DataGridView>(f, "dataGridViewContacts").DataSource).DataSource = contacts;
             Assert.Empty(Click(f, "buttonImportExcel"));
 
-            Assert.Equal("Annecy", gp.GetCompanyByName("Scierie Dupont").ville);
-            Assert.Equal(2, gp.GetCount("t_contacts"));
+            var gp = new LibSQL_YODA();
+            Assert.Equal(101, gp.GetCompanyByName("Scierie Dupont").id);
+            Assert.Equal(102, gp.GetCompanyByName("Hôtel Leroy").id);
+            Assert.Equal("Chambéry", gp.GetValue("select t_societes.ville from t_contacts, t_societes where t_societes.id = t_contacts.id_societe and mail = 'anne@leroy.example'", false));
+
+            // a company whose id is taken: its error shows, and its contact is not stored
+            companies.Rows.Add(102, "Hôtel Roux", "", "", "", "", "", null, null, "3 rue", "", "Lyon", "", "", "");
+            contacts.Rows.Add(null, "Roux", "Luc", "", "luc@roux.example", "", "", "", 102);
+            Assert.Single(Click(f, "buttonImportExcel"));
+            Assert.Equal(3, gp.GetCount("t_contacts"));
         }
 
         // Tables tab: a town typed in the grid of t_societes, picked after an empty table, is stored by "Sauver modifs".
