@@ -370,9 +370,10 @@ namespace FendatraSQL
             return rc;
         }
 
-        // Writes back the changes of t, made on the rows of req.
+        // Writes back the changes of t, made on the rows of req; no table (nothing imported) has none.
         public int UpdateTable1(string req, DataTable t)
         {
+            if (t == null) return 0;
             return Exec(cn =>
             {
                 if (m_Adapter1 == null || m_Select1 != req)
