@@ -244,8 +244,10 @@ namespace ELMERIA
             DataTable MyTable = new DataTable();
             int result;
             result = m_GP.LoadTable(request, MyTable);
-            // The chosen table is shown through bindingSource1, with no current cell left on a column
-            // that it may not have (Mono's grid paints that column against the new table's properties).
+            // The chosen table is shown through bindingSource1, with no edit left pending (the new table
+            // would take its text) and no current cell left on a column that it may not have (Mono's
+            // grid paints that column against the new table's properties).
+            dataGridViewCompany.CancelEdit();
             dataGridViewCompany.CurrentCell = null;
             bindingSource1.DataSource = MyTable;
             if (result > 0) MessageBox.Show(m_GP.ErrorMsg);

@@ -77,6 +77,9 @@ namespace FendatraSQL
             // zero dates (0000-00-00) come back as DateTime.MinValue instead of an exception
             if (!b.ContainsKey("Convert Zero Datetime") && !b.ContainsKey("ConvertZeroDateTime"))
                 s = s.TrimEnd(' ', ';') + ";Convert Zero Datetime=True";
+            // parameters' backslashes are sent as they are, the session reading them as plain characters (OpenSession)
+            if (!b.ContainsKey("No Backslash Escapes") && !b.ContainsKey("NoBackslashEscapes"))
+                s = s.TrimEnd(' ', ';') + ";No Backslash Escapes=True";
             return new MySqlConnection(s);
         }
 
@@ -329,7 +332,16 @@ namespace FendatraSQL
         {
             DbDataAdapter da = Factory(m_ConnString).CreateDataAdapter();
             da.SelectCommand = Cmd(cn, req);
+            if (da is MySqlDataAdapter my) my.RowUpdated += TakeNewId;
             return da;
+        }
+
+        // A row inserted without an id takes the one that the base gave it, where a later edit finds it.
+        static void TakeNewId(object sender, MySqlRowUpdatedEventArgs e)
+        {
+            if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue
+                && e.Row.Table.Columns.Contains("id") && e.Row["id"] == DBNull.Value)
+                e.Row["id"] = ((MySqlCommand)e.Command).LastInsertedId;
         }
 
         public int LoadTable(string req, DataTable t)

@@ -70,7 +70,8 @@ namespace YODA.Tests
             Assert.Equal(new[] { 1, 2, 5, 6 }, grid.Rows.Cast<DataGridViewRow>().Select(r => (int)r.Cells["id"].Value));
         }
 
-        // Tables tab: with the current cell on a far column of a wide table scrolled down, narrower tables that have rows are shown with no error.
+        // Tables tab: with the current cell on a far column of a wide table scrolled down, narrower tables that have rows are shown with no error;
+        // a cell left in edit is dropped with its table, no other table takes it.
         [Fact]
         public void Tables_SwitchFromAWideTableToNarrowerOnes()
         {
@@ -85,6 +86,7 @@ namespace YODA.Tests
             var errors = new System.Collections.Generic.List<System.Exception>();
             System.Threading.ThreadExceptionEventHandler seen = (s, e) => errors.Add(e.Exception);
             Application.ThreadException += seen;
+            System.Data.DataTable contacts = null;
             try
             {
                 foreach (string name in new[] { "actions", "contacts", "societes" })
@@ -92,10 +94,19 @@ namespace YODA.Tests
                     table.SelectedIndex = table.Items.IndexOf(name);
                     grid.Refresh();
                     Application.DoEvents();
+                    if (name == "actions")
+                    {
+                        grid.CurrentCell = grid.Rows[1].Cells["id_societe"];
+                        grid.BeginEdit(true);
+                        grid.EditingControl.Text = "abc";
+                        grid.NotifyCurrentCellDirty(true);
+                    }
+                    else if (name == "contacts") contacts = (System.Data.DataTable)((BindingSource)grid.DataSource).DataSource;
                 }
             }
             finally { Application.ThreadException -= seen; }
             Assert.Empty(errors);
+            Assert.Null(contacts.GetChanges());
             Assert.Equal("Négoce", grid.Rows[0].Cells["activite"].Value);
         }
 
@@ -134,7 +145,8 @@ namespace YODA.Tests
             Assert.Equal(3, gp.GetCount("t_contacts"));
         }
 
-        // Tables tab: a town typed in the grid of t_societes, picked after an empty table, is stored by "Sauver modifs".
+        // Tables tab: a town typed in the grid of t_societes, picked after an empty table, is stored by "Sauver modifs";
+        // a new row is stored with its backslash and under its new id, where a later edit of it is stored too.
         [Fact]
         public void SauverModifs_StoresAnEditOfTheTableShown()
         {
@@ -154,6 +166,12 @@ namespace YODA.Tests
             table.SelectedIndex = table.Items.IndexOf("contacts");
             table.SelectedIndex = table.Items.IndexOf("societes");
             Assert.Equal("Lyon", grid.Rows[0].Cells["ville"].Value);
+
+            var row = ((System.Data.DataTable)((BindingSource)grid.DataSource).DataSource).Rows.Add(null, "Atelier", null, null, null, null, null, null, null, "", "", "Nice", null, @"DOC\XY");
+            Assert.Empty(Click(f, "buttonSave3"));
+            row["ville"] = "Menton";
+            Assert.Empty(Click(f, "buttonSave3"));
+            Assert.Equal(@"DOC\XY", new LibSQL_YODA().GetValue("select documents from t_societes where ville = 'Menton'", false));
         }
     }
 }
