@@ -332,11 +332,12 @@ namespace FendatraSQL
         {
             DbDataAdapter da = Factory(m_ConnString).CreateDataAdapter();
             da.SelectCommand = Cmd(cn, req);
-            if (da is MySqlDataAdapter my) my.RowUpdated += TakeNewId;
+            if (da is MySqlDataAdapter my) { my.UpdateBatchSize = 1; my.RowUpdated += TakeNewId; }
             return da;
         }
 
         // A row inserted without an id takes the one that the base gave it, where a later edit finds it.
+        // One row a statement (UpdateBatchSize 1): a batch raises one RowUpdated of type Batch for all its rows.
         static void TakeNewId(object sender, MySqlRowUpdatedEventArgs e)
         {
             if (e.StatementType == StatementType.Insert && e.Status == UpdateStatus.Continue

@@ -161,17 +161,15 @@ namespace YODA.Tests
             grid.EditingControl.Text = "Lyon";
             grid.NotifyCurrentCellDirty(true);
             grid.EndEdit();
-            Assert.Empty(Click(f, "buttonSave3"));
-
-            table.SelectedIndex = table.Items.IndexOf("contacts");
-            table.SelectedIndex = table.Items.IndexOf("societes");
-            Assert.Equal("Lyon", grid.Rows[0].Cells["ville"].Value);
-
             var row = ((System.Data.DataTable)((BindingSource)grid.DataSource).DataSource).Rows.Add(null, "Atelier", null, null, null, null, null, null, null, "", "", "Nice", null, @"DOC\XY");
             Assert.Empty(Click(f, "buttonSave3"));
             row["ville"] = "Menton";
             Assert.Empty(Click(f, "buttonSave3"));
             Assert.Equal(@"DOC\XY", new LibSQL_YODA().GetValue("select documents from t_societes where ville = 'Menton'", false));
+
+            table.SelectedIndex = table.Items.IndexOf("contacts");
+            table.SelectedIndex = table.Items.IndexOf("societes");
+            Assert.Equal("Lyon", grid.Rows[0].Cells["ville"].Value);
         }
     }
 }
