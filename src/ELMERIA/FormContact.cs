@@ -201,6 +201,9 @@ namespace ELMERIA
                 case "tabPageProducts":
                     MyToolTips("Create a new product", "Modify new product");
                     break;
+                case "tabPageCash":
+                    MyToolTips("Create a new sale with Cash", "Modify selected Cash sale");
+                    break;
                 default:
                     MessageBox.Show("Erreur 2334");
                     break;
@@ -670,9 +673,9 @@ namespace ELMERIA
 			}
 
 			// Releases the "opened" marker set by SetID, so that other users no longer get the
-			// warning.
+			// warning; a marker of another user stays.
 			m_GP.Open("ButtonQuit");
-			m_GP.NonQuery("UPDATE t_societes SET opened = '0' where id = " + m_Company.id.ToString());
+			m_GP.NonQuery("UPDATE t_societes SET opened = '0' where id = ? and opened = ?", m_Company.id, Environment.UserName);
 			m_GP.Close();
 
             Close();
@@ -1305,7 +1308,7 @@ namespace ELMERIA
 
 			DataTable salesTable = new DataTable();
 
-			int Err = m_PROD.LoadTable(sel, salesTable);
+			int Err = m_GP.LoadTable(sel, salesTable);
 			bindingSourceCash.DataSource = salesTable;
 			FendatraGrid.LoadColWidth2(dataGridViewCash, "TEMP\\yodagrids.txt", "cash");
 		}
@@ -1322,7 +1325,7 @@ namespace ELMERIA
 			sel += " ORDER BY id DESC";
 
 			DataTable exchangeTable = new DataTable();
-			int Err = m_PROD.LoadTable(sel, exchangeTable);
+			int Err = m_GP.LoadTable(sel, exchangeTable);
 			bindingSourceExchanges.DataSource = exchangeTable;
 
 			FendatraGrid.LoadColWidth2(DgvExchanges, "TEMP\\yodagrids.txt", "exchanges");
@@ -1937,10 +1940,10 @@ namespace ELMERIA
 		{
 			m_GP.Open();
 			CCompany Comp = m_GP.GetCompany(ID);
+			m_GP.Close();
 			if (Comp == null)
 				return 1;
 
-			m_GP.Close();
 			Set(Comp);
 			LoadCompany();
 			LoadContacts();
@@ -2050,6 +2053,7 @@ namespace ELMERIA
 				if (m_Data1.Count == 0)
 				{
 					MessageBox.Show(sql);
+					Excel.CloseExcelDocument(false);
 					return 1;
 				}
 				m_Data2 = new List<List<string>>();
@@ -2060,6 +2064,7 @@ namespace ELMERIA
 				if (m_Data1.Count == 0)
 				{
 					MessageBox.Show(sql);
+					Excel.CloseExcelDocument(false);
 					return 2;
 				}
 
@@ -2067,6 +2072,7 @@ namespace ELMERIA
 				if (m_Data2.Count == 0)
 				{
 					MessageBox.Show(sql);
+					Excel.CloseExcelDocument(false);
 					return 3;
 				}
 			}
@@ -2748,14 +2754,14 @@ namespace ELMERIA
 			if (obj == null)
 				return;
 
-			string Adresse = (string)obj;
+			string Adresse = obj as string;
 
 			if (Tools.IsValidString(Adresse))
 			{
 				if (ColIndex == 1 || ColIndex == 2)
 				{
-					string Nom = (string)DgvContacts.Rows[RowIndex].Cells[1].Value;
-					string Prenom = (string)DgvContacts.Rows[RowIndex].Cells[2].Value;
+					string Nom = DgvContacts.Rows[RowIndex].Cells[1].Value as string;
+					string Prenom = DgvContacts.Rows[RowIndex].Cells[2].Value as string;
 
 					Tools.Launcher("https://google.fr/search?q=" + Prenom + "+" + Nom, true);
 				}

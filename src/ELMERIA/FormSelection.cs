@@ -182,6 +182,7 @@ namespace ELMERIA
             if (result > 0)
             {
                 MessageBox.Show(this.m_GP.ErrorMsg);
+                this.m_GP.Close();
             }
             else
             {
@@ -432,8 +433,7 @@ namespace ELMERIA
             {
                 this.m_LastReq += " TRUE ";
             }
-            // The trailing ';' is expected by the eMails branch of buttonSearch_Click, which drops
-            // the last character.
+            // The trailing ';' is dropped by the eMails branch of buttonSearch_Click.
             this.m_LastReq += ");";
             // A checked list with nothing selected yields "( )". The user is warned, but the
             // request is still written to the text box.
@@ -456,9 +456,9 @@ namespace ELMERIA
             if (this.checkBoxEmails.Checked)
             {
                 string News_req = this.textBoxRequest.Text;
-                // Drops the last character, expected to be the ';' from BuildRequest. An empty
-                // text makes Substring throw.
-                News_req = News_req.Substring(0, News_req.Length - 1);
+                // Drops the ';' that ends a request from BuildRequest.
+                if (News_req.EndsWith(";"))
+                    News_req = News_req.Substring(0, News_req.Length - 1);
                 // The replacements are plain text, so every "nom" in the request is prefixed,
                 // wherever it appears.
                 News_req = News_req.Replace("nom", "t_societes.nom");

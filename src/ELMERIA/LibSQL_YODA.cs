@@ -293,6 +293,8 @@ namespace ELMERIA
         public int UpdateSocieteActions(int ID, string Action)
         {
             CAction act = GetAction(ID); 
+            if (act == null)
+                return InsertAction(new CAction(Action, ID));
             act.texte = Action;
             UpdateAction(act);
             return 0;
@@ -892,7 +894,7 @@ namespace ELMERIA
         string RequestCreateDocument(CDocument Doc)
         {
             Doc.ToStringSQL2();
-            Doc.m_Name = FendatraLib.Tools.CutString(Doc.m_Name, 64);
+            Doc.m_Name = FendatraLib.Tools.CutString(Doc.m_Name, 45);
             Doc.m_Description = FendatraLib.Tools.CutString(Doc.m_Description, 16);
 
             string req = "INSERT into t_documents ";
@@ -1174,7 +1176,7 @@ namespace ELMERIA
         string RequestCreateVente(CVente Vente)
         {
             Vente.ToStringSQL2();
-            Vente.typ = FendatraLib.Tools.CutString(Vente.typ, 64);
+            Vente.typ = FendatraLib.Tools.CutString(Vente.typ, 32);
 
             string req = "INSERT into t_ventes ";
             req += "(";

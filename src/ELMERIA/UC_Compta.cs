@@ -347,7 +347,7 @@ namespace ELMERIA
 		{
 			string sUsDate = "";
 			string[] t = sdate.Split('/');
-			if (t.Length != 3) return "2020/31/12";
+			if (t.Length != 3) return "2020/12/31";
 			if (t[0].Contains("202")) return sdate;
 			sUsDate = t[2] + "/" + t[1] + "/" + t[0];
 			return sUsDate;
@@ -363,7 +363,11 @@ namespace ELMERIA
 			// Companies are selected on "ET" anywhere in ca. Those with no unpaid sale (reel = 0)
 			// are then offered removal of the debt suffix one by one.
 			List<int> ids = m_GP.GetMyIntList("SELECT id from t_societes WHERE ca like '%ET%'");
-			if (ids == null) return;
+			if (ids == null)
+			{
+				m_GP.Close();
+				return;
+			}
 
 			foreach (int id in ids)
 			{
@@ -507,6 +511,7 @@ namespace ELMERIA
 		private void dataGridViewBank_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
 		{
 			int i = e.RowIndex;
+			if (i < 0) return;
 			// Column 4 holds the linked sale IDs and column 5 the Upflow flag. Any other column
 			// shows a hint and returns without refreshing.
 			switch (e.ColumnIndex )
@@ -708,6 +713,7 @@ namespace ELMERIA
 		{
 			int nbr = 0;
 			decimal dTotal = 0.0M;
+			m_Msg99 = false;
 			m_GP.Open();
 			if( AllRows )
 			{
@@ -827,7 +833,11 @@ namespace ELMERIA
 			DataGridViewRow Row = this.dataGridViewSales.SelectedRows[0];
 			m_GP.Open();
 			CVente Vente = m_GP.GetVente((int)Row.Cells[0].Value);
-			if (Vente == null) return;
+			if (Vente == null)
+			{
+				m_GP.Close();
+				return;
+			}
 			int id = Vente.societe;
 			string ids = id.ToString();
 			SearchDocuments(ids);

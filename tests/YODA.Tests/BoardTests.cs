@@ -137,6 +137,8 @@ namespace YODA.Tests
             var host = new Form();
             host.Controls.Add(compta);
             host.Show();
+            // A double-click on the header of the Upflow column changes nothing.
+            Assert.Empty(Drive(() => Call(compta, "dataGridViewBank_CellDoubleClick", null, new DataGridViewCellEventArgs(5, -1))));
             // Double-click on the sale column of the bank line, type the sale's id, close the notice.
             var seen = Drive(() => Call(compta, "dataGridViewBank_CellDoubleClick", null, new DataGridViewCellEventArgs(4, 0)),
                              f => { f.Controls.OfType<TextBox>().First().Text = "1"; f.DialogResult = DialogResult.OK; },

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using ELMERIA;
@@ -33,8 +34,8 @@ namespace YODA.Tests
 
         internal static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
 
-        // Opens the card of company id as UC_Company.EditCompany does and lets its start-up timer fill it; no message may show.
-        internal static FormContact OpenCard(int id)
+        // Opens the card of company id as UC_Company.EditCompany does and lets its start-up timer fill it; no message may show, but the given number.
+        internal static FormContact OpenCard(int id, int messages = 0)
         {
             var f = new FormContact();
             f.SetColors(System.Drawing.Color.White, System.Drawing.Color.LightGray);
@@ -49,7 +50,7 @@ namespace YODA.Tests
                     Thread.Sleep(10);
                 }
             });
-            Assert.Empty(seen);
+            Assert.Equal(messages, seen.Count);
             return f;
         }
 
@@ -92,6 +93,42 @@ namespace YODA.Tests
             gp.Close();
             Assert.Equal(2, contacts.Count);
             Assert.Contains(contacts, c => c.nom == "Durand" && c.mail == "marie@acme.fr" && c.id_societe == id);
+        }
+
+        // With a products base set (its Access error shown), the documents and the cash sales still come from the main base.
+        [Fact]
+        public void DocumentsAndCashSalesAreReadFromTheMainBase()
+        {
+            int id = NewBase("CASH=1\r\n[PRODUITS]\r\nBASE=produits.mdb", out var gp);
+            gp.CreateTableCash();
+            gp.InsertCash(id, "Copieur", "C250", 120m, 2m, DateTime.Today);
+            gp.InsertDocument(new CDocument("000126" + id.ToString("0000") + "_Devis.xlsx", ""));
+            var f = OpenCard(id, 1);
+            Assert.Single(((DataTable)((BindingSource)Find<DataGridView>(f, "DgvExchanges").DataSource).DataSource).Rows);
+            Assert.Single(((DataTable)((BindingSource)Find<DataGridView>(f, "dataGridViewCash").DataSource).DataSource).Rows);
+            Click(f, "buttonFermer");
+        }
+
+        // Ctrl+click on a contact's id opens nothing and shows no error (Ctrl held in Mono's keyboard state).
+        [Fact]
+        public void CtrlClickOnTheContactIdDoesNothing()
+        {
+            int id = NewBase("CUSTOM=0", out var gp);
+            gp.CreateContact(new CContact { nom = "MARTIN", prenom = "Paul", poste = "", mail = "", id_societe = id });
+            var f = OpenCard(id);
+            var grid = Find<DataGridView>(f, "DgvContacts");
+            var x11 = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var keys = (byte[])x11.GetType().GetField("key_state_table", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(x11);
+            keys[(int)Keys.ControlKey] = 0x80;
+            try
+            {
+                Assert.Equal(Keys.Control, Control.ModifierKeys);
+                var seen = TestSupport.CloseDialogs(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["id"].Index, 0) }));
+                Assert.Empty(seen);
+            }
+            finally { keys[(int)Keys.ControlKey] = 0; }
+            Click(f, "buttonFermer");
         }
 
         [Fact]

@@ -51,6 +51,15 @@ namespace YODA.Tests
             CContact ct = Assert.Single(gp.GetAllContactID(read.id));
             Assert.Equal("Zoé", ct.prenom);
             Assert.Equal("Appel du 3", gp.GetAction(read.id).texte);
+
+            // UpdateSocieteActions rewrites the journal, and writes the first one of a company that has none.
+            Assert.Equal(0, gp.CreateCompany(new CCompany { Nom = "Sans journal", adresse = "", ville = "Lyon" }));
+            int other = gp.GetCompanyByName("Sans journal").id;
+            foreach (int id in new[] { read.id, other })
+            {
+                Assert.Equal(0, gp.UpdateSocieteActions(id, "Appel du 4"));
+                Assert.Equal("Appel du 4", gp.GetAction(id).texte);
+            }
         }
 
         // UC_CustomData2.SetData inserts the company's t_custom row and must find it again by the

@@ -56,6 +56,20 @@ namespace YODA.Tests
             Assert.Single(Find<DataGridView>(f, "dataGridView1").Rows);
         }
 
+        // eMails: a typed request, with no ';' at its end, gives each contact's mail; an empty one shows its error.
+        [Fact]
+        public void EMails_RunTheTypedRequest_AndAnEmptyOne()
+        {
+            using var f = Show<FormSelection>("Bois", "Négoce");
+            Find<CheckBox>(f, "checkBoxEmails").Checked = true;
+            Click(f, "buttonNouvelle");
+            Find<TextBox>(f, "textBoxRequest").Text = "SELECT t_societes.id, nom FROM t_societes WHERE activite = 'Bois'";
+            Assert.Empty(Click(f, "buttonSearch"));
+            Assert.Equal("S Bois", Assert.Single(Find<DataGridView>(f, "dataGridView1").Rows.Cast<DataGridViewRow>()).Cells["nom"].Value);
+            Click(f, "buttonNouvelle");
+            Assert.Single(Click(f, "buttonSearch"));
+        }
+
         [Fact]
         public void Supprimer_RemovesTheSelectedRowsFromTheResult()
         {
