@@ -65,7 +65,10 @@ namespace YODA
                 if (iRet == 0)
                     m_GP.SetCustomized(true);
                 else
+                {
+                    m_GP.Close();
                     return 2;
+                }
             }
 
             // A company with id -1 is never looked up, so it always gets a fresh record inserted
@@ -80,8 +83,7 @@ namespace YODA
                 iRet = m_GP.InsertCustom(m_Custom);
             }
 
-            // The connection is closed only on the success paths; the early returns leave it as it
-            // was.
+            // The connection is closed on every path once it was opened.
             m_GP.Close();
             m_FirstLoad = false;
             return iRet;
@@ -200,6 +202,7 @@ namespace YODA
             frm.Set(m_GP, m_Company, false, true, false);
             frm.SetCurrent(m_Custom.champ0);
             frm.ShowDialog();
+            frm.Dispose();
             RefreshCombos();
         }
 
@@ -209,6 +212,7 @@ namespace YODA
             frm.Set(m_GP, m_Company, true, false, false);
             frm.SetCurrent(m_Custom.champ1);
             frm.ShowDialog();
+            frm.Dispose();
             RefreshCombos();
         }
 
@@ -218,6 +222,7 @@ namespace YODA
             frm.Set(m_GP, m_Company, false, false, true);
             frm.SetCurrent(m_Custom.champ2);
             frm.ShowDialog();
+            frm.Dispose();
             RefreshCombos();
         }
 

@@ -44,7 +44,10 @@ namespace YODA
                 if (Error == 0)
                     m_GP.SetCustomized(true);
                 else
+                {
+                    m_GP.Close();
                     return 2;
+                }
             }
 
             // A company id of -1 has no stored row to look up, so a new custom record is inserted
@@ -169,6 +172,7 @@ namespace YODA
             F.Set(m_GP, m_Company, false, true, false);
             F.SetCurrent(m_Custom.champ0);
             F.ShowDialog();
+            F.Dispose();
 
             // The dialog may have changed the lists, so the combos and counts are reloaded after
             // it closes.
@@ -181,6 +185,7 @@ namespace YODA
             F.Set(m_GP, m_Company, true, false, false);
             F.SetCurrent(m_Custom.champ1);
             F.ShowDialog();
+            F.Dispose();
 
             RefreshCombos();
         }
@@ -191,6 +196,7 @@ namespace YODA
             F.Set(m_GP, m_Company, false, false, true);
             F.SetCurrent(m_Custom.champ2);
             F.ShowDialog();
+            F.Dispose();
 
             RefreshCombos();
         }

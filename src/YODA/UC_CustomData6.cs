@@ -36,8 +36,8 @@ namespace YODA
 
 		/// <summary>
 		/// Opens the connection, creates the custom table when the count query reports -1, and
-		/// guarantees m_Custom is set. Returns 1 or 2 on open or create failure, with the
-		/// connection left open.
+		/// guarantees m_Custom is set. Returns 1 or 2 on open or create failure, else the insert
+		/// code of a missing record, which is tried once.
 		/// </summary>
 		public int SetData(GP.LibSQL_YODA GP, GP.CCompany Comp)
 		{
@@ -50,19 +50,19 @@ namespace YODA
 			{
 				err = m_GP.CreateTableCustomYoda();
 				if (err == 0) m_GP.SetCustomized(true);
-				else return 2;
+				else { m_GP.Close(); return 2; }
 			}
 
 			if (Comp.id != -1) m_Custom = m_GP.GetCustom(Comp.id);
 
-			// Keeps inserting and re-reading until a record exists; an insert that keeps failing
-			// repeats the error forever.
-			while (m_Custom == null)
+			// A missing record is inserted once and read back; when the insert fails or the
+			// record cannot be read back, the record built here is kept.
+			if (m_Custom == null)
 			{
 				m_Custom = new CCustom(Comp.id);
 				err = m_GP.InsertCustom(m_Custom);
 				if (err != 0) m_GP.Error(err);
-				else m_Custom = m_GP.GetCustom(Comp.id);
+				else m_Custom = m_GP.GetCustom(Comp.id) ?? m_Custom;
 			}
 
 			m_GP.Close();
