@@ -186,9 +186,9 @@ namespace YODA
 
 		bool m_Alpha = false;
 
-		static int COLUMN_CA = 4;
-		static int COLUMN_EFFECTIF = 5;
-		static int COLUMN_STATUS = 6; 
+		int COLUMN_CA = 4;
+		int COLUMN_EFFECTIF = 5;
+		int COLUMN_STATUS = 6; 
 
 		Size m_InitialWindow = new Size(0,0);
 		Size m_BigWindow = new Size(0,0);
@@ -246,7 +246,7 @@ namespace YODA
 				// one to the right. For example, CA moves from 4 to 5.
 				if (CConfigYODA.Groupe)
 				{
-					// These indices are static, so the shift applies to every instance of this
+					// These indices belong to this instance, so the shift is made once per
 					// control. The CColorColumn objects built in Load and the CellPainting handler
 					// both read the shifted values.
 					COLUMN_CA++;
@@ -765,9 +765,9 @@ namespace YODA
 
 				DGV1.ClearSelection();
 				int RowCount = DGV1.Rows.Count;
-				// The last row is selected only when the grid holds at least two rows.
-				if (RowCount > 1)
-					DGV1.Rows[RowCount-1].Cells[1].Selected = true;
+				// The new company's row is selected, wherever the list's order puts it.
+				for (int i = 0; i < RowCount; i++)
+					if (Tools.ConvToInt(DGV1.Rows[i].Cells[0].Value) == c.id) DGV1.Rows[i].Cells[1].Selected = true;
 			}
 		}
 		private void buttonNew_Click(object sender, EventArgs e)
@@ -1605,11 +1605,13 @@ namespace YODA
 
 			m_GP.Open(null);
 
-			// This removes only t_societes rows, with no contact cleanup. It stops at the first
-			// failure, and the count shows how many rows were deleted before that.
+			// Each company is removed with its contacts, as the regular delete does. It stops at
+			// the first failure, and the count shows how many rows were deleted before that.
 			foreach (DataGridViewRow Line in DGV1.SelectedRows)
 			{
 				int ID = (int)Line.Cells[0].Value;
+				List<CContact> Contacts = m_GP.GetAllContactID(ID);
+				if (Contacts != null) foreach (CContact C in Contacts) m_GP.Delete("t_contacts", (uint)C.id);
 				Result = m_GP.Delete("t_societes", (uint)ID);
 
 				if (Result != 0)
