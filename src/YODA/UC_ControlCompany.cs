@@ -347,8 +347,8 @@ namespace YODA {
             }
             if ((YodaLib.CConfigYODA.Agenda & 2) != 0) {
                 // Only the hour and minute are taken from the time picker and added to the date
-                // picker's value. For example, a time of 14:30 adds 14 h 30 min to the date.
-                DateTime dt = dateTimePickerNext.Value + new TimeSpan(dateTimePickerTime.Value.Hour, dateTimePickerTime.Value.Minute, 0);
+                // picker's day. For example, a time of 14:30 gives 14:30 on that day.
+                DateTime dt = dateTimePickerNext.Value.Date + new TimeSpan(dateTimePickerTime.Value.Hour, dateTimePickerTime.Value.Minute, 0);
                 int err = SoltiApointmentClasss.CreateOutlook("Yoda: " + textBoxName.Text, DateTime.Now.ToShortDateString(), dt);
                 if (err != 0) {
                     Local.MsgBox("Impossible de positionner le rendez-vous dans Outlook\r\n" + SoltiDoc.SoltiApointmentClasss.m_ErrorMsg);
@@ -370,11 +370,10 @@ namespace YODA {
                     MessageBox.Show("Merci de saisir le secteur");
                     return (1);
                 }
-                // The postcode must be purely numeric here. Convert.ToInt32 throws on anything
-                // else.
-                int cp = Convert.ToInt32(textBoxCP.Text);
+                // A postcode that is empty or not a number is taken as 0.
+                int cp = Tools.ConvToInt(textBoxCP.Text);
                 int err = m_GP.Open();
-                if (err == 1) MessageBox.Show("Erreur InitCombos SaveCodeZone");
+                if (err == 1) { MessageBox.Show("Erreur InitCombos SaveCodeZone"); return (1); }
                 m_GP.InsertCodeZone(id, cp);
                 m_GP.Close();
                 // The pair is inserted only once for the life of this control, because m_NewZone
@@ -486,9 +485,10 @@ namespace YODA {
             GP.CCompany value = new GP.CCompany();
             SafeCopy.Int(ref value.id, textBoxID.Text);
             value.dernierRV = dateTimePickerLast.Value;
-            value.prochainRV = dateTimePickerNext.Value;
+            value.prochainRV = dateTimePickerNext.Value.Date;
             // The meeting time is folded into prochainRV here in the same way as SaveNextDate does
-            // it. The time picker has no field of its own in CCompany.
+            // it, on the picker's day, whatever time the date picker holds. The time picker has no
+            // field of its own in CCompany.
             value.prochainRV += new TimeSpan(dateTimePickerTime.Value.Hour, dateTimePickerTime.Value.Minute, 0);
             value.Nom = textBoxName.Text;
             SafeCopy.String(ref value.Groupe, comboBoxGroup.Text);
@@ -537,7 +537,8 @@ namespace YODA {
 
         private void comboBoxCountry_SelectedIndexChanged(object sender, EventArgs e) {
             RememberChange();
-            SearchCountryCode();
+            // Only a choice of the user searches, not the filling of the form.
+            if (!m_Loading) SearchCountryCode();
         }
         /// <summary>
         /// Set the next anniversary date..
@@ -579,6 +580,10 @@ namespace YODA {
         }
 
         private void textBoxEffectif_TextChanged(object sender, EventArgs e) {
+            RememberChange();
+        }
+
+        private void comboBoxGroup_TextChanged(object sender, EventArgs e) {
             RememberChange();
         }
 
@@ -652,6 +657,7 @@ namespace YODA {
                 }
 
                 DialogResult result = folderBrowserDialog1.ShowDialog();
+                if (result != DialogResult.OK) return;
                 strDocument = folderBrowserDialog1.SelectedPath;
                 SoltiLib.CLog.Trace("DocumentDir1 = " + strDocument);
                 SoltiLib.CLog.Trace("CurrentDir2 = " + Environment.CurrentDirectory);
@@ -772,9 +778,8 @@ namespace YODA {
         }
 
         private void comboBoxCountry_KeyPress(object sender, KeyPressEventArgs e) {
-            // KeyPress fires before the typed character is added, so this checks the text as it
-            // was before the keystroke.
-            SearchCountryCode();
+            // Only Enter searches the typed code, not each keystroke.
+            if (e.KeyChar == (char)Keys.Return) SearchCountryCode();
         }
 
         protected override void Dispose(bool disposing) {
@@ -1119,6 +1124,7 @@ namespace YODA {
             comboBoxCA.Name = "comboBoxCA";
             comboBoxCA.Size = new Size(118, 24);
             comboBoxCA.TabIndex = 6;
+            comboBoxCA.TextChanged += new EventHandler(textBoxCA_TextChanged);
             // 
             // comboBoxEffectif
             // 
@@ -1129,6 +1135,7 @@ namespace YODA {
             comboBoxEffectif.Name = "comboBoxEffectif";
             comboBoxEffectif.Size = new Size(118, 24);
             comboBoxEffectif.TabIndex = 9;
+            comboBoxEffectif.TextChanged += new EventHandler(textBoxEffectif_TextChanged);
             // 
             // comboBoxGroup
             // 
@@ -1138,6 +1145,7 @@ namespace YODA {
             comboBoxGroup.Name = "comboBoxGroup";
             comboBoxGroup.Size = new Size(346, 24);
             comboBoxGroup.TabIndex = 1;
+            comboBoxGroup.TextChanged += new EventHandler(comboBoxGroup_TextChanged);
             // 
             // dateTimePickerTime
             // 

@@ -198,6 +198,66 @@ namespace YODA.Tests
             Click(f, "buttonFermer");
         }
 
+        // Enregistrer, clicked twice, keeps the next meeting on the day picked, whatever time of day both pickers hold.
+        [Fact]
+        public void NextMeetingKeepsItsDayWhateverTheSaves()
+        {
+            int id = NewBase("", out var gp);
+            var f = OpenCard(id);
+            Find<DateTimePicker>(f, "dateTimePickerNext").Value = new DateTime(2025, 3, 10, 15, 0, 0);
+            Find<DateTimePicker>(f, "dateTimePickerTime").Value = new DateTime(2025, 3, 10, 15, 0, 0);
+            Click(f, "buttonEnregistrer");
+            Click(f, "buttonEnregistrer");
+            Assert.Equal(new DateTime(2025, 3, 10), gp.GetCompany(id).prochainRV);
+            Click(f, "buttonFermer");
+        }
+
+        // Documents: the folder dialog cancelled after the first question leaves the card as it was.
+        [Fact]
+        public void DocumentsFolderDialogCancelledLeavesTheCard()
+        {
+            var f = OpenCard(NewBase("", out _));
+            var cancel = new System.Windows.Forms.Timer { Interval = 100 };
+            cancel.Tick += (s, e) =>
+            {
+                foreach (Form d in Application.OpenForms)
+                    if (d.Modal && d.Text == "Browse For Folder") { d.DialogResult = DialogResult.Cancel; d.Close(); break; }
+            };
+            cancel.Start();
+            var seen = TestSupport.CloseDialogs(() => Find<Button>(f, "buttonDocuments").PerformClick(), DialogResult.Yes);
+            cancel.Stop();
+            Assert.Single(seen);
+            Assert.Equal("", Find<TextBox>(f, "textBoxDocuments").Text);
+            Click(f, "buttonFermer");
+        }
+
+        // An edit of the turnover, the headcount or the group is offered for saving at Fermer.
+        [Fact]
+        public void TurnoverHeadcountAndGroupEditsAreSavedAtClosing()
+        {
+            int id = NewBase("GROUPE=1", out var gp);
+            foreach (string box in new[] { "comboBoxCA", "comboBoxEffectif", "comboBoxGroup" })
+            {
+                var f = OpenCard(id);
+                Find<ComboBox>(f, box).Text = "7";
+                Assert.Single(TestSupport.CloseDialogs(() => Find<Button>(f, "buttonFermer").PerformClick(), DialogResult.Yes));
+            }
+            var c = gp.GetCompany(id);
+            Assert.Equal("7 7 7", c.ca + " " + c.effectif + " " + c.Groupe);
+        }
+
+        // A country that is a number starts no browser search as a digit is typed in its box.
+        [Fact]
+        public void NumericCountryStartsNoSearchAsADigitIsTyped()
+        {
+            int id = NewBase("", out var gp);
+            Assert.Equal(0, gp.NonQuery("UPDATE t_societes SET pays = '33'"));
+            var f = OpenCard(id);
+            var control = Find<Control>(f, "companyControl1");
+            Assert.Empty(TestSupport.CloseDialogs(() => UiKitTests.Call(control, "comboBoxCountry_KeyPress", Find<ComboBox>(f, "comboBoxCountry"), new KeyPressEventArgs('4'))));
+            Click(f, "buttonFermer");
+        }
+
         [Fact]
         public void CompanyIsGeocodedByTheService()
         {

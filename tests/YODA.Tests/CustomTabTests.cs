@@ -70,7 +70,8 @@ namespace YODA.Tests
             main.Close();
         }
 
-        // SELTARIX on a base made from schema.sql: the first card makes and seeds t_codezone.
+        // SELTARIX on a base made from schema.sql: the first card makes and seeds t_codezone, and
+        // is saved with a sector and no postal code.
         [Fact]
         public void FirstSeltarixCardOpensWithNoError()
         {
@@ -80,7 +81,11 @@ namespace YODA.Tests
             var gp = new LibSQL_YODA();
             gp.SetConnexionString(TestSupport.ConnectionString());
             Assert.Equal(0, gp.CreateCompany(new CCompany { Nom = "SELTARIX", adresse = "1 rue", ville = "Chambéry", documents = "" }));
-            Click(OpenCard(gp.GetMaxID("t_societes")), "buttonFermer");
+            var f = OpenCard(gp.GetMaxID("t_societes"));
+            Find<ComboBox>(f, "comboBoxCountry").Text = "6";
+            Find<TextBox>(f, "textBoxCP").Text = "";
+            Click(f, "buttonEnregistrer");
+            Click(f, "buttonFermer");
             gp.Open();
             Assert.Equal(6, gp.GetCodeZone("74000", false));
             gp.Close();
