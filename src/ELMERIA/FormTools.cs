@@ -178,6 +178,9 @@ namespace ELMERIA
         {
             int result;
 
+            // A report of the orphan tool left the grid unbound, with its own columns.
+            if (dataGridViewCompany.DataSource == null) dataGridViewCompany.Columns.Clear();
+            dataGridViewCompany.DataSource = bindingSource1;
             result = m_GP.LoadTable1(m_RequestCompany, bindingSource1);
             if (result > 0)
             {
@@ -192,6 +195,9 @@ namespace ELMERIA
             {
                 m_HTML = true;
             }
+            if (dataGridViewContacts.DataSource == null) dataGridViewContacts.Columns.Clear();
+            dataGridViewContacts.DataSource = bindingSource2;
+            if (m_GP.LoadTable1(m_RequestContacts, bindingSource2) > 0) MessageBox.Show(m_GP.ErrorMsg);
 
             // Headers are set only when the grid has enough columns. Other failures to set headers
             // are ignored.
@@ -211,7 +217,7 @@ namespace ELMERIA
                     dataGridViewCompany.Columns[5].HeaderText = m_label_Effectif;
                     m_id_societe = m_Session.GetValue("Contacts", "COLONNE7");
                     if (!Tools.IsValidString(m_id_societe)) m_id_societe = "id_societe";
-                    dataGridViewContacts.Columns[7].HeaderText = m_id_societe;
+                    dataGridViewContacts.Columns[8].HeaderText = m_id_societe;
                 }
                 else
                 {
@@ -244,12 +250,12 @@ namespace ELMERIA
             DataTable MyTable = new DataTable();
             int result;
             result = m_GP.LoadTable(request, MyTable);
-            // The chosen table is shown through bindingSource1, with no edit left pending (the new table
+            // The chosen table is shown through bindingSource3, with no edit left pending (the new table
             // would take its text) and no current cell left on a column that it may not have (Mono's
             // grid paints that column against the new table's properties).
-            dataGridViewCompany.CancelEdit();
-            dataGridViewCompany.CurrentCell = null;
-            bindingSource1.DataSource = MyTable;
+            dataGridViewCustom.CancelEdit();
+            dataGridViewCustom.CurrentCell = null;
+            bindingSource3.DataSource = MyTable;
             if (result > 0) MessageBox.Show(m_GP.ErrorMsg);
         }
 
@@ -622,6 +628,7 @@ namespace ELMERIA
             }
             // Unbinding the grid lets plain columns and rows be added by hand for the report.
             dataGridViewCompany.DataSource = null;
+            dataGridViewCompany.Columns.Clear();
             dataGridViewCompany.Columns.Add("Manquants", "ID societes");
             foreach (uint l in lignes)
                 dataGridViewCompany.Rows.Add(new object[]{l.ToString()});
@@ -649,6 +656,7 @@ namespace ELMERIA
                 }
             }
             dataGridViewContacts.DataSource = null;
+            dataGridViewContacts.Columns.Clear();
             dataGridViewContacts.Columns.Add("Orphelins", "ID Orphelins");
             dataGridViewContacts.Columns.Add("Pere", "ID Pere");
             int loop = 0;
@@ -877,17 +885,23 @@ namespace ELMERIA
             System.IO.StreamWriter sw = new System.IO.StreamWriter(actionfile);
             m_GP.Open();
             List<object> ids = m_GP.ExecuteReader("SELECT id FROM t_societes");
-            foreach (object id in ids)
+            try
             {
-                int ID = (int)id;
-                CAction action = m_GP.GetAction(ID);
-                if (action == null) continue;
-                if (action.texte.Length < 3) continue;
-                sw.WriteLine("Action " + ID.ToString("00000") + " ----------------------------------");
-                sw.WriteLine(action.texte);
+                foreach (object id in ids)
+                {
+                    int ID = (int)id;
+                    CAction action = m_GP.GetAction(ID);
+                    if (action == null) continue;
+                    if (action.texte.Length < 3) continue;
+                    sw.WriteLine("Action " + ID.ToString("00000") + " ----------------------------------");
+                    sw.WriteLine(action.texte);
+                }
             }
-            m_GP.Close();
-            sw.Close();
+            finally
+            {
+                m_GP.Close();
+                sw.Close();
+            }
             return 0;
         }
         #endregion
@@ -1065,6 +1079,7 @@ namespace ELMERIA
             m_GP.Error(rc);
             if (rc != 0) return -1;
             List<string> Columns = m_GP.GetMyStringList("SELECT mail from t_contacts");
+            m_GP.Close();
             SoltiFile.ListToFile(Columns, "Mailing.csv");
             m_MailsFile = "Mailing.csv";
             return Columns.Count;
@@ -1242,8 +1257,9 @@ namespace ELMERIA
 
         /// <summary>
         /// Reads name;CA lines. Lines containing RAISON are treated as headers and skipped, and
-        /// lines with fewer than two fields are ignored. Quotes are doubled before use in SQL. The
-        /// first failing update stops the loop, and the count covers successful updates only.
+        /// lines with fewer than two fields are ignored. The name is filtered as names are stored and
+        /// both values are bound as parameters. The first failing update stops the loop, and the
+        /// count covers successful updates only.
         /// </summary>
         private int LoadSpecial(string FileName)
         {
@@ -1265,10 +1281,9 @@ namespace ELMERIA
                     {
                         string Raison = split[0];
                         string CA = split[1];
-                        Raison = Raison.Replace("'", "''");
-                        CA = CA.Replace("'", "''");
-                        string request = "UPDATE Données.t_societes SET CA='" + CA + "' WHERE = '" + Raison + "';";
-                        rc = m_GP.NonQuery(request);
+                        Raison = Tools.FilterSQL(Raison);
+                        string request = "UPDATE t_societes SET CA = ? WHERE nom = ?;";
+                        rc = m_GP.NonQuery(request, CA, Raison);
                         if (rc != 0)
                         {
                             MessageBox.Show(m_GP.ErrorMsg);
@@ -1305,10 +1320,10 @@ namespace ELMERIA
         {
             int nb = 0;
             m_GP.Open();
-            int nbmails = m_GP.GetCount("t_contacts");
-            // Contacts are looked up by each id from 0 up to the row count. Ids with no contact
+            int nbmails = m_GP.GetMaxID("t_contacts");
+            // Contacts are looked up by each id from 0 up to the highest one. Ids with no contact
             // are skipped, and only addresses containing a space are rewritten.
-            for (int i = 0; i < nbmails; i++)
+            for (int i = 0; i <= nbmails; i++)
             {
                 CContact ctc = m_GP.GetContact(i);
                 if (ctc == null) continue;
@@ -1327,8 +1342,9 @@ namespace ELMERIA
             openFileDialog1.Filter = "Tous fichiers |*.*";
             if (!(openFileDialog1.ShowDialog() == DialogResult.OK)) return;
 
-            System.IO.StreamReader SR = new System.IO.StreamReader(openFileDialog1.FileName);
+            System.IO.StreamReader SR = new System.IO.StreamReader(openFileDialog1.FileName, Encoding.GetEncoding(28591));
             string txt = SR.ReadToEnd();
+            Encoding enc = SR.CurrentEncoding;
             SR.Close();
             // Each replace handles non-overlapping pairs, so one pass halves a run of blank lines.
             // The second pass reduces runs of up to four newlines to one.
@@ -1339,9 +1355,10 @@ namespace ELMERIA
             txt = txt.Replace("\n\n", "\n");
             txt = txt.Replace("\r\r", "\r");
             // The file is deleted before being reopened in append mode, so the cleaned text
-            // replaces the old content instead of being added after it.
+            // replaces the old content instead of being added after it, in the encoding it was
+            // read with (its byte order mark's, else byte for byte).
             System.IO.File.Delete(openFileDialog1.FileName);
-            System.IO.StreamWriter SW = new System.IO.StreamWriter(openFileDialog1.FileName, true);
+            System.IO.StreamWriter SW = new System.IO.StreamWriter(openFileDialog1.FileName, true, enc);
             SW.Write(txt);
             SW.Close();
         }
@@ -1418,7 +1435,7 @@ namespace ELMERIA
 
         private void buttonSave3_Click(object sender, EventArgs e)
         {
-            if (m_GP.UpdateTable1(m_RequestCustom, (DataTable)bindingSource1.DataSource) > 0) MessageBox.Show(m_GP.ErrorMsg);
+            if (m_GP.UpdateTable1(m_RequestCustom, (DataTable)bindingSource3.DataSource) > 0) MessageBox.Show(m_GP.ErrorMsg);
         }
 
         #region CODE_GENERATED

@@ -84,8 +84,8 @@ namespace ELMERIA
         }
 
         /// <summary>
-        /// Only removes a contact whose mail equals the mail of the contact read just before it in
-        /// the same company. Duplicates that are not adjacent in reader order survive, and the
+        /// Only removes a contact whose mail, not empty, equals the mail of the contact read just
+        /// before it in the same company. Duplicates that are not adjacent in reader order survive, and the
         /// first of each run is kept.
         /// </summary>
         private void buttonDoublons_Click(object sender, EventArgs e)
@@ -106,7 +106,7 @@ namespace ELMERIA
                     foreach (object id_2 in lst_2)
                     {
                         CContact contact = m_GP.GetContact((int)id_2);
-                        if (contact.mail == mail)
+                        if (Tools.IsValidString2(contact.mail) && contact.mail == mail)
                             m_GP.Delete("t_contacts", (uint)contact.id);
                         mail = contact.mail;
                     }
@@ -165,7 +165,7 @@ namespace ELMERIA
             }
             catch (System.Exception err)
             {
-                MessageBox.Show("Impossible d'ouvrir le fichier ", err.Message);
+                MessageBox.Show("Impossible d'ouvrir le fichier " + err.Message);
             }
         }
 
@@ -180,8 +180,9 @@ namespace ELMERIA
             if (dr != DialogResult.OK)
                 return;
 
-            StreamReader rd = new StreamReader(openFileDialog1.FileName);
+            StreamReader rd = new StreamReader(openFileDialog1.FileName, System.Text.Encoding.GetEncoding(28591));
             string allData = rd.ReadToEnd();
+            System.Text.Encoding enc = rd.CurrentEncoding;
             rd.Close();
             allData = allData.Replace("\r\n\r\n", "\r\n");
             allData = allData.Replace("\n\n", "\n");
@@ -190,10 +191,11 @@ namespace ELMERIA
             allData = allData.Replace("\n\n", "\n");
             allData = allData.Replace("\r\r", "\r");
             // The file is deleted first, so the append below creates it again from scratch. The
-            // text is written back with StreamWriter's default UTF-8 encoding.
+            // text is written back in the encoding it was read with: the one its byte order mark
+            // names, else byte for byte (ISO-8859-1), so an ANSI or UTF-8 file keeps its accents.
             File.Delete(openFileDialog1.FileName);
 
-            StreamWriter wr = new StreamWriter(openFileDialog1.FileName, true);
+            StreamWriter wr = new StreamWriter(openFileDialog1.FileName, true, enc);
             wr.Write(allData);
             wr.Close();
 
@@ -216,30 +218,36 @@ namespace ELMERIA
             string ff = ".\\Geocodage.txt";
             StreamWriter wr = new StreamWriter(ff);
 
-            foreach (object id in Lst)
+            try
             {
-                int nid = (int)id;
-                PointF coor = m_GP.GetCompanyCoordinates(nid);
-                if (coor.X != 0 && coor.Y != 0)
-                    continue;
-
-                CCompany societe = m_GP.GetCompany(nid);
-                ret = 0;
-                ret = FormTools.geocodage(m_GP, societe);
-                if (ret == 0)
-                    nb_OK++;
-                else
+                foreach (object id in Lst)
                 {
-                    wr.WriteLine(societe.id.ToString() + " " + societe.Nom);
-                    // Post-increment: the loop stops on the 102nd failure, after that company has
-                    // been logged.
-                    if (nb_ERREUR++ > 100)
-                        break;
-                }
+                    int nid = (int)id;
+                    PointF coor = m_GP.GetCompanyCoordinates(nid);
+                    if (coor.X != 0 && coor.Y != 0)
+                        continue;
 
+                    CCompany societe = m_GP.GetCompany(nid);
+                    ret = 0;
+                    ret = FormTools.geocodage(m_GP, societe);
+                    if (ret == 0)
+                        nb_OK++;
+                    else
+                    {
+                        wr.WriteLine(societe.id.ToString() + " " + societe.Nom);
+                        // Post-increment: the loop stops on the 102nd failure, after that company has
+                        // been logged.
+                        if (nb_ERREUR++ > 100)
+                            break;
+                    }
+
+                }
             }
-            m_GP.Close();
-            wr.Close();
+            finally
+            {
+                m_GP.Close();
+                wr.Close();
+            }
 
             Cursor.Current = Cursors.Default;
             MessageBox.Show(nb_OK.ToString() + " OK" + "\r\n" + nb_ERREUR.ToString() + " erreurs");
@@ -247,7 +255,7 @@ namespace ELMERIA
         }
 
         /// <summary>
-        /// Visits contact ids 0 to count-1. Ids for which GetContact returns null are skipped.
+        /// Visits contact ids 0 to the highest one. Ids for which GetContact returns null are skipped.
         /// </summary>
         private void buttonMail_Click(object sender, EventArgs e)
         {
@@ -256,8 +264,8 @@ namespace ELMERIA
             string ff = ".\\TEMP\\checkmails.txt";
             StreamWriter wr = new StreamWriter(ff);
             m_GP.Open();
-            int maxi = m_GP.GetCount("t_contacts");
-            for (int i = 0; i < maxi; i++)
+            int maxi = m_GP.GetMaxID("t_contacts");
+            for (int i = 0; i <= maxi; i++)
             {
                 CContact con = m_GP.GetContact(i);
                 if (con != null)

@@ -200,9 +200,9 @@ namespace FendatraSQL
         }
 
         //---------------------------- REQUESTS
-        public int NonQuery(string req)
+        public int NonQuery(string req, params object[] values)
         {
-            return Exec(cn => { using (DbCommand cmd = Cmd(cn, req)) cmd.ExecuteNonQuery(); });
+            return Exec(cn => { using (DbCommand cmd = Cmd(cn, req, values)) cmd.ExecuteNonQuery(); });
         }
 
         public int NonQueryB(string req)

@@ -80,7 +80,7 @@ namespace YODA.Tests
             Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPageTables");
             var table = Find<ComboBox>(f, "comboBoxTable");
             table.SelectedIndex = table.Items.IndexOf("societes");
-            var grid = Find<DataGridView>(f, "dataGridViewCompany");
+            var grid = Find<DataGridView>(f, "dataGridViewCustom");
             grid.CurrentCell = grid.Rows[5].Cells["ville"];
             Application.DoEvents();
             var errors = new System.Collections.Generic.List<System.Exception>();
@@ -108,6 +108,51 @@ namespace YODA.Tests
             Assert.Empty(errors);
             Assert.Null(contacts.GetChanges());
             Assert.Equal("Négoce", grid.Rows[0].Cells["activite"].Value);
+        }
+
+        // Tables tab: the companies, the contacts and the table chosen (contacts at load) each in their grid;
+        // the orphan tool's report, run twice, shows its one column, and a refresh brings the companies back.
+        [Fact]
+        public void Tables_ShowEachTableInItsGrid_AlsoAfterTheOrphanReport()
+        {
+            using var f = Show<FormTools>("Négoce");
+            Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPageTables");
+            Application.DoEvents();
+            var companies = Find<DataGridView>(f, "dataGridViewCompany");
+            Assert.Equal("Négoce", companies.Rows[0].Cells["activite"].Value);
+            Assert.Equal("Martin", Find<DataGridView>(f, "dataGridViewContacts").Rows[0].Cells["nom"].Value);
+            Assert.Equal("Martin", Find<DataGridView>(f, "dataGridViewCustom").Rows[0].Cells["nom"].Value);
+
+            Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPage1");
+            TestSupport.CloseDialogs(() => Find<Button>(f, "buttonOrphelin").PerformClick(), DialogResult.No);
+            TestSupport.CloseDialogs(() => Find<Button>(f, "buttonOrphelin").PerformClick(), DialogResult.No);
+            Assert.Single(companies.Columns);
+            f.RefreshAll();
+            Application.DoEvents();
+            Assert.Equal("Négoce", companies.Rows[0].Cells["activite"].Value);
+        }
+
+        // General tab: "Verification eMails" mends the highest contact id too, "Doublons" keeps two contacts
+        // in a row without mail, and "FiltreFichier" keeps the accents of an ANSI file.
+        [Fact]
+        public void OutilsGeneral_MailsDoublonsAndFileFilter()
+        {
+            using var f = Show<FormTools>("Négoce");
+            var gp = new LibSQL_YODA();
+            gp.CreateContact(new CContact { nom = "Durand", id_societe = 1 });
+            gp.CreateContact(new CContact { nom = "Petit", mail = "le o@x.fr", id_societe = 1 });
+            Click(f, "buttonMail");
+            TestSupport.CloseDialogs(() => Find<Button>(f, "buttonDoublons").PerformClick(), DialogResult.Yes);
+            Assert.Equal(3, gp.GetCount("t_contacts"));
+            Assert.Equal("leo@x.fr", gp.GetContact(3).mail);
+
+            var latin1 = System.Text.Encoding.GetEncoding(28591);
+            string file = System.IO.Path.GetFullPath("ansi.txt");
+            System.IO.File.WriteAllText(file, "Hôtel\r\n\r\nCafé\r\n", latin1);
+            var dlg = (OpenFileDialog)typeof(UserControlToolsGen).GetField("openFileDialog1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f.userControlToolsGen1);
+            dlg.FileName = file;
+            ClickThroughFileDialog(f, "buttonFileFilter");
+            Assert.Equal(latin1.GetBytes("Hôtel\r\nCafé\r\n"), System.IO.File.ReadAllBytes(file));
         }
 
         // "Importer Excel" (its OLEDB error closed) shows "Valider import Excel", which stores the
@@ -155,7 +200,7 @@ namespace YODA.Tests
             var table = Find<ComboBox>(f, "comboBoxTable");
             table.SelectedIndex = table.Items.IndexOf("actions");
             table.SelectedIndex = table.Items.IndexOf("societes");
-            var grid = Find<DataGridView>(f, "dataGridViewCompany");
+            var grid = Find<DataGridView>(f, "dataGridViewCustom");
             grid.CurrentCell = grid.Rows[0].Cells["ville"];
             grid.BeginEdit(true);
             grid.EditingControl.Text = "Lyon";
