@@ -418,7 +418,7 @@ namespace ELMERIA
 
         /// <summary>
         /// Renumbers companies so each id equals its grid position plus one, then moves the
-        /// contacts with it. For example, companies with ids 3, 7 and 12 in rows 0, 1 and 2 become
+        /// contacts, actions and sales with it. For example, companies with ids 3, 7 and 12 in rows 0, 1 and 2 become
         /// 1, 2 and 3. A backup of the data source is made first, and the grid is reloaded so
         /// positions match the current table.
         /// </summary>
@@ -484,6 +484,15 @@ namespace ELMERIA
                 if (rc > 0)
                 {
                     MessageBox.Show(StmtContacts + "\n" + m_GP.ErrorMsg);
+                    break;
+                }
+                rc = m_GP.NonQuery("UPDATE t_actions SET id_societe = ? where id_societe = ?", NewID, OldID);
+                if (rc == 0) rc = m_GP.NonQuery("UPDATE t_ventes SET id_societe = ? where id_societe = ?", NewID, OldID);
+                // t_custom, keyed by the company id, is made only where custom fields are used.
+                if (rc == 0) m_GP.NonQuery("UPDATE t_custom SET id = ? where id = ?", NewID, OldID);
+                if (rc > 0)
+                {
+                    MessageBox.Show(m_GP.ErrorMsg);
                     break;
                 }
             }

@@ -132,6 +132,24 @@ namespace YODA.Tests
             Assert.Equal("Négoce", companies.Rows[0].Cells["activite"].Value);
         }
 
+        // "Nettoyer" renumbers the companies (not the contacts chosen in the Tables tab): a company moved
+        // to a freed id keeps its contact and its action.
+        [Fact]
+        public void Nettoyer_RenumbersTheCompanies_WithTheirContactsAndActions()
+        {
+            using var f = Show<FormTools>("a", "b", "c");
+            var gp = new LibSQL_YODA();
+            gp.Delete("t_societes", 2);
+            gp.NonQuery("update t_contacts set id_societe = 1 where id = 2");
+            gp.InsertAction(new CAction("Relance", 3));
+            Find<TabControl>(f, "tabControl1").SelectedTab = Find<TabPage>(f, "tabPage1");
+            Click(f, "buttonClean");
+
+            Assert.Equal("S c", gp.GetCompany(2).Nom);
+            Assert.Equal(3, gp.GetAllContactID(2).Single().id);
+            Assert.Equal("Relance", gp.GetAction(2).texte);
+        }
+
         // General tab: "Verification eMails" mends the highest contact id too, "Doublons" keeps two contacts
         // in a row without mail, and "FiltreFichier" keeps the accents of an ANSI file.
         [Fact]
