@@ -211,8 +211,8 @@ namespace ELMERIA
         }
         /// <summary>
         /// Strict layout read by direct indexing, so a short line throws and is reported: id,
-        /// optional Groupe, name, website, activity, ca, effectif, two dates, address, postcode,
-        /// town, country, documents. This layout has no status column.
+        /// optional Groupe, name, website, activity, ca, effectif, status, two dates, address,
+        /// postcode, town, country, documents, as ToText writes them.
         /// </summary>
         public static CCompany FromText(string Line, bool group = false)
         {
@@ -232,6 +232,7 @@ namespace ELMERIA
                 Org.activite = (Token[i++]);
                 Org.ca = (Token[i++]);
                 Org.effectif = (Token[i++]);
+                Org.status = (Token[i++]);
                 Org.dernierRV = Tools.ConvToDate(Token[i++]);
                 Org.prochainRV = Tools.ConvToDate(Token[i++]);
                 Org.adresse = (Token[i++]);

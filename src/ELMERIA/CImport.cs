@@ -687,10 +687,10 @@ namespace ELMERIA
             Format_SQL_48(ref Cust.champ11);
             Format_SQL_48(ref Cust.champ12);
 
-            Cust.champ9 = Cust.champ9.Replace("'", "''");
-            // champ13 is not in the list above, so only its single quotes are doubled, with no
-            // length limit.
-            Cust.champ13 = Cust.champ13.Replace("'", "''");
+            Cust.champ9 = Tools.StringSQL(Cust.champ9);
+            // champ13 is not in the list above, so only its quotes are filtered, with no length
+            // limit (the insert doubles quotes itself).
+            Cust.champ13 = Tools.StringSQL(Cust.champ13);
 
             return ret;
         }
@@ -798,7 +798,8 @@ namespace ELMERIA
             int ret = 0;
             string[] Token;
             Token = Line.Split(';');
-            if (0 == Token.Length) return 1;
+            // A line of one cell (blank, or with no ';') holds no contact and is skipped.
+            if (Token.Length < 2) return 1;
 
             string str = "OK";
 

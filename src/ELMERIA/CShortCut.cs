@@ -13,13 +13,13 @@ namespace ELMERIA
         }
 
         /// <summary>
-        /// Writes an [InternetShortcut] text file whose URL and icon both point at app. The output
-        /// path is fixed, so each call overwrites the previous file.
+        /// Writes an [InternetShortcut] text file whose URL and icon both point at app, named
+        /// destName.url on the desktop.
         /// </summary>
         public static void XXCreate(string app,string destName)
         {
             string appLnk = app.Replace(".exe", ".lnk");
-            StreamWriter wr = new StreamWriter("c:\\SOLTI\\shortcut.lnk");
+            StreamWriter wr = new StreamWriter(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), destName + ".url"));
             wr.WriteLine("[InternetShortcut]");
             wr.WriteLine("URL=file:///" + app);
             wr.WriteLine("IconIndex=0");

@@ -149,6 +149,21 @@ namespace YODA.Tests
             Assert.Equal("Appel du 3\nDevis envoyé", gp.GetAction(r.id).texte);
         }
 
+        // Import formats "Custom" (its second town kept as typed, quote filtered once) and "Robin" (a line of
+        // one cell skipped, the lines after it imported).
+        [Fact]
+        public void InputCustomAndRobin_StoreEachDataLine()
+        {
+            var gp = Schema();
+            File.WriteAllText("c.csv", "DIFFUSION;Syndicat\nA;B;Hôtel du Lac;Martin Zoé;;;;;1 rue;73000;Chambéry;;;;;;;;73530;Saint-Jean-d'Arves\n");
+            Assert.Equal(0, Import(CImportCsv.InputCustom, "c.csv"));
+            Assert.Equal("Saint-Jean-d\u2019Arves", gp.GetCustom(gp.GetCompanyByName("Hôtel du Lac").id).champ13);
+
+            File.WriteAllText("r.csv", "Prénom;Nom;Société\nZoé;Martin;Scierie Dupont;;;;;;;0612\nFin de liste\nLéo;Durand;Bois Sec;;;;;;;0611\n");
+            Assert.Equal(0, Import(CImportCsv.InputSpecialRobin, "r.csv"));
+            Assert.Equal("Durand", Assert.Single(gp.GetAllContactID(gp.GetCompanyByName("Bois Sec").id)).nom);
+        }
+
         // Export "Synchronisation": the base copied to gsm.ini [YODA] EXTERNAL, the ids kept.
         [Fact]
         public void ExportDataBase_CopiesTheBaseToTheExternalOne_KeepingTheIds()
