@@ -418,9 +418,9 @@ namespace ELMERIA
 
         /// <summary>
         /// Renumbers companies so each id equals its grid position plus one, then moves the
-        /// contacts, actions and sales with it. For example, companies with ids 3, 7 and 12 in rows 0, 1 and 2 become
-        /// 1, 2 and 3. A backup of the data source is made first, and the grid is reloaded so
-        /// positions match the current table.
+        /// contacts, actions, sales and custom fields with it. For example, companies with ids 3,
+        /// 7 and 12 in rows 0, 1 and 2 become 1, 2 and 3. A backup of the data source is made
+        /// first, and the grid is reloaded so positions match the current table.
         /// </summary>
         private void buttonClean_Click_1(object sender, EventArgs e)
         {

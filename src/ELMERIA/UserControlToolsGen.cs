@@ -85,8 +85,8 @@ namespace ELMERIA
 
         /// <summary>
         /// Only removes a contact whose mail, not empty, equals the mail of the contact read just
-        /// before it in the same company. Duplicates that are not adjacent in reader order survive, and the
-        /// first of each run is kept.
+        /// before it in the same company. Duplicates that are not adjacent in reader order
+        /// survive, and the first of each run is kept.
         /// </summary>
         private void buttonDoublons_Click(object sender, EventArgs e)
         {
