@@ -235,11 +235,12 @@ namespace YODA
 		public int SendMail(MailClass mail)
 		{
 			int Error=0;
+			MailMessage msg=null;
 			try
 			{
 				// The recipient address is cleaned only after the MailMessage was built from it,
 				// so the filter here has no effect on this message; filtering happens in LoadList.
-				MailMessage msg=new MailMessage(mail.m_From,mail.m_Address,mail.m_Title,mail.m_Text);
+				msg=new MailMessage(mail.m_From,mail.m_Address,mail.m_Title,mail.m_Text);
 				mail.m_Address=MailAdressFilter(mail.m_Address);
 
 				// m_Attached may list several paths separated by ';'. Empty pieces and paths that
@@ -272,6 +273,8 @@ namespace YODA
 				m_ErrorMsg=ex.Message;
 				Error=1;
 			}
+			// Disposing the message closes its attachments' files.
+			finally { if(msg!=null) msg.Dispose(); }
 			return Error;
 		}
 		
@@ -399,10 +402,10 @@ namespace YODA
 			Dest=Dest.Replace("\r","");	
 			if(Dest.Length<2) return;
 
-			// Reconnects for each recipient. A connection failure shows a modal box on every tick
-			// while the timer keeps running.
+			// Reconnects for each recipient. A connection failure stops the run before its box shows,
+			// so the timer sends nothing more while the box is open.
 			int Error=m_FendatraSmtp.ConnectServer(textBoxSMTP.Text,textBoxPort.Text,textBoxPassWord.Text,textBoxFrom.Text);
-			if(Error!=0) {MessageBox.Show("Impossible de se connecter au serveur\nVérifier les paramètres expéditeur");return;}
+			if(Error!=0) {StartStop();MessageBox.Show("Impossible de se connecter au serveur\nVérifier les paramètres expéditeur");return;}
 			
 			MailClass mail=new MailClass();
 			mail.m_From=textBoxFrom.Text;

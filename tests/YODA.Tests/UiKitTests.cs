@@ -35,7 +35,8 @@ namespace YODA.Tests
         }
 
         // F_Mailing's timed sending mails its list through the SMTP server of emailing.ini [Mailing1]
-        // and stops after Max mails, or after its first mail when Max is emptied.
+        // and stops after Max mails, or after its first mail when Max is emptied; a server that does
+        // not answer stops the run at its first mail, with one message.
         [Fact]
         public void Mailing_SendsToTheSmtpServerOfItsSettingsAndStopsAfterMax()
         {
@@ -75,6 +76,12 @@ namespace YODA.Tests
                 while (send.Text != "Envoyer" && clock.Elapsed.TotalSeconds < 10) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
                 Assert.Equal("Envoyer", send.Text);
                 Assert.Equal(3, Directory.GetFiles(Path.Combine(box, "new")).Length);
+
+                ((TextBox)Field(form, "textBoxMaxSend")).Text = "5";
+                ((TextBox)Field(form, "textBoxPeriod")).Text = "1";
+                ((TextBox)Field(form, "textBoxPort")).Text = FreePort().ToString();
+                Assert.Single(TestSupport.CloseDialogs(() => Call(form, "buttonEnvoyer_Click", send, EventArgs.Empty)));
+                Assert.Equal("Envoyer", send.Text);
                 form.Dispose();
             }
             finally
