@@ -65,6 +65,7 @@ namespace YODA
         public void Init()
         {
             listBox1.Items.Clear();
+            monthCalendar1.RemoveAllBoldedDates();
             if (m_Table == null) return;
 
             m_Found = false;
@@ -74,12 +75,12 @@ namespace YODA
                 // positions are fixed.
                 DateTime dt = System.Convert.ToDateTime(row[8]);
 
-                // GetDisplayRange(true) covers only fully shown days, and rows outside it are
-                // skipped.
+                // GetDisplayRange(true) covers only fully shown days, and rows whose day lies outside
+                // it are skipped; its end is that day at midnight.
                 System.Windows.Forms.SelectionRange range = monthCalendar1.GetDisplayRange(true);
 
                 if (dt < range.Start) continue;
-                if (dt > range.End) continue;
+                if (dt.Date > range.End) continue;
 
                 monthCalendar1.AddBoldedDate(dt);
 
@@ -133,12 +134,11 @@ namespace YODA
             foreach (DataRow row in m_Table.Rows)
             {
                 string name = row[1].ToString();
-                // Names shorter than five characters are skipped, since they could too easily
-                // appear inside another line's text.
+                // Names shorter than five characters are skipped.
                 if(name.Length < 5) continue;
 
-                // The first row whose name appears in the selected line wins.
-                if (text.Contains(name))
+                // The first row whose name ends the selected line wins.
+                if (text.EndsWith("  " + name))
                 {
                     m_Found = true;
                     m_CompanyName = name;

@@ -54,6 +54,7 @@ namespace YODA
         public void Init()
         {
             listBox1.Items.Clear();
+            monthCalendar1.RemoveAllBoldedDates();
             if (m_Table == null) return;
             m_Found = false;
             DateTime DtNow = DateTime.Now;
@@ -74,7 +75,7 @@ namespace YODA
 
                 if (Dt < sel.Start) continue;
                 if (m_FutureOnly && Dt < DtNow) continue;
-                if (Dt > sel.End) continue;
+                if (Dt.Date > sel.End) continue;
 
                 monthCalendar1.AddBoldedDate(Dt);
 
@@ -121,8 +122,8 @@ namespace YODA
          }
 
         /// <summary>
-        /// Finds the first company whose name (column 2 in group mode, else column 1) appears in
-        /// the selected line. Names of four characters or fewer are skipped. The host callback runs
+        /// Finds the first company whose name (column 2 in group mode, else column 1) ends the
+        /// selected line. Names of four characters or fewer are skipped. The host callback runs
         /// whether or not a match was found.
         /// </summary>
         private void buttonOpen_Click(object sender, EventArgs e)
@@ -140,7 +141,7 @@ namespace YODA
                 string R = Ldt[1].ToString();
                 if (CConfigYODA.Groupe) R = Ldt[2].ToString();
 
-                if (R.Length > 4 && Ligne.Contains(R))
+                if (R.Length > 4 && Ligne.EndsWith("\t" + R))
                 {
                     m_Found = true;
                     m_CompanyName = R;
