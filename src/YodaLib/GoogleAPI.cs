@@ -17,7 +17,7 @@ namespace YodaLib
 
         /// <summary>
         /// Only 2018 dates are handled; any other year shows a message and returns 0. Example: 1
-        /// March 2018 gives 59 days, plus 4, so 23585 + 63 = 23648.
+        /// March 2018 gives 59 days, plus 4, so 24585 + 63 = 24648.
         /// </summary>
         private static int GoogleDayNum(DateTime Dat)
         {
@@ -67,7 +67,7 @@ namespace YodaLib
                     A += 17;
                     break;
             }
-            return Day2016 + A;
+            return Day2018 + A;
         }
 
         /// <summary>

@@ -229,5 +229,23 @@ namespace YODA.Tests
             }
             finally { server.Kill(); }
         }
+
+        // With Agenda 5, a new next-meeting date saved opens Google's calendar on that day through
+        // Chrome.exe (here a script that writes its arguments).
+        [Fact]
+        public void NextMeetingSavedOpensGooglesCalendarOnItsDay()
+        {
+            int id = NewBase("CUSTOM=0\r\nAgenda=5", out var gp);
+            string url = Path.GetFullPath("url.txt");
+            File.WriteAllText("Chrome.exe", "#!/bin/sh\necho \"$@\" > " + url + "\n");
+            Process.Start("chmod", "+x Chrome.exe").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", Environment.CurrentDirectory + ":" + Environment.GetEnvironmentVariable("PATH"));
+            var f = OpenCard(id);
+            Find<DateTimePicker>(f, "dateTimePickerNext").Value = new DateTime(2018, 1, 15);
+            Click(f, "buttonEnregistrer");
+            for (int i = 0; i < 100 && !File.Exists(url); i++) Thread.Sleep(50);
+            Assert.EndsWith("+24599+24599+24599", File.ReadAllText(url).Trim());
+            Click(f, "buttonFermer");
+        }
     }
 }
