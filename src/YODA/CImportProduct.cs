@@ -126,9 +126,9 @@ namespace YODA
 			{
 				m_ErrorMsg = "Format incorrect ligne " + Num.ToString() + " colonne " + i.ToString() + "\r\n";
 				if (NbToken > i) 
-					m_ErrorMsg = "Champ " + m_Token[i].ToString() + " incorrect\r\n";
+					m_ErrorMsg += "Champ " + m_Token[i].ToString() + " incorrect\r\n";
 				else
-					m_ErrorMsg = "Colonne " + i.ToString() + " manquante\r\n";
+					m_ErrorMsg += "Colonne " + i.ToString() + " manquante\r\n";
 
 				m_ErrorMsg = m_ErrorMsg + Line + "\r\n";
 				Obj = null;
@@ -172,9 +172,9 @@ namespace YODA
 			{
 				m_ErrorMsg = "Format incorrect ligne " + Num.ToString() + " colonne " + i.ToString() + "\r\n";
 				if (NbToken > i) 
-					m_ErrorMsg = "Champ " + m_Token[i].ToString() + " incorrect\r\n";
+					m_ErrorMsg += "Champ " + m_Token[i].ToString() + " incorrect\r\n";
 				else
-					m_ErrorMsg = "Colonne " + i.ToString() + " manquante\r\n";
+					m_ErrorMsg += "Colonne " + i.ToString() + " manquante\r\n";
 				m_ErrorMsg = m_ErrorMsg + Line + "\r\n";
 				Obj = null;
 			}
@@ -246,7 +246,7 @@ namespace YODA
 
 					if (NewObj == null)
 					{
-						Local.MsgBox("Impossible d'analyser la société");
+						Local.MsgBox("Impossible d'analyser la société\r\n" + m_ErrorMsg);
 						// The post-increment compares the previous count, so the loop stops on the
 						// fifth unparsable line, not the fourth.
 						if (CptErr++ > 3)
@@ -302,6 +302,8 @@ namespace YODA
 								break;
 							}
 						}
+						else
+							Local.MsgBox("Impossible d'analyser le contact\r\n" + m_ErrorMsg);
 					}
 				}
 				reader.Close();
@@ -309,6 +311,8 @@ namespace YODA
 			}
 			catch (Exception e)
 			{
+				if (reader != null)
+					reader.Close();
 				Local.MsgBox("Erreur ", "Error ", e.Message);
 				MessageBox.Show(CurrentLine);
 				Err = 1;

@@ -43,9 +43,18 @@ namespace YODA
                 }
                 string[] info = s.Split(';');
                 // Convert.ToDecimal uses the current culture, so the decimal separator in the file
-                // must match the machine's settings.
-                decimal px = System.Convert.ToDecimal(info[2]);
-                decimal qte = System.Convert.ToDecimal(info[3]);
+                // must match the machine's settings. A line that does not read is shown and skipped.
+                decimal px, qte;
+                try
+                {
+                    px = System.Convert.ToDecimal(info[2]);
+                    qte = System.Convert.ToDecimal(info[3]);
+                }
+                catch
+                {
+                    MessageBox.Show("Ligne incorrecte : " + s);
+                    continue;
+                }
 
                 int code = GP.InsertCash(CompanyID, info[0], info[1], px, qte, now);
                 // On failure the cash table is created and the line is skipped. It is neither

@@ -29,7 +29,6 @@ namespace YodaLib
                         Control C2 = lstControl[i];
                         C2.Location = new Point(Xpos, Y);
                         C2.Width = C.Width;
-                        C2.Select();
                     }
                     Xpos += C.Width + 15;
                 }
@@ -47,7 +46,6 @@ namespace YodaLib
                 C.Location = new Point(Xb, Yb);
                 C.Size = new Size(B_W, B_H);
                 Yb += C.Height + 2;
-                C.Focus();
             }
 
             // dbGrid
