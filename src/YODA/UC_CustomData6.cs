@@ -204,12 +204,12 @@ namespace YODA
 		private string GetCell(DataGridViewRow row, int cell)
 		{
 			if (row.Cells[cell].Value == null) return "";
-			return row.Cells[cell].Value.ToString();
+			return row.Cells[cell].Value.ToString().Replace(';', ',');
 		} 
 
 		/// <summary>
 		/// Joins the three cells with ';', the inverse of AddDGV_Line; a ';' typed inside a cell
-		/// shifts the fields on reload.
+		/// is stored as ',' (GetCell), so the fields keep their places on reload.
 		/// </summary>
 		private string GetDataLine(int line)
 		{
