@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -11,9 +10,6 @@ namespace YODA.Tests
     // whose column 8 is the next meeting.
     public class AgendaTests
     {
-        static object Field(object o, string name) =>
-            o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-
         [Fact]
         public void MeetingAtATimeOfTheLastDayShownIsListed()
         {
@@ -26,14 +22,14 @@ namespace YODA.Tests
             var alarms = new F_Alarms();
             alarms.SetCalendar(t);
             alarms.InitCalendar();
-            var lines = ((ListBox)Field(Field(alarms, "m_Calendar"), "listBox1")).Items.Cast<string>();
+            var lines = ((ListBox)UiKitTests.Field(UiKitTests.Field(alarms, "m_Calendar"), "listBox1")).Items.Cast<string>();
             Assert.Contains(lines, l => l.EndsWith("\tAtelier Dupont"));
 
             F_Agenda agenda = null;
             TestSupport.CloseDialogs(() => agenda = new F_Agenda());
             agenda.Set(t);
             agenda.Init();
-            Assert.Contains(((ListBox)Field(agenda, "listBox1")).Items.Cast<string>(), l => l.EndsWith("  Atelier Dupont"));
+            Assert.Contains(((ListBox)UiKitTests.Field(agenda, "listBox1")).Items.Cast<string>(), l => l.EndsWith("  Atelier Dupont"));
             alarms.Dispose();
             agenda.Dispose();
         }

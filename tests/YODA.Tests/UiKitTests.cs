@@ -13,7 +13,7 @@ namespace YODA.Tests
     // The UI kit (FendatraLib/SoltiLib) as the program uses it: mailing, grid widths, search history.
     public class UiKitTests
     {
-        static object Field(object o, string name) =>
+        internal static object Field(object o, string name) =>
             o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         internal static object Call(object o, string name, params object[] args) =>
