@@ -1610,8 +1610,7 @@ namespace YODA
 			foreach (DataGridViewRow Line in DGV1.SelectedRows)
 			{
 				int ID = (int)Line.Cells[0].Value;
-				List<CContact> Contacts = m_GP.GetAllContactID(ID);
-				if (Contacts != null) foreach (CContact C in Contacts) m_GP.Delete("t_contacts", (uint)C.id);
+				m_GP.NonQuery("DELETE FROM t_contacts WHERE id_societe = ?", ID);
 				Result = m_GP.Delete("t_societes", (uint)ID);
 
 				if (Result != 0)
