@@ -1506,7 +1506,6 @@ namespace ELMERIA
 			if (A != null)
 			{
 				textBoxAction.Text = A.texte;
-				textBoxAction.Text = A.texte;
 			}
 			else
 			{
