@@ -1292,10 +1292,10 @@ namespace ELMERIA
 			string sel = "SELECT * FROM " + YodaLib.CConfigYODA.ProductsTable;
 			sel += " WHERE " + YodaLib.CConfigYODA.ProductsColumn + " = '" + SqlText(m_Company.Nom) + "'";
 
-			DataTable salesTable = new DataTable();
+			DataTable productsTable = new DataTable();
 
-			int Err = m_PROD.LoadTable(sel, salesTable);
-			bindingSourceProducts.DataSource = salesTable;
+			int Err = m_PROD.LoadTable(sel, productsTable);
+			bindingSourceProducts.DataSource = productsTable;
 
 			FendatraGrid.LoadColWidth2(dataGridViewProducts, "TEMP\\yodagrids.txt", "produits");
 		}
@@ -1306,10 +1306,10 @@ namespace ELMERIA
 			if (m_Company.id != 0)
 				sel += " where id_societe = " + m_Company.id.ToString();
 
-			DataTable salesTable = new DataTable();
+			DataTable cashTable = new DataTable();
 
-			int Err = m_GP.LoadTable(sel, salesTable);
-			bindingSourceCash.DataSource = salesTable;
+			int Err = m_GP.LoadTable(sel, cashTable);
+			bindingSourceCash.DataSource = cashTable;
 			FendatraGrid.LoadColWidth2(dataGridViewCash, "TEMP\\yodagrids.txt", "cash");
 		}
 
@@ -1383,7 +1383,7 @@ namespace ELMERIA
 			int Company = 0;
 			// The grid always shows a trailing new-entry row, so the index of the last real row is
 			// Rows.Count - 1.
-			int ContactsID = DgvContacts.Rows.Count - 1;
+			int LastRow = DgvContacts.Rows.Count - 1;
 
             CAction A;
 
@@ -1417,7 +1417,7 @@ namespace ELMERIA
 
 				// Only the trailing new-entry row may be skipped, and only when name, first name,
 				// mail and phone 1 are all empty. Empty rows above it are still saved.
-				if (Row == ContactsID)
+				if (Row == LastRow)
 				{
 					if (C.prenom == "" && C.nom == "" && C.mail == "" && C.tel1 == "")
 					{
@@ -2034,7 +2034,7 @@ namespace ELMERIA
 			m_Data1 = new List<List<string>>();
 			m_Data2 = new List<List<string>>();
 
-			string sql = "L'extraction des données a échoué: ";
+			string ErrMsg = "L'extraction des données a échoué: ";
 
 			CExcelDoc Excel = new CExcelDoc();
 			int ret = Excel.OpenExcelDocument(FileName);
@@ -2051,7 +2051,7 @@ namespace ELMERIA
 				m_Data1 = Extract(Excel, "Référence");
 				if (m_Data1.Count == 0)
 				{
-					MessageBox.Show(sql);
+					MessageBox.Show(ErrMsg);
 					Excel.CloseExcelDocument(false);
 					return 1;
 				}
@@ -2062,7 +2062,7 @@ namespace ELMERIA
 				m_Data1 = Extract(Excel, "Abonnement annuel");
 				if (m_Data1.Count == 0)
 				{
-					MessageBox.Show(sql);
+					MessageBox.Show(ErrMsg);
 					Excel.CloseExcelDocument(false);
 					return 2;
 				}
@@ -2070,7 +2070,7 @@ namespace ELMERIA
 				m_Data2 = Extract(Excel, "Achat unique");
 				if (m_Data2.Count == 0)
 				{
-					MessageBox.Show(sql);
+					MessageBox.Show(ErrMsg);
 					Excel.CloseExcelDocument(false);
 					return 3;
 				}
@@ -2748,12 +2748,12 @@ namespace ELMERIA
 			if (RowIndex == -1)
 				return;
 
-			object obj = DgvContacts.Rows[RowIndex].Cells[ColIndex].Value;
+			object CellValue = DgvContacts.Rows[RowIndex].Cells[ColIndex].Value;
 
-			if (obj == null)
+			if (CellValue == null)
 				return;
 
-			string Adresse = obj as string;
+			string Adresse = CellValue as string;
 
 			if (Tools.IsValidString(Adresse))
 			{
