@@ -598,9 +598,9 @@ namespace ELMERIA
                     return;
                 }
                 MessageBox.Show(Data.Count.ToString() + " orphelins");
-                foreach (object obj in Data)
+                foreach (object id in Data)
                 {
-                    uint ID = (uint)SoltiLib.Tools.ConvToInt(obj);
+                    uint ID = (uint)SoltiLib.Tools.ConvToInt(id);
                     m_GP.Delete("t_contacts", ID);
                 }
                 m_GP.Close();
@@ -824,31 +824,31 @@ namespace ELMERIA
             // value: i for integer, S for text, d for date. Without groupe that is 15 letters for
             // 15 columns, and with groupe it is 16. Any column added below needs a letter in the
             // same place.
-            string Parmsl145S = "i";
+            string Parms = "i";
 
             if (YodaLib.CConfigYODA.Groupe)
             {
                 CreateS = CreateS + " groupe char(32),";
                 UpdateS = UpdateS + " groupe,";
-                if (YodaLib.CConfigYODA.Groupe) Parmsl145S = Parmsl145S + "S";
+                if (YodaLib.CConfigYODA.Groupe) Parms = Parms + "S";
             }
 
             CreateS = CreateS + " nom char(32), website char(64), activite char(64),  ";
             UpdateS = UpdateS + " nom, website, activite,  ";
-            Parmsl145S = Parmsl145S + "SSS";
+            Parms = Parms + "SSS";
 
             CreateS = CreateS + H45 + " char(32),  " + H46 + " char(32), status char(32),";
             UpdateS = UpdateS + H45 + ",  " + H46 + ", status,";
-            Parmsl145S = Parmsl145S + "SSS";
+            Parms = Parms + "SSS";
 
             CreateS = CreateS + "dernierRV date, prochainRV date, adresse char(64), cp char(8), ville char(64),";
             UpdateS = UpdateS + "dernierRV, prochainRV, adresse, cp, ville,";
-            Parmsl145S = Parmsl145S + "ddSSS";
+            Parms = Parms + "ddSSS";
             CreateS = CreateS + "pays char(64), documents char(128), actions text)";
             UpdateS = UpdateS + "pays, documents, actions)";
-            Parmsl145S = Parmsl145S + "SSS";
+            Parms = Parms + "SSS";
             UpdateS = UpdateS + "  values (";
-            return MyExcel.UpdateExcel(myConnect, Drop, CreateS, UpdateS, Parmsl145S, MyTable);
+            return MyExcel.UpdateExcel(myConnect, Drop, CreateS, UpdateS, Parms, MyTable);
         }
 
 
