@@ -80,7 +80,7 @@ namespace ELMERIA
         {
             this.InitializeComponent();
             this.REQ_DIR = Environment.CurrentDirectory + "\\REQUETES";
-            this.MySession.Open(".\\gsm.ini");
+            this.MySession.Open(DB_FILE);
             // The checks run in order and the last nonzero key wins, so PRIRORIO overrides
             // BELVERA, which overrides SELTARIX.
             if (this.MySession.GetIntValue("DIVERS", "SELTARIX", 0) != 0)
@@ -122,7 +122,7 @@ namespace ELMERIA
             // checkBoxComma_CheckedChanged writes it back.
             this.checkBoxComma.Checked = Persistant2.GetBool("CB_SQL_Comma.txt");
             // Reloads the recent-request history that buttonSearch_Click saves to the same file.
-            FendatraCombo.LoadComboBox2(this.comboBoxFileReq, "TEMP\\Requests.txt", false);
+            FendatraCombo.LoadComboBox2(this.comboBoxFileReq, FILE_COMBO_REQ, false);
             this.Width = 1050;
             this.Height = 650;
             // Set after the explicit size, so the window cannot shrink below 1050x650.
@@ -450,7 +450,7 @@ namespace ELMERIA
             {
                 this.BuildRequest();
             }
-            int ok2 = 0;
+            int ok = 0;
             // Runs a variant that adds each contact's mail as a first column. The request shown
             // and kept in history is unchanged.
             if (this.checkBoxEmails.Checked)
@@ -476,15 +476,15 @@ namespace ELMERIA
                     News_req += " AND ";
                 }
                 News_req += " (t_contacts.id_societe=t_societes.id)";
-                ok2 = this.RefreshFromDB(News_req);
+                ok = this.RefreshFromDB(News_req);
             }
             else
             {
-                ok2 = this.RefreshFromDB(this.textBoxRequest.Text);
+                ok = this.RefreshFromDB(this.textBoxRequest.Text);
             }
             // Only successful requests enter the history. The newest goes to index 0, and
             // inserting a 31st entry drops the one at index 30, so at most 30 are kept.
-            if (ok2 == 0)
+            if (ok == 0)
             {
                 Local.Popup(this, "OK");
                 this.comboBoxFileReq.Items.Insert(0, this.textBoxRequest.Text);
@@ -492,7 +492,7 @@ namespace ELMERIA
                 {
                     this.comboBoxFileReq.Items.RemoveAt(30);
                 }
-                Tools.SaveComboBox(this.comboBoxFileReq, "TEMP\\Requests.txt");
+                Tools.SaveComboBox(this.comboBoxFileReq, FILE_COMBO_REQ);
             }
         }
 
@@ -627,9 +627,9 @@ namespace ELMERIA
                     rowsToDelete.Add(row);
                 }
             }
-            foreach (DataGridViewRow idLoop in rowsToDelete)
+            foreach (DataGridViewRow row in rowsToDelete)
             {
-                this.bindingSource1.Remove(idLoop.DataBoundItem);
+                this.bindingSource1.Remove(row.DataBoundItem);
             }
             Local.MsgBox("Adresses supprimées : ", "Deleted adresses : ", rowsToDelete.Count.ToString());
         }
