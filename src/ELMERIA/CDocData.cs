@@ -27,7 +27,6 @@ namespace ELMERIA
             Tel2 = (string)T2;
             Listes = (string)L;
             Mail = (string)M;
-            Listes = (string)L;
             Nombre = (string)N1;
             if (null == Mod) Model = ""; else Model = (string)Mod;
             if (null == Sect) Secteur = "0"; else Secteur = (string)Sect;
