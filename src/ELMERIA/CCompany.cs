@@ -77,9 +77,9 @@ namespace ELMERIA
             // Writing left the position at the end; without rewinding the serializer would read
             // nothing.
             stream.Seek(0, SeekOrigin.Begin);
-            Object obj = xs.Deserialize(stream);
+            Object Result = xs.Deserialize(stream);
 
-           return obj as  CCompany;
+           return Result as  CCompany;
         }
         public CCompany()
         {
