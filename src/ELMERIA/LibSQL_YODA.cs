@@ -615,7 +615,7 @@ namespace ELMERIA
             
             string req = "DROP table t_kanban ";
             int Open = base.Open(null);
-            int ret = (int)base.NonQuery(req);
+            int ret = base.NonQuery(req);
 
             req = "CREATE TABLE t_kanban (";
             req += base.CreateTableBegin('X') + ",";
@@ -1499,7 +1499,7 @@ namespace ELMERIA
             string req = "DROP table " + table;
             int Open = base.Open(null);
 
-            int ret = (int)base.NonQuery(req);
+            int ret = base.NonQuery(req);
 
             req = "CREATE TABLE " + table + " (";
             req += base.CreateTableBegin('X') + ",";
