@@ -218,7 +218,7 @@ namespace YODA
 			this.buttonPrint.Location = new System.Drawing.Point(4, 19);
 			this.buttonPrint.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonPrint.Name = "buttonPrint";
-			this.buttonPrint.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonPrint.Size = new System.Drawing.Size(130, 50);
 
             this.buttonPrint.TabIndex = 2;
 			this.buttonPrint.Text = "Imprimer";
@@ -232,7 +232,7 @@ namespace YODA
 			this.buttonHelp.Location = new System.Drawing.Point(4, 77);
 			this.buttonHelp.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonHelp.Name = "buttonHelp";
-			this.buttonHelp.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonHelp.Size = new System.Drawing.Size(130, 50);
 			this.buttonHelp.TabIndex = 3;
 			this.buttonHelp.Text = "Aide";
 			this.buttonHelp.UseVisualStyleBackColor = true;
@@ -246,7 +246,7 @@ namespace YODA
 			this.buttonToDo.Location = new System.Drawing.Point(4, 135);
 			this.buttonToDo.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonToDo.Name = "buttonToDo";
-			this.buttonToDo.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonToDo.Size = new System.Drawing.Size(130, 50);
 			this.buttonToDo.TabIndex = 1;
 			this.buttonToDo.Text = "A faire";
 			this.buttonToDo.UseVisualStyleBackColor = true;
@@ -260,7 +260,7 @@ namespace YODA
 			this.buttonRefresh.Location = new System.Drawing.Point(4, 193);
 			this.buttonRefresh.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonRefresh.Name = "buttonRefresh";
-			this.buttonRefresh.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonRefresh.Size = new System.Drawing.Size(130, 50);
 			this.buttonRefresh.TabIndex = 4;
 			this.buttonRefresh.Text = "Rafraichir";
 			this.buttonRefresh.UseVisualStyleBackColor = true;
@@ -274,7 +274,7 @@ namespace YODA
 			this.buttonNew.Location = new System.Drawing.Point(4, 251);
 			this.buttonNew.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonNew.Name = "buttonNew";
-			this.buttonNew.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonNew.Size = new System.Drawing.Size(130, 50);
 			this.buttonNew.TabIndex = 5;
 			this.buttonNew.Text = "Nouveau";
 			this.buttonNew.UseVisualStyleBackColor = true;
@@ -288,7 +288,7 @@ namespace YODA
 			this.buttonDelete.Location = new System.Drawing.Point(4, 309);
 			this.buttonDelete.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonDelete.Name = "buttonDelete";
-			this.buttonDelete.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonDelete.Size = new System.Drawing.Size(130, 50);
 
             this.buttonDelete.TabIndex = 6;
 			this.buttonDelete.Text = "Supprimer";
@@ -303,7 +303,7 @@ namespace YODA
 			this.buttonExport.Location = new System.Drawing.Point(4, 367);
 			this.buttonExport.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonExport.Name = "buttonExport";
-			this.buttonExport.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonExport.Size = new System.Drawing.Size(130, 50);
 			this.buttonExport.TabIndex = 7;
 			this.buttonExport.Text = "Exporter";
 			this.buttonExport.UseVisualStyleBackColor = true;
@@ -317,7 +317,7 @@ namespace YODA
 			this.buttonRequest.Location = new System.Drawing.Point(4, 425);
 			this.buttonRequest.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonRequest.Name = "buttonRequest";
-			this.buttonRequest.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonRequest.Size = new System.Drawing.Size(130, 50);
 
             this.buttonRequest.TabIndex = 8;
 			this.buttonRequest.Text = "Requêtes";
@@ -332,7 +332,7 @@ namespace YODA
 			this.buttonTools.Location = new System.Drawing.Point(4, 483);
 			this.buttonTools.Margin = new System.Windows.Forms.Padding(4);
 			this.buttonTools.Name = "buttonTools";
-			this.buttonTools.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.buttonTools.Size = new System.Drawing.Size(130, 50);
 
             this.buttonTools.TabIndex = 9;
 			this.buttonTools.Text = "Outils";
@@ -347,7 +347,7 @@ namespace YODA
 			this.rButtonMailing.Location = new System.Drawing.Point(4, 541);
 			this.rButtonMailing.Margin = new System.Windows.Forms.Padding(4);
 			this.rButtonMailing.Name = "rButtonMailing";
-			this.rButtonMailing.Size = new System.Drawing.Size(130, MAX_PRODUCTS_FREE);
+			this.rButtonMailing.Size = new System.Drawing.Size(130, 50);
 
             this.rButtonMailing.TabIndex = 46;
 			this.rButtonMailing.Text = "eMailing";
@@ -499,7 +499,7 @@ namespace YODA
 			this.buttonGroup.Name = "buttonGroup";
 			this.buttonGroup.Size = new System.Drawing.Size(100, 31);
 			
-			this.buttonGroup.TabIndex = MAX_PRODUCTS_FREE;
+			this.buttonGroup.TabIndex = 50;
 			this.buttonGroup.Text = "Groupe";
 			this.buttonGroup.UseVisualStyleBackColor = true;
 			this.buttonGroup.Click += new System.EventHandler(this.buttonGroup_Click);
