@@ -1132,7 +1132,7 @@ namespace YODA
 
 			// Aligns width start X of the ComboBox
 			int Pos = 6;
-			Pos = MoveXControl(buttonID, comboBoxID, Pos, MAX_PRODUCTS_FREE);
+			Pos = MoveXControl(buttonID, comboBoxID, Pos, 50);
 			Pos = MoveXControl(buttonGroup, comboBoxGroup, Pos);
 			Pos = MoveXControl(buttonSociete, comboBoxSociete, Pos);
 			Pos = MoveXControl(buttonActivity, comboBoxActivity, Pos);
@@ -1201,8 +1201,8 @@ namespace YODA
 				Button bt = ctrl as Button;
 				if (bt != null) 
 				{
-                    // Every panel button is given a size of 130 by MAX_PRODUCTS_FREE (50).
-                    bt.Size = new Size( 130, MAX_PRODUCTS_FREE);
+                    // Every panel button is given a size of 130 by 50.
+                    bt.Size = new Size( 130, 50);
 					bt.FlatStyle = FlatStyle.Flat;
 					bt.FlatAppearance.BorderSize = 0;
 					bt.ImageAlign = ContentAlignment.MiddleLeft;
