@@ -54,7 +54,7 @@ namespace YODA
             m_GP = GP;
             m_Company = Comp;
 
-            int iRet = m_GP.Open((string)null);
+            int iRet = m_GP.Open(null);
             if (iRet != 0)
                 return 1;
 
@@ -107,7 +107,7 @@ namespace YODA
             if (iRet != 0)
                 return 2;
 
-            iRet = m_GP.Open((string)null);
+            iRet = m_GP.Open(null);
             if (iRet != 0)
                 return 3;
 
@@ -122,7 +122,7 @@ namespace YODA
         /// </summary>
         private void RefreshCombos()
         {
-            m_GP.Open((string)null);
+            m_GP.Open(null);
 
             string sSQL = "SELECT DISTINCT produit FROM t_produits where id_societe = ";
             sSQL += m_Company.id.ToString();
