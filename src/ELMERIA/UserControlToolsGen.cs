@@ -94,18 +94,18 @@ namespace ELMERIA
             if (!IsDestruction)
                 return;
             int ret = m_GP.Open();
-            List<object> lst_1 = m_GP.ExecuteReader("SELECT ID from t_societes");
-            if (lst_1 != null)
+            List<object> CompanyIDs = m_GP.ExecuteReader("SELECT ID from t_societes");
+            if (CompanyIDs != null)
             {
-                foreach (object id_1 in lst_1)
+                foreach (object CompanyID in CompanyIDs)
                 {
-                    List<object> lst_2 = m_GP.ExecuteReader("SELECT ID from t_contacts WHERE id_societe =" + (int)id_1);
+                    List<object> ContactIDs = m_GP.ExecuteReader("SELECT ID from t_contacts WHERE id_societe =" + (int)CompanyID);
                     // Sentinel so the first contact of each company is never compared with the
                     // previous company's last mail.
                     string mail = "xxx";
-                    foreach (object id_2 in lst_2)
+                    foreach (object ContactID in ContactIDs)
                     {
-                        CContact contact = m_GP.GetContact((int)id_2);
+                        CContact contact = m_GP.GetContact((int)ContactID);
                         if (Tools.IsValidString2(contact.mail) && contact.mail == mail)
                             m_GP.Delete("t_contacts", (uint)contact.id);
                         mail = contact.mail;
