@@ -843,7 +843,7 @@ namespace ELMERIA
                     try
                     {
                         int ID = (int)ret;
-                        return GetContact((int)ret);
+                        return GetContact(ID);
                     }
                     catch
                     {
