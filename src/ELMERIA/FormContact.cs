@@ -2860,6 +2860,10 @@ namespace ELMERIA
 		{
 			if (e.Button != System.Windows.Forms.MouseButtons.Left)
 				return;
+			// The grid is edited only from code, but the mouse can still open an in-place edit
+			// (Mono does on a click on the current cell). It is cancelled, or its old text would
+			// go into the table that RefreshDocuments loads.
+			DgvExchanges.CancelEdit();
 
 			DataGridViewCell Cell = DgvExchanges.SelectedCells[0];
 			if (Cell == null)

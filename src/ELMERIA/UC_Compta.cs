@@ -512,6 +512,10 @@ namespace ELMERIA
 		{
 			int i = e.RowIndex;
 			if (i < 0) return;
+			// The grid is edited only from code, but the mouse can still open an in-place edit
+			// (Mono does on a click on the current cell). It is cancelled, or the refresh below
+			// would end it on a row of the new table.
+			dataGridViewBank.CancelEdit();
 			// Column 4 holds the linked sale IDs and column 5 the Upflow flag. Any other column
 			// shows a hint and returns without refreshing.
 			switch (e.ColumnIndex )

@@ -129,6 +129,7 @@ namespace YODA.Tests
             Assert.Equal(0, gp.CreateBank("t_bank") + gp.CreateBank("t_expenses"));
             DateTime day = new DateTime(2024, 7, 3);
             Assert.Equal(0, gp.InsertVente2(1, "Site", day, day, day, 120, 120, 0));
+            Assert.Equal(0, gp.InsertSaleBank(new YodaLib.CSale { date = "02/07/2024", montant = 80, company = "MARTIN", vente = "0", payzen = "" }));
             Assert.Equal(0, gp.InsertSaleBank(new YodaLib.CSale { date = "03/07/2024", montant = 120, company = "DUPONT", vente = "0", payzen = "" }));
             Assert.Equal(0, gp.NonQuery("INSERT INTO t_societes (nom, adresse, ville, documents, ca) VALUES ('DUPONT', '', '', '', '10K_DETTE'), ('MARTIN', '', '', '', '10K_DET')"));
             gp.Close();
@@ -139,13 +140,16 @@ namespace YODA.Tests
             host.Show();
             // A double-click on the header of the Upflow column changes nothing.
             Assert.Empty(Drive(() => Call(compta, "dataGridViewBank_CellDoubleClick", null, new DataGridViewCellEventArgs(5, -1))));
-            // Double-click on the sale column of the bank line, type the sale's id, close the notice.
-            var seen = Drive(() => Call(compta, "dataGridViewBank_CellDoubleClick", null, new DataGridViewCellEventArgs(4, 0)),
+            // Double-click with the mouse on the sale column of the last bank line, type the sale's
+            // id, close the notice: the grid then lists the line left unmatched.
+            var bank = (DataGridView)Find(compta, "dataGridViewBank");
+            var seen = Drive(() => TestSupport.DoubleClickCell(bank, 4, 1, e => Call(compta, "dataGridViewBank_CellDoubleClick", bank, new DataGridViewCellEventArgs(4, 1))),
                              f => { f.Controls.OfType<TextBox>().First().Text = "1"; f.DialogResult = DialogResult.OK; },
                              Answer(DialogResult.OK));
             Assert.Equal(2, seen.Count);            // the prompt, then the notice that the sale is closed
-            Assert.Equal("1", gp.GetSaleBankByID(1).vente);
+            Assert.Equal("1", gp.GetSaleBankByID(2).vente);
             Assert.Equal(120m, gp.GetVente(1).reel);
+            Assert.Equal("MARTIN", Assert.Single(bank.Rows.Cast<DataGridViewRow>()).Cells["societe"].Value);
 
             Drive(() => ((Button)Find(compta, "rButtonVerifYoda1")).PerformClick(),
                   Answer(DialogResult.Yes), Answer(DialogResult.Yes), Answer(DialogResult.OK));

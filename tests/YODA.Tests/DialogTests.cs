@@ -11,7 +11,7 @@ namespace YODA.Tests
         // Runs action and answers the first modal window that holds a text box by typing text in it
         // and pressing its OK button; any other modal window (message boxes) is closed with OK.
         // Returns the texts of the message boxes seen.
-        static List<string> Answer(string text, Action action)
+        internal static List<string> Answer(string text, Action action)
         {
             var seen = new List<string>();
             bool typed = false;

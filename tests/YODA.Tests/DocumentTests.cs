@@ -77,6 +77,11 @@ namespace YODA.Tests
             Assert.Equal(2, asked.Count);
             Assert.False(File.Exists(invoice));
             Assert.Equal(quote, docs.Rows.Cast<DataGridViewRow>().Single().Cells["nom"].Value);
+
+            // Double-click with the mouse on its description, type a new one: stored and shown.
+            Assert.Empty(DialogTests.Answer("Devis signé", () => TestSupport.DoubleClickCell(docs, 3, 0, e => UiKitTests.Call(card, "dataGridViewExchanges_MouseDoubleClick", docs, e))));
+            Assert.Equal("Devis signé", (string)gp.GetValue("SELECT description FROM t_documents", false));
+            Assert.Equal("Devis signé", docs.Rows[0].Cells["description"].Value);
             CardTests.Click(card, "buttonFermer");
         }
 

@@ -69,6 +69,22 @@ namespace YODA.Tests
             return seen;
         }
 
+        // A left double-click on a cell of grid, as the mouse makes it: two presses at the cell's
+        // centre (Mono's grid opens an in-place edit on the second, whatever its EditMode), then
+        // handler as the grid calls its double-click handlers, then the release.
+        public static void DoubleClickCell(DataGridView grid, int column, int row, Action<MouseEventArgs> handler)
+        {
+            var cell = grid.GetCellDisplayRectangle(column, row, false);
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            for (int clicks = 1; clicks <= 2; clicks++)
+            {
+                var e = new MouseEventArgs(MouseButtons.Left, clicks, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                typeof(DataGridView).GetMethod("OnMouseDown", flags).Invoke(grid, new object[] { e });
+                if (clicks == 2) handler(e);
+                typeof(DataGridView).GetMethod("OnMouseUp", flags).Invoke(grid, new object[] { e });
+            }
+        }
+
         static string Describe(Control c)
         {
             string s = "";
