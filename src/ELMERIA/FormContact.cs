@@ -1326,6 +1326,10 @@ namespace ELMERIA
 
 			DataTable exchangeTable = new DataTable();
 			int Err = m_GP.LoadTable(sel, exchangeTable);
+			// The grid is edited only from code, but the mouse can still open an in-place edit
+			// (Mono does on a click on the current cell). It is cancelled, or its old text would
+			// go into the new table.
+			DgvExchanges.CancelEdit();
 			bindingSourceExchanges.DataSource = exchangeTable;
 
 			FendatraGrid.LoadColWidth2(DgvExchanges, "TEMP\\yodagrids.txt", "exchanges");
@@ -2860,10 +2864,6 @@ namespace ELMERIA
 		{
 			if (e.Button != System.Windows.Forms.MouseButtons.Left)
 				return;
-			// The grid is edited only from code, but the mouse can still open an in-place edit
-			// (Mono does on a click on the current cell). It is cancelled, or its old text would
-			// go into the table that RefreshDocuments loads.
-			DgvExchanges.CancelEdit();
 
 			DataGridViewCell Cell = DgvExchanges.SelectedCells[0];
 			if (Cell == null)

@@ -51,6 +51,7 @@ namespace YODA.Tests
             var card = CardTests.OpenCard(id);
             var docs = CardTests.Find<DataGridView>(card, "DgvExchanges");
             docs.CurrentCell = docs.Rows[0].Cells["nom"];
+            TestSupport.ClickCell(docs, 1, 0, MouseButtons.Right);
             // It then opens the file and offers a new sale in a dialog.
             TestSupport.CloseDialogs(() => UiKitTests.Call(card, "MenuInvoice_Click", null, EventArgs.Empty));
             string name = (string)gp.GetValue("SELECT nom FROM t_documents ORDER BY id DESC", false);
@@ -71,6 +72,8 @@ namespace YODA.Tests
                 Assert.Equal(1800.6, ws.Cell(17, 5).GetDouble(), 6);
             }
 
+            // The grid shows the invoice first, under its own name.
+            Assert.Equal(name, docs.Rows[0].Cells["nom"].Value);
             // Delete key on the invoice's name, both questions answered Yes.
             docs.CurrentCell = docs.Rows[0].Cells["nom"];
             var asked = TestSupport.CloseDialogs(() => UiKitTests.Call(card, "dataGridViewExchanges_KeyDown", docs, new KeyEventArgs(Keys.Delete)), DialogResult.Yes);

@@ -69,20 +69,24 @@ namespace YODA.Tests
             return seen;
         }
 
-        // A left double-click on a cell of grid, as the mouse makes it: two presses at the cell's
-        // centre (Mono's grid opens an in-place edit on the second, whatever its EditMode), then
-        // handler as the grid calls its double-click handlers, then the release.
-        public static void DoubleClickCell(DataGridView grid, int column, int row, Action<MouseEventArgs> handler)
+        // A press and release of button at the centre of a cell of grid, as the mouse makes them
+        // (Mono's grid opens an in-place edit when the cell is already current, whatever its
+        // EditMode); handler runs between the two, as the grid calls its double-click handlers.
+        public static void ClickCell(DataGridView grid, int column, int row, MouseButtons button = MouseButtons.Left, int clicks = 1, Action<MouseEventArgs> handler = null)
         {
             var cell = grid.GetCellDisplayRectangle(column, row, false);
             var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            for (int clicks = 1; clicks <= 2; clicks++)
-            {
-                var e = new MouseEventArgs(MouseButtons.Left, clicks, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-                typeof(DataGridView).GetMethod("OnMouseDown", flags).Invoke(grid, new object[] { e });
-                if (clicks == 2) handler(e);
-                typeof(DataGridView).GetMethod("OnMouseUp", flags).Invoke(grid, new object[] { e });
-            }
+            var e = new MouseEventArgs(button, clicks, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+            typeof(DataGridView).GetMethod("OnMouseDown", flags).Invoke(grid, new object[] { e });
+            handler?.Invoke(e);
+            typeof(DataGridView).GetMethod("OnMouseUp", flags).Invoke(grid, new object[] { e });
+        }
+
+        // A left double-click on a cell of grid: a click, then a second one that runs handler.
+        public static void DoubleClickCell(DataGridView grid, int column, int row, Action<MouseEventArgs> handler)
+        {
+            ClickCell(grid, column, row);
+            ClickCell(grid, column, row, MouseButtons.Left, 2, handler);
         }
 
         static string Describe(Control c)
